@@ -62,8 +62,7 @@ namespace reboot
             }
             else
             {
-                // args[0] always exists here, since zero arguments keep the restart path.
-                Console.WriteLine("Usage: " + args[0].ToString() + " [/delay n]");
+                Console.WriteLine("Usage: " + AppDomain.CurrentDomain.FriendlyName + " [/delay n]");
                 Console.WriteLine("Where n is the number of seconds to delay before rebooting the system.");
             }
         }
