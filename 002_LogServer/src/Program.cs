@@ -44,8 +44,8 @@ namespace LogServer
 
 				// need to log it properly
 				Socket s_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-				// Port must equal LogServer.Port.
-				IPEndPoint m_endpoint = new IPEndPoint(System.Net.IPAddress.Loopback, Port);
+				// Address and port must equal those LogServer.LogHandler listens on.
+				IPEndPoint m_endpoint = new IPEndPoint(new IPAddress(0x0101017F), Port);
 				Byte[] m_buffer = new Byte[MaxSize];
 
 				DateTime now = System.DateTime.Now;
