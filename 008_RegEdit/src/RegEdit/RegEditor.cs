@@ -606,7 +606,7 @@ namespace RegEdit
                         form.Edit = false;
                         if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            parent.SetValue(form.DataName, form.DataValue, RegistryValueKind.DWord);
+                            parent.SetValue(form.DataName, (int)form.DataValue, RegistryValueKind.DWord);
                             PopulateList(parent);
                         }
                         parent.Close();

@@ -277,7 +277,7 @@ namespace RegFile
 
                 // Only keys whose full name starts with clickItRoot are cleaned. Anything outside
                 // that branch is left alone, and so are its subkeys.
-                if (key.Name.StartsWith(clickItRoot))
+                if (key.Name.StartsWith(clickItRoot, StringComparison.OrdinalIgnoreCase))
                 {
                     string useName = key.Name.Substring("HKEY_LOCAL_MACHINE\\".Length);
 
@@ -288,9 +288,9 @@ namespace RegFile
                     {
                         // Keep-list entries have the form "SOFTWARE\Zalbefen\<subkey path>\<value
                         // name>", without the HKEY_LOCAL_MACHINE\ prefix. A value whose path is
-                        // not listed exactly, case included, is deleted.
+                        // not listed (case aside) is deleted.
                         string keyPath = useName + "\\" + valueNames[i];
-                        if (!regKVKeep.Contains(keyPath))
+                        if (!regKVKeep.Contains(keyPath.ToLower()))
                         {
                             if (deleted == 0)
                             {
@@ -366,7 +366,7 @@ namespace RegFile
                             // rv becomes true only if the keep-list has at least one line. An
                             // empty keep-list file deletes nothing, and the result is false.
                             rv = true;
-                            regKVKeeper.Add(line);
+                            regKVKeeper.Add(line.ToLower());
                         }
                     }
                     fs.Close();
@@ -868,9 +868,10 @@ namespace RegFile
                     RegistryValueKind valueKind = RegistryValueKind.Unknown;
                     try
                     {
-                        // An existing value keeps its current kind. GetValueKind throws when the
-                        // value is absent, and the kind is then taken from the input text.
+                        // An existing value keeps its current kind. An absent value (GetValueKind
+                        // throws, or gives Unknown under Mono) takes the kind from the input text.
                         valueKind = key.GetValueKind(valueName);
+                        if (key.GetValue(valueName) == null) throw new IOException(valueName);
                     }
                     catch (Exception)
                     {
@@ -901,7 +902,7 @@ namespace RegFile
                                 // hex used in files. Text that does not parse throws, and the
                                 // result is false.
                                 UInt32 v = UInt32.Parse(value);
-                                key.SetValue(valueName, v, RegistryValueKind.DWord);
+                                key.SetValue(valueName, (int)v, RegistryValueKind.DWord);
                                 rv = true;
                                 RegEdit.RegEditor.Persist();
                                 break;
