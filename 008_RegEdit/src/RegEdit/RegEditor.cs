@@ -211,7 +211,9 @@ namespace RegEdit
 
                     foreach (String valueName in valueNames)
                     {
-                        String valueString = appRootKey.GetValue(valueName) as String;
+                        // Read through a new handle: under Mono, closing any other handle of a key
+                        // (as PopulateNode does) ends appRootKey too.
+                        String valueString = Registry.LocalMachine.OpenSubKey(RegEditor.s_AppKey + "\\Root").GetValue(valueName) as String;
                         if (valueString != null)
                         {
                             RegistryKey root = GetKey(valueString);
