@@ -211,7 +211,9 @@ namespace RegEdit
 
                     foreach (String valueName in valueNames)
                     {
-                        String valueString = appRootKey.GetValue(valueName) as String;
+                        // Read through a new handle: under Mono, closing any other handle of a key
+                        // (as PopulateNode does) ends appRootKey too.
+                        String valueString = Registry.LocalMachine.OpenSubKey(RegEditor.s_AppKey + "\\Root").GetValue(valueName) as String;
                         if (valueString != null)
                         {
                             RegistryKey root = GetKey(valueString);
@@ -606,7 +608,7 @@ namespace RegEdit
                         form.Edit = false;
                         if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            parent.SetValue(form.DataName, form.DataValue, RegistryValueKind.DWord);
+                            parent.SetValue(form.DataName, (int)form.DataValue, RegistryValueKind.DWord);
                             PopulateList(parent);
                         }
                         parent.Close();
