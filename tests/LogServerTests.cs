@@ -199,7 +199,7 @@ namespace Tests
             // Back to file 1: the oldest lines were dropped with it.
             Assert.DoesNotContain("L1.", Read(Log(1)));
             Assert.StartsWith("ModelType = M1", Read(Log(1)));
-            Assert.Equal("1", Setting("CurrentLogNumber"));
+            Wait(() => Setting("CurrentLogNumber") == "1", "CurrentLogNumber 1");
             Assert.Equal(Log(1), Setting("workingFileName"));
         }
 
