@@ -24,7 +24,9 @@ namespace EZPrinterCE
             StatusFault,
             Automatic,
             Ready = StatusOK,
-            Warning = StatusCaution
+            Active = StatusOK,
+            Warning = StatusCaution,
+            StatusError = StatusFault
         }
 
         /// <summary>
