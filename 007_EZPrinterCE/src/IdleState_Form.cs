@@ -172,10 +172,11 @@ namespace EZPrinterCE
             {
                 ModelJob_jobStatusIcon48x48_UC.SetJobStatus(m_jobModel.GetJobState());
                 ModelJob_jobStatusIcon48x48_UC.MiniStatus = MiniStatus_UC.MiniStatus_t.Automatic;
-                if (m_jobNameLast != m_jobModel.GetJobName())
+                string jobName = m_jobModel.GetJobName() ?? "";
+                if (m_jobNameLast != jobName)
                 {
-                    m_jobNameLast = m_jobModel.GetJobName();
-                    JobName_label.Text = String.IsNullOrEmpty(m_jobNameLast) ? "No job loaded" : m_jobNameLast;
+                    m_jobNameLast = jobName;
+                    JobName_label.Text = (jobName.Length == 0) ? "No job loaded" : jobName;
                 }
             }
 
