@@ -145,7 +145,7 @@ namespace EZPrinterCE
             this.PaperFeed_iconClickable_UC.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.PaperFeed_iconClickable_UC.BackColor = System.Drawing.Color.Ivory;
             this.PaperFeed_iconClickable_UC.DisabledImage = null;
-            this.PaperFeed_iconClickable_UC.EnabledImage = global::EZPrinterCE.Properties.Resources.Paper_Advance_48x48;
+            this.PaperFeed_iconClickable_UC.EnabledImage = global::EZPrinterCE.Properties.Resources.Paper_Advance_48X48;
             this.PaperFeed_iconClickable_UC.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.PaperFeed_iconClickable_UC.IconName = "Feed";
             this.PaperFeed_iconClickable_UC.IconNameVisible = true;
