@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-using EZPDatastore;
+using static EZPrinterCE.EZPDatastore;
 
 namespace EZPrinterCE
   {

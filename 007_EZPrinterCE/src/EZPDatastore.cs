@@ -44,7 +44,8 @@ namespace EZPrinterCE
             CmdDataTable,
             CmdDataTankDevices,
             CmdDataBarcodeScanResult,
-            CmdRegList
+            CmdRegList,
+            CmdDataRfidTagScanResult
         }
 
         /// <summary>
@@ -98,6 +99,8 @@ namespace EZPrinterCE
             CmdResetVolCalTimes, // Reset volumetric calibration times and chip weights
             CmdSetSmartCalTime, // Set SmartCal™ expiration time
             TankFiltersReplaced, // Reset the 500-hour material filter timer.
+            PackageScanRequest, // Scan the RFID tag of a material package.
+            PackageCreditRemovalRequest, // Take the credits of the scanned package.
         }
 
         /// <summary>
@@ -1225,6 +1228,48 @@ namespace EZPrinterCE
                 m_success = o.getByte(1, 0);
                 m_numericBarcodeValue = o.getUInt32(2, 0);
             }
+        }
+
+        /// <summary>
+        /// The answer to a package scan request. Tags 0 to 4 follow tlvRfidTagScanResult_t.
+        /// </summary>
+        public struct RfidTagScanResult
+        {
+            public enum ResultCode_t
+            {
+                Unknown = 0,
+                Success,
+                TimeoutOccurred,
+                TagScannerError,
+                PackageTagError,
+                NoCreditsOfKind,
+                NoCreditsLeft,
+            }
+
+            public byte m_packType;
+            public Int32 m_resultCode;
+            public UInt32 m_updatedCrayonCount;
+            public UInt32 m_updatedBuildCrayonCount;
+            public UInt32 m_updatedSupportCrayonCount;
+
+            public RfidTagScanResult(byte[] buffer, int offset)
+            {
+                TlvObject o = new TlvObject(buffer, offset);
+                m_packType = o.getByte(0, 0);
+                m_resultCode = o.getInt32(1, 0);
+                m_updatedCrayonCount = o.getUInt32(2, 0);
+                m_updatedBuildCrayonCount = o.getUInt32(3, 0);
+                m_updatedSupportCrayonCount = o.getUInt32(4, 0);
+            }
+        }
+
+        public enum tlvRfidTagScanResult_t : byte
+        {
+            packType_e = 0,
+            resultCode_e = 1,
+            updatedCrayonCount_e = 2,
+            updatedBuildCrayonCount_e = 3,
+            updatedSupportCrayonCount_e = 4,
         }
 
         public enum tlvBarcodeScanResult_t : byte
