@@ -61,6 +61,7 @@ namespace EZPrinterCE
         /// Ready and Running states.
         /// </summary>
         public bool IsExtraCoolingRequired() { return (m_overheatedChamber || m_buildCreditsDepleted || m_supportCreditsDepleted); }
+        public bool GetExtraCoolingRequired() { return IsExtraCoolingRequired(); }
 
         //Job
         private string m_jobName = "";

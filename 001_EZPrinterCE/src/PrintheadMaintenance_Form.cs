@@ -129,7 +129,7 @@ namespace EZPrinterCE
 
 
             //  if the form is opened without a jet, use the jet the user selected last
-            if (m_selectedJet == JetKind_t.JetUnknown)
+            if (m_selectedJet == JetKind_t.JetNone)
             {
                 m_selectedJet = m_jetDevices.GetUserSelectedJet();
             }

@@ -570,11 +570,11 @@ namespace EZPrinterCE {
 			// below uses the same four tests.
 			m_bldJetProblem   =  m_jetDevices.GetJetTestFailed(JetKind_t.JetBld)
 								 || m_jetDevices.GetJetFaulted(JetKind_t.JetBld)
-								 || (m_jetDevices.GetJetState(JetKind_t.JetBld) == JetDevices.JetState_t.JS_Faulted)
+								 || (m_jetDevices.GetJetState(JetKind_t.JetBld) == JetDevices.JetState_t.JetFaulted)
 								 || (m_jetDevices.GetJetCalState(JetKind_t.JetBld) == JetDevices.JetCalState_t.JCS_Failed);
 			m_sptJetProblem   =  m_jetDevices.GetJetTestFailed(JetKind_t.JetSpt)
 								 || m_jetDevices.GetJetFaulted(JetKind_t.JetSpt)
-								 || (m_jetDevices.GetJetState(JetKind_t.JetSpt) == JetDevices.JetState_t.JS_Faulted)
+								 || (m_jetDevices.GetJetState(JetKind_t.JetSpt) == JetDevices.JetState_t.JetFaulted)
 								 || (m_jetDevices.GetJetCalState(JetKind_t.JetSpt) == JetDevices.JetCalState_t.JCS_Failed);
 			m_jobProblem      = m_EZPstatus.GetSystemJobFaultActive();
 			m_jobAdvisory     = m_EZPstatus.GetSystemJobCautionActive();

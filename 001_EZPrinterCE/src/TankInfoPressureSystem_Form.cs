@@ -175,7 +175,7 @@ namespace EZPrinterCE
             }
 
 
-            if (m_printerStatus.GetActionStatus() == PrinterStatus.ActionStatus_t.NoActionInProgress) // to avoid interfering with cleaning or maintenance operations
+            if (m_printerStatus.GetActionStatus() == PrinterStatus.GeneralActionStatus_t.ActionAllowed) // to avoid interfering with cleaning or maintenance operations
             {
                 OpenCover_iconClickable_UC.Enabled = m_EZPstatus.GetSystemCoverOpenAllowed();
                 FilterInfo_UC.Enabled = true;

@@ -764,11 +764,11 @@ public class TankMaintenance_Form : Form {
       Invalidate();
     }
 
-    text = m_tankDevices.GetTankText( m_whichMaterialKind, multiLine: true );
+    text = m_tankDevices.GetTankText( m_whichMaterialKind, verbose: true );
     // Temperature and cover messages replace the tank text only for these three levels.
     // Temperature wins over cover failure.
     switch( m_whichTank.GetMaterialLevel() ) {
-      case TankDevices.MaterialLevel_t.SwitchOpenNeedsRefill:
+      case TankDevices.MaterialLevel_t.LevelVeryLow:
       case TankDevices.MaterialLevel_t.LevelLow:
       case TankDevices.MaterialLevel_t.LevelOK:
         if( !temperatureReady ) {

@@ -59,19 +59,19 @@ namespace EZPrinterCE
         private System.Windows.Forms.Timer TimeOut_timer;
         private System.Windows.Forms.Label OptionalMessageText_label;
 
-        public UserNotice_Form(EZPstatus EZPstatus, NoticeKind_t whichNotice, string userMessage, int timeOut_sec)
+        public UserNotice_Form(EZPstatus EZPstatus, NoticeKind_t whichNotice, string proxyMessage = null, int timeoutInSeconds = 0)
         {
             m_EZPstatus = EZPstatus;
             m_whichNotice = whichNotice;
-            m_userMessage = userMessage;
+            m_userMessage = proxyMessage;
 
             InitializeComponent();
 
             //setup timer to automatically close window
-            if (timeOut_sec > 0)
+            if (timeoutInSeconds > 0)
             {
                 // Values above 2147483 seconds overflow int here.
-                m_timeOut_mSec = timeOut_sec * 1000;
+                m_timeOut_mSec = timeoutInSeconds * 1000;
                 this.TimeOut_timer.Enabled = true;
             }
 
@@ -245,7 +245,7 @@ namespace EZPrinterCE
         /// <summary>
         /// This method allows the caller to change the notice for subsequent display.
         /// </summary>
-        public void ChangeNotice(NoticeKind_t whichNotice, string userMessage, int timeOut_sec)
+        public void ChangeNotice(NoticeKind_t whichNotice, string userMessage = null, int timeOut_sec = 0)
         {
             // Any timeout already running keeps counting from where it was. A zero timeout here
             // does not stop it.

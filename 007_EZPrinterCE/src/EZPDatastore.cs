@@ -1475,6 +1475,7 @@ namespace EZPrinterCE
             tootsState_e = 16,
             tankLevelState_e = 17,
             calName_e = 18,
+            crayonCreditsState_e = 19,
         }
 
         public enum tlvLEDStatus_t : byte
@@ -1880,6 +1881,7 @@ namespace EZPrinterCE
             public Byte m_jobState;
             public Byte m_tootsState;
             public Byte m_tankLevelState;
+            public Byte m_crayonCreditsState; // 1 build credits used up, 2 support credits used up
             public string m_jobName;
             public string m_calName;
 
@@ -1939,6 +1941,7 @@ namespace EZPrinterCE
                 this.m_tankLevelState = o.getByte(17, 0);
                 this.m_jobName = o.getString(15, "");
                 this.m_calName = o.getString(18, "");
+                this.m_crayonCreditsState = o.getByte(19, 0);
             }
         }
 
@@ -2309,6 +2312,8 @@ namespace EZPrinterCE
             public Boolean m_buildMaterialShortage;                 // ready at least enough build material quantities to surely complete a job
             public Boolean m_supportMaterialShortage;               // ready at least enough support capsules to surely complete a job
             public int m_filterLifetimeRemainingSecs;               // extend filer life-time with each job...
+            public float m_buildCredits;                            // material credits the printer holds
+            public float m_supportCredits;
 
             /// <summary>
             /// Tags follow tlvTankDevices_t and are looked up by number, so reading 6 and 7 after 8
@@ -2444,6 +2449,8 @@ namespace EZPrinterCE
                 this.m_buildMaterialShortage = o.getBool(20, false);
                 this.m_supportMaterialShortage = o.getBool(21, false);
                 this.m_filterLifetimeRemainingSecs = o.getInt32(22, 0);
+                this.m_buildCredits = o.getFloat(23, 0.0f);
+                this.m_supportCredits = o.getFloat(24, 0.0f);
             }
         }
 
@@ -2472,6 +2479,8 @@ namespace EZPrinterCE
             buildMaterialShortage_e = 20,
             supportMaterialShortage_e = 21,
             filterLifetimeRemainingSecs_e = 22,
+            buildCredits_e = 23,
+            supportCredits_e = 24,
         }
 
         public struct ThermalDevice

@@ -56,6 +56,8 @@ namespace EZPrinterCE
 		public ThermalDeviceProperties_Form m_thermalProperties_Form = null;
 		public VacuumInfo_Form m_vacuumInfo_Form = null;
 		public SmartCalibrationSettings_Form m_smartCal_Form = null;
+		public CreditInformation_Form m_creditInfo_Form = null;
+		public TankMaintPressureSystem_Form m_tankMaintPressureSystem_Form = null;
 
 		/// <summary>
 		/// m_NeedBarcodeCount is reset to m_MaxNeedBarcodeCount each time a tank starts nagging for
@@ -101,6 +103,7 @@ namespace EZPrinterCE
 		private ThermalDevices m_thermalDevices = new ThermalDevices();
 		private CutterVacuumDevices m_cutterVacuumDevices = new CutterVacuumDevices("Cutter-Vacuum");
 		private RegList m_regList = new RegList();
+		private RfidTagScanDevice m_rfidTagScanDevice = new RfidTagScanDevice();
 		/// <summary>
 		/// Created with no owning form. Close stops it.
 		/// </summary>
@@ -122,6 +125,7 @@ namespace EZPrinterCE
 		public ThermalDevices GetThermalDevices() { return m_thermalDevices; }
 		public CutterVacuumDevices GetCutterVacuumDevices() { return m_cutterVacuumDevices; }
 		public RegList GetRegList() { return m_regList; }
+		public RfidTagScanDevice GetRfidTagScanDevice() { return m_rfidTagScanDevice; }
 		public RemoteIO GetRemoteIO() { return m_RemoteIO; }
 
 		/// <summary>
@@ -704,9 +708,9 @@ namespace EZPrinterCE
 
 			MDSDevice.MDScalSequence_t step = m_MDSDevice.GetMDScalSequenceStep();
 
-			// The step stops advancing at DoingChipCal. This relies on the MDScalSequence_t member
+			// The step stops advancing at DoingCalChips. This relies on the MDScalSequence_t member
 			// order.
-			if (step < MDSDevice.MDScalSequence_t.DoingChipCal)
+			if (step < MDSDevice.MDScalSequence_t.DoingCalChips)
 				step += 1;
 
 			// Both user chip-weight steps simulate the cover being opened, because these steps
@@ -1456,12 +1460,12 @@ namespace EZPrinterCE
 				&& m_jetDevices.GetJetState(JetKind_t.JetBldSpt) != JetDevices.JetState_t.JetWipe)
 				{
 					// In dictate mode, jet activity can be stopped when the controller allows
-					// stop-all, or when either jet state lies strictly between JetIdle and
-					// JetCalStabilize. This relies on the JetState_t member order.
+					// stop-all, or when either jet is in a prep state (strictly between the
+					// Range_JetPrep bounds). This relies on the JetState_t member order.
 					allowed
 						= m_commandEnables.StopAllActionAllowed
-						|| (m_jetDevices.GetJetState(JetKind_t.JetBld) > JetDevices.JetState_t.JetIdle && m_jetDevices.GetJetState(JetKind_t.JetBld) < JetDevices.JetState_t.JetCalStabilize)
-						|| (m_jetDevices.GetJetState(JetKind_t.JetSpt) > JetDevices.JetState_t.JetIdle && m_jetDevices.GetJetState(JetKind_t.JetSpt) < JetDevices.JetState_t.JetCalStabilize);
+						|| (m_jetDevices.GetJetState(JetKind_t.JetBld) > JetDevices.JetState_t.Range_JetPrep_Lower && m_jetDevices.GetJetState(JetKind_t.JetBld) < JetDevices.JetState_t.Range_JetPrep_Upper)
+						|| (m_jetDevices.GetJetState(JetKind_t.JetSpt) > JetDevices.JetState_t.Range_JetPrep_Lower && m_jetDevices.GetJetState(JetKind_t.JetSpt) < JetDevices.JetState_t.Range_JetPrep_Upper);
 				}
 				// An MDS calibration in progress overrides every other reason and blocks the stop.
 				if (m_MDSDevice.GetMDSState() == MDSDevice.MDSState_t.MDSDeviceCalibrating)
@@ -3273,9 +3277,9 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 			{
 				// Confirmation only changes a plate in PlateUnrecognized. A confirmed plate
-				// becomes PlateGood, and a refused one becomes Unmatched.
+				// becomes PlateClean, and a refused one becomes PlateRejected.
 				if (m_plateDevice.GetPlateState() == PlateDevice.PlateState_t.PlateUnrecognized)
-					m_plateDevice.SetPlateState_sim((confirmed) ? PlateDevice.PlateState_t.PlateGood : PlateDevice.PlateState_t.Unmatched);
+					m_plateDevice.SetPlateState_sim((confirmed) ? PlateDevice.PlateState_t.PlateClean : PlateDevice.PlateState_t.PlateRejected);
 				return;
 			}
 
@@ -3764,6 +3768,22 @@ namespace EZPrinterCE
 			m_RemoteIO.Send(new CmdTankFiltersReplaced());
 		}
 
+		public void CmdPackageScanRequested(MaterialKind_t kind)
+		{
+			if (m_simulationMode)
+				return;
+
+			m_RemoteIO.Send(new CmdPackageScanRequest(kind));
+		}
+
+		public void CmdPackageCreditRemovalRequested(MaterialKind_t kind)
+		{
+			if (m_simulationMode)
+				return;
+
+			m_RemoteIO.Send(new CmdPackageCreditRemovalRequest(kind));
+		}
+
 		private bool m_inProcessRemoteData = false;
 		/// <summary>
 		/// Compared field by field in ProcessCommandEnables and updated one group at a time.
@@ -3859,6 +3879,9 @@ namespace EZPrinterCE
 						case EZPDatastore.SubType.CmdRegList:
 							ProcessRegList(data as CmdRegList);
 							break;
+						case EZPDatastore.SubType.CmdDataRfidTagScanResult:
+							ProcessRfidTagScanResult(data as CmdDataRfidTagScanResult);
+							break;
 						default:
 							Log.Error(String.Format("ProcessRemoteData(), unknown cmdData.SubCommand, {0}.", data.SubCommand));
 							break;
@@ -3868,6 +3891,12 @@ namespace EZPrinterCE
 
 			// Cleared only after a normal exit from the loop.
 			m_inProcessRemoteData = false;
+		}
+
+		private void ProcessRfidTagScanResult(CmdDataRfidTagScanResult rs)
+		{
+			if (rs != null)
+				m_rfidTagScanDevice.SetScanResult(rs.Data);
 		}
 
 		private void ProcessConnectionStatus(CmdDataConnectionStatus cs)
@@ -3944,7 +3973,10 @@ namespace EZPrinterCE
 		private void ProcessFaultStatus(CmdDataFaultStatus fs)
 		{
 			if (fs != null)
+			{
 				m_jetDevices.SetValuesDataStore(fs.Data);
+				m_carriageDevice.SetValuesDataStore(fs.Data);
+			}
 		}
 
 		private void ProcessJobCal(CmdDataCalJob cj)

@@ -394,7 +394,7 @@ namespace EZPrinterCE
             bool coverClosed = m_EZPstatus.GetPrinterStatus().GetCoverClosed();
             bool systemJobCutbackAllowed = m_EZPstatus.GetSystemJobCutbackAllowed();
             bool cutterReady = m_EZPstatus.GetCutterVacuumDevices().GetCutterReady();
-            JobModel.extended_JobState_t jobState = m_JobModel.GetJobState();
+            JobModel.JobModelState_t jobState = m_JobModel.GetJobState();
 
             string infoString;
             ReadyStatus_48x48_UC.ReadyStatus_t readyStatusUC = ReadyStatus_48x48_UC.ReadyStatus_t.NoIcon;

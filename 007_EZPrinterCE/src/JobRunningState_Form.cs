@@ -604,12 +604,12 @@ namespace EZPrinterCE
                     // Mid level or lower turns on the add-material hint. This method never turns
                     // it off again.
                     if (Build_TankStatus48x48_UC.TankLevel <=
-                        TankStatusIcon48x48_UC.TankLevel_t.MidLevel)
+                        TankStatusIcon48x48_UC.TankLevel_t.LevelMedium)
                     {
                         Build_TankStatus48x48_UC.ShowAddMaterial = true;
                     }
                     if (Support_TankStatus48x48_UC.TankLevel <=
-                        TankStatusIcon48x48_UC.TankLevel_t.MidLevel)
+                        TankStatusIcon48x48_UC.TankLevel_t.LevelMedium)
                     {
                         Support_TankStatus48x48_UC.ShowAddMaterial = true;
                     }
@@ -793,8 +793,8 @@ namespace EZPrinterCE
                     else if (m_printerStatus.GetSystemState() == PrinterStatus.PrinterState_t.JobPaused_st)
                     {
                         readyStatus_icon = engModeNow
-                            ? ReadyStatus_48x48_UC.ReadyStatus_t.PausedIcon
-                            : ReadyStatus_48x48_UC.ReadyStatus_t.PausedEZIcon;
+                            ? ReadyStatus_48x48_UC.ReadyStatus_t.JobPausedEngIcon
+                            : ReadyStatus_48x48_UC.ReadyStatus_t.JobPausedIcon;
                         readyStatus_Blink = true;
                     }
                     else if (m_EZPstatus.GetSystemCautionStatus())
@@ -806,7 +806,7 @@ namespace EZPrinterCE
                     {
                         readyStatus_icon = engModeNow
                                            ? ReadyStatus_48x48_UC.ReadyStatus_t.ReadyIcon
-                                           : ReadyStatus_48x48_UC.ReadyStatus_t.ReadyEZIcon;
+                                           : ReadyStatus_48x48_UC.ReadyStatus_t.ReadyIcon;
                     }
                 }
 

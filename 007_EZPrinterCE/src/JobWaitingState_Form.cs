@@ -629,8 +629,8 @@ namespace EZPrinterCE
             // Handle Job status, if something on its dashboard is changed.
             if (m_jobModel.GetDirtyData(ref m_jobDirtyDataCount))
             {
-                JobModel.JobState_t jobState;
-                JobModel.ExtraCoolingRequired_t extraCoolingReq;
+                JobModel.JobModelState_t jobState;
+                bool extraCoolingReq;
 
                 jobState = m_jobModel.GetJobState();
                 extraCoolingReq = m_jobModel.GetExtraCoolingRequired();
@@ -693,9 +693,9 @@ namespace EZPrinterCE
                 ThermalDevices.ThermalStatus_t anyThermalStatus = m_thermalDevices.GetAnyThermalStatus();
                 // Normal and OutOfRange count as no fault, so the out-of-range icon neither blinks
                 // nor warns. Stabilizing and the fault states set both warning and blink. A status
-                // not named in the switch gets the normal icon, but unless it is ThermalNormal it
+                // not named in the switch gets the normal icon, but unless it is ThermalDeviceOK it
                 // still warns and blinks.
-                bool thermalFaultActive = !(ThermalDevices.ThermalStatus_t.ThermalNormal == anyThermalStatus || ThermalDevices.ThermalStatus_t.ThermalOutOfRange == anyThermalStatus);
+                bool thermalFaultActive = !(ThermalDevices.ThermalStatus_t.ThermalDeviceOK == anyThermalStatus || ThermalDevices.ThermalStatus_t.ThermalOutOfRange == anyThermalStatus);
                 ThermalStatusIcon30x48_UC.ThermalStatus_t updatedStatus;
                 switch (anyThermalStatus)
                 {

@@ -592,7 +592,7 @@ namespace EZPrinterCE
                         (plateState == PlateDevice.PlateState_t.PlateMissing) ||
                         (plateState == PlateDevice.PlateState_t.PlateRejected) ||
                         (plateState == PlateDevice.PlateState_t.PlateOutOfFoam) ||
-                        (plateState == PlateDevice.PlateState_t.Absent) ||
+                        (plateState == PlateDevice.PlateState_t.PlateMissing) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceEmpty) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceJammed) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceFault) ||

@@ -257,7 +257,7 @@ namespace EZPrinterCE
 
             ReadyStatus_48x48_UC.ReadyStatus_t icon48readyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.NoIcon;   // (initial state, usually replaced)
 
-            MDSDevice.MDSCalProcessData t_mdsCalProcessData = m_MDSDevice.GetCalProcessData();
+            MDSDevice.MDSCalProcessDataDescriptor_t t_mdsCalProcessData = m_MDSDevice.GetCalProcessData();
 
             switch (m_calibrationStep)
             {
@@ -321,9 +321,9 @@ namespace EZPrinterCE
                     OpenCover_iconClickable_UC.Visible = true;
                     OpenCover_iconClickable_UC.Enabled = coverClosed_ && m_EZPstatus.GetSystemCoverOpenAllowed();
                     carriageState_ = m_EZPstatus.GetPrinterStatus().GetCarriageState();
-                    // Proceed is usable at the start only when the carriage is in its operating
-                    // state and the cover is closed.
-                    ProceedMDScalibration_iconClickable_UC.Enabled = (carriageState_ == PrinterStatus.CarriageStatus_t.CARRIAGE_OPERATING_STATE) ? coverClosed_ : false;
+                    // Proceed is usable at the start only when the carriage is stopped and the
+                    // cover is closed.
+                    ProceedMDScalibration_iconClickable_UC.Enabled = (carriageState_ == PrinterStatus.CarriageStatus_t.Stopped) ? coverClosed_ : false;
                     JetSelect_panel.Visible = true;
                     JetSelect_panel.Enabled = true;
                     ProceedMDScalibration_iconClickable_UC.Visible = true;

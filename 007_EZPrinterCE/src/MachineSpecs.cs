@@ -241,6 +241,12 @@ namespace EZPrinterCE
             return m_controlSWVersion;
         } //GetControlVersionNumber()
 
+        //sub-command set this GUI speaks: the revision of its datastore version
+        public int GetSubCommandSetVersionNumber()
+        {
+            return m_GUIversion.Revision;
+        } //GetSubCommandSetVersionNumber()
+
         //GUI version number
         public string GetGUIVersionNumberStr()
         {

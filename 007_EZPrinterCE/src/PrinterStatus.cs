@@ -16,7 +16,8 @@ namespace EZPrinterCE {
       Connecting      = 2,
       Connected       = 3,
       DisconnectedIdle= 4,
-      ConnectFailed   = 5
+      ConnectFailed   = 5,
+      Unavailable     = ConnectFailed
     }
     public enum NetworkState_t {
       NetworkUnknown = 0,

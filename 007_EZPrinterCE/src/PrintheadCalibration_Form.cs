@@ -604,9 +604,9 @@ namespace EZPrinterCE
             m_jetDirtyDataCount = 0;
             m_jetCalJetMemoryDirtyDataCount = 0;
 
-            // JetUnknown means the caller left the choice open, so the head already selected in
+            // JetNone means the caller left the choice open, so the head already selected in
             // JetDevices is used. Any other value overrides that stored selection.
-            if (m_selectedJet == JetKind_t.JetUnknown)
+            if (m_selectedJet == JetKind_t.JetNone)
             {
                 m_selectedJet = m_jetDevices.GetUserSelectedJet();  // should be default set by system state form
             }
@@ -742,7 +742,7 @@ namespace EZPrinterCE
         private void UpdateAllData(JetKind_t whichJet)
         {
             EZPstatus ezpstatus = m_EZPstatus;
-            EZPrinterStatus printerStatus = ezpstatus.GetPrinterStatus();
+            PrinterStatus printerStatus = ezpstatus.GetPrinterStatus();
             bool engineeringMode = printerStatus.GetEngineeringMode();
 
             // if any changes were made to the print heads try not to draw them piecemeal

@@ -161,7 +161,7 @@ namespace EZPrinterCE
                 bool doneEnabled = false;
                 // Done is offered only with the cover closed and the carriage idle, and only on
                 // the intro or final page, never mid-procedure.
-                if (m_printerStatus.GetCoverClosed() && (m_printerStatus.GetCarriageState() == Carriage_t.CarriageIdle))
+                if (m_printerStatus.GetCoverClosed() && (m_printerStatus.GetCarriageState() == PrinterStatus.CarriageStatus_t.Stopped))
                 {
                     if ((m_imageIndex == c_Intro_PrintheadReplace) || (m_imageIndex == c_Final_ReplacementComplete))
                     {

@@ -187,8 +187,8 @@ namespace EZPrinterCE {
         // Previous and Next are bounded to steps 0 through 15.
         NextImage_iconClickable_UC.Enabled = (m_imageIndex < c_Step15_ReplacementComplete);
         bool doneEnable = false;
-        // Done is offered only when the cover is closed and the carriage is at home.
-        if (m_printerStatus.GetCoverClosed() && (m_printerStatus.GetCarriageState() == CarriageState_t.CarriageState_AtHome)) {
+        // Done is offered only when the cover is closed and the carriage is stopped.
+        if (m_printerStatus.GetCoverClosed() && (m_printerStatus.GetCarriageState() == PrinterStatus.CarriageStatus_t.Stopped)) {
           doneEnable = true;
         }
         Done_iconClickable_UC.Enabled = doneEnable;

@@ -81,6 +81,8 @@ namespace EZPrinterCE
         }
 
         private int m_filterLifetimeRemainingSecs;
+        private float m_buildCredits = 0;
+        private float m_supportCredits = 0;
 
         private uint m_dataPacketCount;
         /// <summary>
@@ -496,6 +498,13 @@ namespace EZPrinterCE
             return due;
         }
 
+        /// <summary>
+        /// Zero or negative credits give 0. Math.Round rounds halves to even, so 2.5 gives 2 and
+        /// 3.5 gives 4.
+        /// </summary>
+        public UInt32 GetBuildCredits () { return (m_buildCredits > 0) ? (UInt32)Math.Round(m_buildCredits) : (UInt32)0; }
+        public UInt32 GetSupportCredits () { return (m_supportCredits > 0) ? (UInt32)Math.Round(m_supportCredits) : (UInt32)0; }
+
 
         public void ForceDirtyData()
         {
@@ -830,6 +839,8 @@ namespace EZPrinterCE
                 m_tankPressureTest.timeOfTest = new DateTime(2, 1, 1, 0, 0, 0);
             }
             m_filterLifetimeRemainingSecs = data.m_filterLifetimeRemainingSecs;
+            m_buildCredits = data.m_buildCredits;
+            m_supportCredits = data.m_supportCredits;
             // The counter is bumped on every tank update, even when no value changed, so each
             // received packet marks the data dirty.
             m_dataPacketCount++;
