@@ -668,7 +668,7 @@ namespace EZPrinterCE {
 				m_coverStatusIcon.CoverStatus = ((m_coverAdvisory) ? CoverStatusIcon48x48_UC.CoverStatus_t.CoverOpenFailed : CoverStatusIcon48x48_UC.CoverStatus_t.CoverClosed);
 			}
 			if( m_filterStatusIcon != null ) {
-				m_filterStatusIcon.FilterStatus = ((m_filterAdvisory) ? FilterStatusIcon48x48_UC.FilterStatus_t.FilterReplaceNow : FilterStatusIcon48x48_UC.FilterStatus_t.FilterUnknown);
+				m_filterStatusIcon.FilterStatus = ((m_filterAdvisory) ? FilterStatusIcon48x48_UC.FilterStatus_t.FilterLifetimeExceeded : FilterStatusIcon48x48_UC.FilterStatus_t.FilterOK);
 			}
 			if( m_jetBldStatusIcon != null ) {
 				JetDevices.JetState_t js = m_jetDevices.GetJetState(JetKind_t.JetBld);
