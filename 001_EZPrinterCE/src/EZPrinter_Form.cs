@@ -416,6 +416,9 @@ namespace EZPrinterCE
             ResumeLayout();
 
             /// Create the LED form, blink LED's a few times and then quit.
+            m_LED_form = new LEDStatusIndicators_Form(m_EZPstatus);
+            m_LED_form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
+            m_LED_form.Show();
             if (m_LED_form != null)
             {
                 m_LED_form.DoPowerUpLEDs(QuickStart_checkBox.Checked, m_EZPstatus.GetDictateMode());
