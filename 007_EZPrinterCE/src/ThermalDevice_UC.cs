@@ -49,18 +49,18 @@ namespace EZPrinterCE {
       // Reading_label
       // 
       this.Reading_label.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-      this.Reading_label.Location = new System.Drawing.Point(34, 6);
+      this.Reading_label.Location = new System.Drawing.Point(32, 6);
       this.Reading_label.Name = "Reading_label";
-      this.Reading_label.Size = new System.Drawing.Size(43, 20);
+      this.Reading_label.Size = new System.Drawing.Size(45, 20);
       this.Reading_label.Text = "--";
       this.Reading_label.Click += new System.EventHandler(this.Part_Click);
       // 
       // SetPoint_label
       // 
-      this.SetPoint_label.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-      this.SetPoint_label.Location = new System.Drawing.Point(34, 28);
+      this.SetPoint_label.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
+      this.SetPoint_label.Location = new System.Drawing.Point(32, 28);
       this.SetPoint_label.Name = "SetPoint_label";
-      this.SetPoint_label.Size = new System.Drawing.Size(43, 15);
+      this.SetPoint_label.Size = new System.Drawing.Size(45, 15);
       this.SetPoint_label.Text = "";
       this.SetPoint_label.Click += new System.EventHandler(this.Part_Click);
       // 

@@ -103,7 +103,20 @@ namespace EZPrinterCE
                     {
                         m_grayImage.Dispose();
                     }
-                    m_grayImage = MakeGrayscaleImage(image);
+                    try
+                    {
+                        m_grayImage = MakeGrayscaleImage(image);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // Where 16-bit bitmaps cannot be locked, the image is grayed by drawing
+                        // it disabled.
+                        m_grayImage = new Bitmap(image.Width, image.Height);
+                        using (Graphics graphics = Graphics.FromImage(m_grayImage))
+                        {
+                            ControlPaint.DrawImageDisabled(graphics, image, 0, 0, m_BGcolor);
+                        }
+                    }
                     m_grayImageDirection = m_arrowDirection;
                 }
                 image = m_grayImage;
