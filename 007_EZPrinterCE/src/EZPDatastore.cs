@@ -44,7 +44,8 @@ namespace EZPrinterCE
             CmdDataTable,
             CmdDataTankDevices,
             CmdDataBarcodeScanResult,
-            CmdRegList
+            CmdRegList,
+            CmdDataRfidTagScanResult
         }
 
         /// <summary>
@@ -98,6 +99,8 @@ namespace EZPrinterCE
             CmdResetVolCalTimes, // Reset volumetric calibration times and chip weights
             CmdSetSmartCalTime, // Set SmartCal™ expiration time
             TankFiltersReplaced, // Reset the 500-hour material filter timer.
+            PackageScanRequest, // Scan the RFID tag of a material package.
+            PackageCreditRemovalRequest, // Take the credits of the scanned package.
         }
 
         /// <summary>
@@ -1227,6 +1230,48 @@ namespace EZPrinterCE
             }
         }
 
+        /// <summary>
+        /// The answer to a package scan request. Tags 0 to 4 follow tlvRfidTagScanResult_t.
+        /// </summary>
+        public struct RfidTagScanResult
+        {
+            public enum ResultCode_t
+            {
+                Unknown = 0,
+                Success,
+                TimeoutOccurred,
+                TagScannerError,
+                PackageTagError,
+                NoCreditsOfKind,
+                NoCreditsLeft,
+            }
+
+            public byte m_packType;
+            public Int32 m_resultCode;
+            public UInt32 m_updatedCrayonCount;
+            public UInt32 m_updatedBuildCrayonCount;
+            public UInt32 m_updatedSupportCrayonCount;
+
+            public RfidTagScanResult(byte[] buffer, int offset)
+            {
+                TlvObject o = new TlvObject(buffer, offset);
+                m_packType = o.getByte(0, 0);
+                m_resultCode = o.getInt32(1, 0);
+                m_updatedCrayonCount = o.getUInt32(2, 0);
+                m_updatedBuildCrayonCount = o.getUInt32(3, 0);
+                m_updatedSupportCrayonCount = o.getUInt32(4, 0);
+            }
+        }
+
+        public enum tlvRfidTagScanResult_t : byte
+        {
+            packType_e = 0,
+            resultCode_e = 1,
+            updatedCrayonCount_e = 2,
+            updatedBuildCrayonCount_e = 3,
+            updatedSupportCrayonCount_e = 4,
+        }
+
         public enum tlvBarcodeScanResult_t : byte
         {
             barcodeType_e = 0,
@@ -1430,6 +1475,7 @@ namespace EZPrinterCE
             tootsState_e = 16,
             tankLevelState_e = 17,
             calName_e = 18,
+            crayonCreditsState_e = 19,
         }
 
         public enum tlvLEDStatus_t : byte
@@ -1835,6 +1881,7 @@ namespace EZPrinterCE
             public Byte m_jobState;
             public Byte m_tootsState;
             public Byte m_tankLevelState;
+            public Byte m_crayonCreditsState; // 1 build credits used up, 2 support credits used up
             public string m_jobName;
             public string m_calName;
 
@@ -1894,6 +1941,7 @@ namespace EZPrinterCE
                 this.m_tankLevelState = o.getByte(17, 0);
                 this.m_jobName = o.getString(15, "");
                 this.m_calName = o.getString(18, "");
+                this.m_crayonCreditsState = o.getByte(19, 0);
             }
         }
 
@@ -2264,6 +2312,8 @@ namespace EZPrinterCE
             public Boolean m_buildMaterialShortage;                 // ready at least enough build material quantities to surely complete a job
             public Boolean m_supportMaterialShortage;               // ready at least enough support capsules to surely complete a job
             public int m_filterLifetimeRemainingSecs;               // extend filer life-time with each job...
+            public float m_buildCredits;                            // material credits the printer holds
+            public float m_supportCredits;
 
             /// <summary>
             /// Tags follow tlvTankDevices_t and are looked up by number, so reading 6 and 7 after 8
@@ -2399,6 +2449,8 @@ namespace EZPrinterCE
                 this.m_buildMaterialShortage = o.getBool(20, false);
                 this.m_supportMaterialShortage = o.getBool(21, false);
                 this.m_filterLifetimeRemainingSecs = o.getInt32(22, 0);
+                this.m_buildCredits = o.getFloat(23, 0.0f);
+                this.m_supportCredits = o.getFloat(24, 0.0f);
             }
         }
 
@@ -2427,6 +2479,8 @@ namespace EZPrinterCE
             buildMaterialShortage_e = 20,
             supportMaterialShortage_e = 21,
             filterLifetimeRemainingSecs_e = 22,
+            buildCredits_e = 23,
+            supportCredits_e = 24,
         }
 
         public struct ThermalDevice
