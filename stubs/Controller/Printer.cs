@@ -21,6 +21,7 @@ namespace Controller
         const int LayersPerJob = 200;
 
         public SystemState State = SystemState.Init;
+        int m_initTicks = 6;    // started: Init, then Idle
         public int GuiConnections;
         bool m_coverOpen;
         int m_coverCloseTicks;
@@ -175,7 +176,7 @@ namespace Controller
             {
                 switch (w[0])
                 {
-                    case "init": State = SystemState.Init; break;
+                    case "init": State = SystemState.Init; m_initTicks = 0; break;
                     case "diagnostic": State = SystemState.Diagnostic; break;
                     case "idle": State = SystemState.Idle; break;
                     case "standby": State = SystemState.Standby; break;
@@ -221,11 +222,13 @@ namespace Controller
         }
         #endregion
 
-        /// <summary>Called at each push: a waiting job starts, a running job prints a layer, an opened cover closes.</summary>
+        /// <summary>Called at each push: a starting printer turns Idle, a waiting job starts, a running job prints a layer, an opened cover closes.</summary>
         public void Tick()
         {
             lock (this)
             {
+                if (m_initTicks > 0 && --m_initTicks == 0 && State == SystemState.Init)
+                    State = SystemState.Idle;
                 if (State == SystemState.JobWaiting && m_waitingTicks > 0 && --m_waitingTicks == 0)
                 {
                     State = SystemState.JobRunning;
