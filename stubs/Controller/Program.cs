@@ -1,5 +1,6 @@
 // Stand-in for the printer controller (a separate program on the printer, not in the
-// repository). It listens on TCP port 65259 on every local address, keeps each GUI connection
+// repository). It listens on TCP port 65259 on every local address (or on the one address given
+// as its argument, so that several can run on one machine), keeps each GUI connection
 // open, pushes the printer's status frames twice a second (machine specs once per connection),
 // prints and follows every command a GUI sends, and takes console commands that set the state
 // and a few faults.
@@ -22,17 +23,18 @@ namespace Controller
 
         static int Main(string[] args)
         {
-            TcpListener listener = new TcpListener(IPAddress.Any, Port);
+            IPAddress address = (args.Length > 0) ? IPAddress.Parse(args[0]) : IPAddress.Any;
+            TcpListener listener = new TcpListener(address, Port);
             try
             {
                 listener.Start();
             }
             catch (SocketException ex)
             {
-                Console.Error.WriteLine("Controller: cannot listen on port {0}: {1}", Port, ex.Message);
+                Console.Error.WriteLine("Controller: cannot listen on {0}:{1}: {2}", address, Port, ex.Message);
                 return 1;
             }
-            Console.WriteLine("Controller stand-in listening on TCP port {0}; type help for commands.", Port);
+            Console.WriteLine("Controller stand-in listening on TCP {0}:{1}; type help for commands.", address, Port);
 
             new Thread(() => Accept(listener)) { IsBackground = true }.Start();
             new Thread(Push) { IsBackground = true }.Start();
