@@ -570,11 +570,11 @@ namespace EZPrinterCE {
 			// below uses the same four tests.
 			m_bldJetProblem   =  m_jetDevices.GetJetTestFailed(JetKind_t.JetBld)
 								 || m_jetDevices.GetJetFaulted(JetKind_t.JetBld)
-								 || (m_jetDevices.GetJetState(JetKind_t.JetBld) == JetDevices.JetState_t.JS_Faulted)
+								 || (m_jetDevices.GetJetState(JetKind_t.JetBld) == JetDevices.JetState_t.JetFaulted)
 								 || (m_jetDevices.GetJetCalState(JetKind_t.JetBld) == JetDevices.JetCalState_t.JCS_Failed);
 			m_sptJetProblem   =  m_jetDevices.GetJetTestFailed(JetKind_t.JetSpt)
 								 || m_jetDevices.GetJetFaulted(JetKind_t.JetSpt)
-								 || (m_jetDevices.GetJetState(JetKind_t.JetSpt) == JetDevices.JetState_t.JS_Faulted)
+								 || (m_jetDevices.GetJetState(JetKind_t.JetSpt) == JetDevices.JetState_t.JetFaulted)
 								 || (m_jetDevices.GetJetCalState(JetKind_t.JetSpt) == JetDevices.JetCalState_t.JCS_Failed);
 			m_jobProblem      = m_EZPstatus.GetSystemJobFaultActive();
 			m_jobAdvisory     = m_EZPstatus.GetSystemJobCautionActive();
@@ -668,7 +668,7 @@ namespace EZPrinterCE {
 				m_coverStatusIcon.CoverStatus = ((m_coverAdvisory) ? CoverStatusIcon48x48_UC.CoverStatus_t.CoverOpenFailed : CoverStatusIcon48x48_UC.CoverStatus_t.CoverClosed);
 			}
 			if( m_filterStatusIcon != null ) {
-				m_filterStatusIcon.FilterStatus = ((m_filterAdvisory) ? FilterStatusIcon48x48_UC.FilterStatus_t.FilterReplaceNow : FilterStatusIcon48x48_UC.FilterStatus_t.FilterUnknown);
+				m_filterStatusIcon.FilterStatus = ((m_filterAdvisory) ? FilterStatusIcon48x48_UC.FilterStatus_t.FilterLifetimeExceeded : FilterStatusIcon48x48_UC.FilterStatus_t.FilterOK);
 			}
 			if( m_jetBldStatusIcon != null ) {
 				JetDevices.JetState_t js = m_jetDevices.GetJetState(JetKind_t.JetBld);
