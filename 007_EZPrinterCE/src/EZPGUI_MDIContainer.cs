@@ -51,7 +51,8 @@ namespace EZPrinterCE
             this.Icon = global::EZPrinterCE.Properties.Resources.brasatec_icon;
             this.IsMdiContainer = true;
             this.Name = "EZPGUI_MDIContainer";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Location = new System.Drawing.Point(0, 0);
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "EZPrinter";
             this.Load += new System.EventHandler(this.EZPGUI_MDIContainer_Load);
             this.Shown += new System.EventHandler(this.EZPGUI_MDIContainer_Shown);
