@@ -3,8 +3,10 @@ using System.Threading;
 
 namespace Heater
 {
-    class HeaterIO
+    public class HeaterIO
     {
+        public enum Heater : byte { FlatBoardAll = 0xFF }
+
         public  static readonly ushort Htr_F_Res_Port = 0x30A; /* Address of Board Firmware Revision Register */
         public static readonly ushort Ctrl_Port = 0x30B;	/* Address of the ISA Control Register */
         public static readonly ushort Data_Port = 0x30C;	/* Address of the ISA Data Register */
