@@ -6,6 +6,7 @@ using System.IO;
 using System.Threading;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
+using Heater;
 
 namespace StartBRASATEC
 {
