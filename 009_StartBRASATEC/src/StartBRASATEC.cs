@@ -389,7 +389,9 @@ public StartBRASATEC()
 
         private static void unzipProgressThread()
         {
-            Application.Run(new unzipProgress());
+            unzipProgress progress = new unzipProgress();
+            try { Application.Run(progress); }
+            finally { progress.Dispose(); }
         }
 
         private void StartBRASATEC_Load(object sender, System.EventArgs e)
