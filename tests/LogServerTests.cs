@@ -115,6 +115,7 @@ namespace Tests
                 RedirectStandardOutput = true,
             };
             info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "reg");
+            info.EnvironmentVariables["TMPDIR"] = dir;
             started[slot] = Process.Start(info);
             return started[slot];
         }

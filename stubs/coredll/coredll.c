@@ -8,6 +8,7 @@
 #include <fcntl.h>
 #include <stdint.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 #include <sys/file.h>
 #include <sys/stat.h>
@@ -29,7 +30,7 @@ static int error_from_errno(int e)
 
 int GetLastError(void) { return coredll_last_error; }
 
-/* A named mutex is a lock file in /tmp keyed by the name, locked with flock while the handle
+/* A named mutex is a lock file in $TMPDIR (else /tmp) keyed by the name, locked with flock while the handle
    that took it is open; the handle is the file descriptor. Another process opening the name
    while it is held gets a handle too and last error ERROR_ALREADY_EXISTS. */
 intptr_t CreateMutex(int security, int initialOwner, const char *name)
@@ -39,7 +40,8 @@ intptr_t CreateMutex(int security, int initialOwner, const char *name)
     if (name == NULL) {
         fd = open("/dev/null", O_RDONLY | O_CLOEXEC);
     } else {
-        int n = snprintf(path, sizeof path, "/tmp/coredll-mutex-");
+        const char *dir = getenv("TMPDIR");
+        int n = snprintf(path, sizeof path, "%s/coredll-mutex-", dir && *dir ? dir : "/tmp");
         for (const char *c = name; *c && n < (int)sizeof path - 1; c++)
             path[n++] = *c == '/' ? '_' : *c;
         path[n] = 0;
