@@ -19,6 +19,8 @@ namespace Controller
         const int TableAtHome = 0, TableAtTopOfFoam = 1, TableAtTopOfModel = 2, TableAtPosition = 3; // TableStatus_t
         const float TopOfFoam_inch = 2.0f, Bottom_inch = 10.0f, LayerHeight_inch = 0.002f;
         const int LayersPerJob = 200;
+        static readonly string[] JobStateNames = { "Unknown", "None", "ModelLoading", "ModelLoaded", "ModelChecking",
+            "IntegrityFailed", "Ready", "Running", "Finished" };
 
         public SystemState State = SystemState.Init;
         int m_initTicks = 6;    // started: Init, then Idle
@@ -217,7 +219,7 @@ namespace Controller
         {
             lock (this)
                 return string.Format("state {0}, job {1} \"{2}\" layer {3}/{4}, cover {5}, tank {6}, thermal {7}, table {8:0.000} in, GUIs {9}",
-                    State, m_jobState, m_jobName, m_layersPrinted, LayersPerJob, m_coverOpen ? "open" : "closed",
+                    State, JobStateNames[m_jobState], m_jobName, m_layersPrinted, LayersPerJob, m_coverOpen ? "open" : "closed",
                     m_tankLow ? "low" : "ok", m_thermalFault ? "fault" : "ok", m_tablePosition, GuiConnections);
         }
         #endregion
