@@ -63,45 +63,7 @@ namespace EZPrinterCE
             Camera_cameraStatusIcon48x48_UC.SetCameraStatus(cameraState);
 
             Image image;
-            string explanationText;
-            switch (cameraState)
-            {
-                case CameraDevice.CameraDeviceState_t.CameraDeviceOK:
-                    image = Properties.Resources.Camera_OK_158X96;
-                    explanationText = "Camera ready.";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceScanning:
-                    image = Properties.Resources.Camera_Busy_158X96;
-                    explanationText = "Camera scanning, please wait...";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceLensDusty:
-                    image = Properties.Resources.Camera_CleanLens_158X96;
-                    explanationText = "Camera lens dusty, clean the lens soon.";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceLensDirty:
-                    image = Properties.Resources.Camera_CleanLens_158X96;
-                    explanationText = "Camera lens dirty, clean the lens.";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceFocusFault:
-                case CameraDevice.CameraDeviceState_t.CameraDeviceImageFocusFault:
-                    image = Properties.Resources.Camera_CalibrateFailed_158X96;
-                    explanationText = "Camera cannot focus, call for service.";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceOffsetCalFault:
-                    image = Properties.Resources.Camera_CalibrateWarning_158X96;
-                    explanationText = "Camera offset calibration failed.";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceFault:
-                case CameraDevice.CameraDeviceState_t.CameraDeviceImageFault:
-                    image = Properties.Resources.Camera_FaultedCallService_158X96;
-                    explanationText = "Camera failure, call for service.";
-                    break;
-                case CameraDevice.CameraDeviceState_t.CameraDeviceUninitialized:
-                default:
-                    image = Properties.Resources.Camera_Unknown_158X96;
-                    explanationText = "Camera status unknown.";
-                    break;
-            }
+            string explanationText = GetCameraText(cameraState, out image);
 
             // The picture and text are replaced only when the text changes, which is once per
             // state.
@@ -117,6 +79,54 @@ namespace EZPrinterCE
             }
 
             ResumeLayout();
+        }
+
+        /// <summary>
+        /// The picture and explanation for a camera state; CameraMaint_Form shows the same.
+        /// </summary>
+        internal static string GetCameraText(CameraDevice.CameraDeviceState_t cameraState, out Image image)
+        {
+            string text;
+            switch (cameraState)
+            {
+                case CameraDevice.CameraDeviceState_t.CameraDeviceOK:
+                    image = Properties.Resources.Camera_OK_158X96;
+                    text = "Camera ready.";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceScanning:
+                    image = Properties.Resources.Camera_Busy_158X96;
+                    text = "Camera scanning, please wait...";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceLensDusty:
+                    image = Properties.Resources.Camera_CleanLens_158X96;
+                    text = "Camera lens dusty, clean the lens soon.";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceLensDirty:
+                    image = Properties.Resources.Camera_CleanLens_158X96;
+                    text = "Camera lens dirty, clean the lens.";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceFocusFault:
+                case CameraDevice.CameraDeviceState_t.CameraDeviceImageFocusFault:
+                    image = Properties.Resources.Camera_CalibrateFailed_158X96;
+                    text = "Camera cannot focus, call for service.";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceOffsetCalFault:
+                    image = Properties.Resources.Camera_CalibrateWarning_158X96;
+                    text = "Camera offset calibration failed.";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceFault:
+                case CameraDevice.CameraDeviceState_t.CameraDeviceImageFault:
+                    image = Properties.Resources.Camera_FaultedCallService_158X96;
+                    text = "Camera failure, call for service.";
+                    break;
+                case CameraDevice.CameraDeviceState_t.CameraDeviceUninitialized:
+                default:
+                    image = Properties.Resources.Camera_Unknown_158X96;
+                    text = "Camera status unknown.";
+                    break;
+            }
+
+            return text;
         }
 
         private void Done_iconClickable_UC_Click(object sender, EventArgs e)

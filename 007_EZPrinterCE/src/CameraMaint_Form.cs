@@ -70,26 +70,9 @@ namespace EZPrinterCE
                 m_firstUpdate = false;
                 m_cameraStateLast = cameraState;
 
-                if (m_cameraDevice.GetCameraFaultActive())
-                {
-                    CameraMaint_pictureBox.Image = Properties.Resources.Camera_FaultedCallService_158X96;
-                    CameraExplanation_label.Text = String.Format("Camera fault ({0}).", cameraState);
-                }
-                else if (m_cameraDevice.GetCameraInUse())
-                {
-                    CameraMaint_pictureBox.Image = Properties.Resources.Camera_Busy_158X96;
-                    CameraExplanation_label.Text = "Camera in use, please wait...";
-                }
-                else if (m_cameraDevice.GetCameraReady())
-                {
-                    CameraMaint_pictureBox.Image = Properties.Resources.Camera_OK_158X96;
-                    CameraExplanation_label.Text = "Camera ready.";
-                }
-                else
-                {
-                    CameraMaint_pictureBox.Image = Properties.Resources.Camera_Unknown_158X96;
-                    CameraExplanation_label.Text = String.Format("Camera not ready ({0}).", cameraState);
-                }
+                Image image;
+                CameraExplanation_label.Text = CameraInfo_Form.GetCameraText(cameraState, out image);
+                CameraMaint_pictureBox.Image = image;
             }
 
             if (m_reenableTimer <= 0)
