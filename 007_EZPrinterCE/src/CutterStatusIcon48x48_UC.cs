@@ -6,7 +6,7 @@ namespace EZPrinterCE
 {
     /// <summary>
     /// Status tile of the foam cutter: its profile, grey without power, spinning in use, or failed,
-    /// with the mini status mark in the corner.
+    /// with the mini status mark in the corner (yellow for a dull blade or a high current).
     /// </summary>
     public class CutterStatusIcon48x48_UC : MiniStatus_UC
     {
@@ -14,7 +14,9 @@ namespace EZPrinterCE
         {
             CutterUnknown,
             CutterOK,
+            CutterCaution,
             CutterInUse,
+            CutterInUseCaution,
             CutterNoPower,
             CutterBrokenBelt,
             CutterFault
@@ -113,7 +115,13 @@ namespace EZPrinterCE
                         case CutterStatus_t.CutterOK:
                             SetImageIndex((int)Images.CutterOK);
                             break;
+                        case CutterStatus_t.CutterCaution:
+                            SetImageIndex((int)Images.CutterOK);
+                            break;
                         case CutterStatus_t.CutterInUse:
+                            SetImageIndex((int)Images.CutterSpin);
+                            break;
+                        case CutterStatus_t.CutterInUseCaution:
                             SetImageIndex((int)Images.CutterSpin);
                             break;
                         case CutterStatus_t.CutterNoPower:
@@ -131,6 +139,9 @@ namespace EZPrinterCE
             }
         }
 
+        /// <summary>
+        /// A dull blade and a high current are cautions, in use or not.
+        /// </summary>
         public void SetCutterStatus(CutterVacuumDevices.CutterState_t cutterState)
         {
             switch (cutterState)
@@ -142,8 +153,15 @@ namespace EZPrinterCE
                 case CutterVacuumDevices.CutterState_t.CutterDeviceOK:
                     CutterStatus = CutterStatus_t.CutterOK;
                     break;
+                case CutterVacuumDevices.CutterState_t.CutterDeviceDullBlade:
+                case CutterVacuumDevices.CutterState_t.CutterDeviceHighCurrent:
+                    CutterStatus = CutterStatus_t.CutterCaution;
+                    break;
                 case CutterVacuumDevices.CutterState_t.CutterDeviceInUse:
                     CutterStatus = CutterStatus_t.CutterInUse;
+                    break;
+                case CutterVacuumDevices.CutterState_t.CutterDeviceInUseHighCurrent:
+                    CutterStatus = CutterStatus_t.CutterInUseCaution;
                     break;
                 case CutterVacuumDevices.CutterState_t.CutterDeviceNoPower:
                     CutterStatus = CutterStatus_t.CutterNoPower;
@@ -176,8 +194,10 @@ namespace EZPrinterCE
                 case CutterStatus_t.CutterOK:
                 case CutterStatus_t.CutterInUse:
                     return MiniStatusImages.GreenChk;
-                case CutterStatus_t.CutterNoPower:
+                case CutterStatus_t.CutterCaution:
+                case CutterStatus_t.CutterInUseCaution:
                     return MiniStatusImages.YellowChk;
+                case CutterStatus_t.CutterNoPower:
                 case CutterStatus_t.CutterBrokenBelt:
                 case CutterStatus_t.CutterFault:
                     return MiniStatusImages.RedX;
@@ -189,7 +209,9 @@ namespace EZPrinterCE
             switch (m_cutterStatus)
             {
                 case CutterStatus_t.CutterOK: return "Cutter OK";
+                case CutterStatus_t.CutterCaution: return "Cutter Needs Attention";
                 case CutterStatus_t.CutterInUse: return "Cutter In Use";
+                case CutterStatus_t.CutterInUseCaution: return "Cutter In Use, High Current";
                 case CutterStatus_t.CutterNoPower: return "Cutter No Power";
                 case CutterStatus_t.CutterBrokenBelt: return "Cutter Broken Belt";
                 case CutterStatus_t.CutterFault: return "Cutter Fault";
