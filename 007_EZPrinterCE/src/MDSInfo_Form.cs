@@ -98,7 +98,6 @@ namespace EZPrinterCE
             if (m_reenableTimer <= 0)
             {
                 OpenCover_iconClickable_UC.Enabled = m_EZPstatus.GetSystemCoverOpenAllowed();
-                MDSCalibration_iconClickable_UC.Enabled = true;
             }
 
             ResumeLayout();
