@@ -14,7 +14,7 @@ namespace EZPrinterCE
         {
             // The GUI version and protocol version come from the datastore. Everything describing
             // the printer gets placeholder values until SetValuesDataStore fills it.
-            EZPDatastore datastore = new EZPDatastore();
+            EZPDatastore datastore = new EZPDatastore(true);
 
             //machine type
             m_printerMfgDate = new DateTime(2010, 1, 1);
@@ -27,7 +27,7 @@ namespace EZPrinterCE
             m_GUIbuildDate = new DateTime(2010, 1, 1);
 
             //control software version
-            m_controlSWVersion = new Version();
+            m_controlSWVersion = new Version(0, 0, 0, 0);
             // 1 January 2010 is the date shown until a packet supplies one that passes the checks
             // in SetValuesDataStore.
             m_controlbuildDate = new DateTime(2010, 1, 1);
@@ -268,8 +268,7 @@ namespace EZPrinterCE
         //control version number
         public string GetControlVersionNumberStr()
         {
-            // Before a packet supplies a version, the parameterless Version has Build and Revision
-            // of -1, so this yields "00.00.-01.-01".
+            // Before a packet supplies a version this yields "00.00.00.00".
             return (String.Format("{0:00}.{1:00}.{2:00}.{3:00}",
                                   m_controlSWVersion.Major,
                                   m_controlSWVersion.Minor,

@@ -69,11 +69,13 @@ namespace EZPrinterCE
         }
 
         /// <summary>
-        /// Shows the splash and paints it at once, since no message loop runs yet.
+        /// Shows the splash and paints it at once, since no message loop runs yet (the window is
+        /// mapped by the events DoEvents handles).
         /// </summary>
         public void ShowSplash()
         {
             Show();
+            Application.DoEvents();
             Refresh();
         }
     }
