@@ -297,8 +297,9 @@ namespace EZPrinterCE
                 }
 
                 m_sysStateLast = currState;
-                // A reused (hibernated) screen comes back on top: Mono restacks only visible windows.
-                if (newForm != null) { newForm.Visible = true; newForm.BringToFront(); }
+                // The state's screen comes on top, also when reused (hibernated): Mono restacks only
+                // visible windows, and a BringToFront alone is lost once another child was clicked.
+                if (newForm != null) { newForm.Visible = true; newForm.SendToBack(); newForm.BringToFront(); }
 
                 ResumeLayout();
             }
