@@ -179,7 +179,7 @@ namespace EZPrinterCE
                         if(m_initStateForm == null)
                         {
                             m_initStateForm = new InitState_Form(m_EZPstatus);
-                            m_initStateForm.MdiParent = MdiParent;
+                            m_initStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_initStateForm.Location = Location;
                             m_initStateForm.Show();
                             m_initStateForm.Focus();
@@ -190,7 +190,7 @@ namespace EZPrinterCE
                         if(m_diagStateForm == null)
                         {
                             m_diagStateForm = new DiagnosticState_Form(m_EZPstatus);
-                            m_diagStateForm.MdiParent = MdiParent;
+                            m_diagStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_diagStateForm.Location = Location;
                             m_diagStateForm.Show();
                             m_diagStateForm.Focus();
@@ -202,7 +202,7 @@ namespace EZPrinterCE
                         if(m_idleStateForm == null)
                         {
                             m_idleStateForm = new IdleState_Form(m_EZPstatus);
-                            m_idleStateForm.MdiParent = MdiParent;
+                            m_idleStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_idleStateForm.Location = Location;
                             m_idleStateForm.Show();
                             m_idleStateForm.Focus();
@@ -213,7 +213,7 @@ namespace EZPrinterCE
                         if(m_jobWaitingForm == null)
                         {
                             m_jobWaitingForm = new JobWaitingState_Form(m_EZPstatus);
-                            m_jobWaitingForm.MdiParent = MdiParent;
+                            m_jobWaitingForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_jobWaitingForm.Location = Location;
                             m_jobWaitingForm.Show();
                             m_jobWaitingForm.Focus();
@@ -225,7 +225,7 @@ namespace EZPrinterCE
                         if(m_jobRunningForm == null)
                         {
                             m_jobRunningForm = new JobRunningState_Form(m_EZPstatus);
-                            m_jobRunningForm.MdiParent = MdiParent;
+                            m_jobRunningForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_jobRunningForm.Location = Location;
                             m_jobRunningForm.Show();
                             m_jobRunningForm.Focus();
