@@ -99,6 +99,9 @@ namespace Tests
             m_listener.Stop();
             if (!ended)
                 throw new TimeoutException("closing the container did not end the GUI");
+            // Screens built by later tests of this process have no running container, as before.
+            typeof(EZPGUI_MDIContainer).GetField("s_mdiParent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            EZPrinter_Form.Self = null;
         }
     }
 
