@@ -1284,7 +1284,8 @@ namespace EZPrinterCE
 
         private void TerminateJob_iconClickable_UC_Click(object sender, System.EventArgs e)
         {
-            // Only one confirmation window at a time. Another tap just focuses the open one.
+            // Only one confirmation window at a time. Another tap just raises and focuses the open
+            // one (a state change may have put this screen over it; Mono's Focus does not raise).
             if (m_confirmTerminateJob == null || m_confirmTerminateJob.IsDisposed)
             {
                 this.SuspendLayout();
@@ -1303,6 +1304,7 @@ namespace EZPrinterCE
                 m_confirmTerminateJob.Show();
                 this.ResumeLayout();
             }
+            m_confirmTerminateJob.BringToFront();
             m_confirmTerminateJob.Focus();
         }
 
