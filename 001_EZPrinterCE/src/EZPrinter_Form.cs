@@ -179,7 +179,7 @@ namespace EZPrinterCE
                         if(m_initStateForm == null)
                         {
                             m_initStateForm = new InitState_Form(m_EZPstatus);
-                            m_initStateForm.Owner = this;
+                            m_initStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_initStateForm.Location = Location;
                             m_initStateForm.Show();
                             m_initStateForm.Focus();
@@ -190,7 +190,7 @@ namespace EZPrinterCE
                         if(m_diagStateForm == null)
                         {
                             m_diagStateForm = new DiagnosticState_Form(m_EZPstatus);
-                            m_diagStateForm.Owner = this;
+                            m_diagStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_diagStateForm.Location = Location;
                             m_diagStateForm.Show();
                             m_diagStateForm.Focus();
@@ -202,7 +202,7 @@ namespace EZPrinterCE
                         if(m_idleStateForm == null)
                         {
                             m_idleStateForm = new IdleState_Form(m_EZPstatus);
-                            m_idleStateForm.Owner = this;
+                            m_idleStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_idleStateForm.Location = Location;
                             m_idleStateForm.Show();
                             m_idleStateForm.Focus();
@@ -213,7 +213,7 @@ namespace EZPrinterCE
                         if(m_jobWaitingForm == null)
                         {
                             m_jobWaitingForm = new JobWaitingState_Form(m_EZPstatus);
-                            m_jobWaitingForm.Owner = this;
+                            m_jobWaitingForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_jobWaitingForm.Location = Location;
                             m_jobWaitingForm.Show();
                             m_jobWaitingForm.Focus();
@@ -225,7 +225,7 @@ namespace EZPrinterCE
                         if(m_jobRunningForm == null)
                         {
                             m_jobRunningForm = new JobRunningState_Form(m_EZPstatus);
-                            m_jobRunningForm.Owner = this;
+                            m_jobRunningForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                             m_jobRunningForm.Location = Location;
                             m_jobRunningForm.Show();
                             m_jobRunningForm.Focus();

@@ -14,7 +14,7 @@ namespace EZPrinterCE
         {
             // The GUI version and protocol version come from the datastore. Everything describing
             // the printer gets placeholder values until SetValuesDataStore fills it.
-            EZPDatastore datastore = new EZPDatastore();
+            EZPDatastore datastore = new EZPDatastore(false);
 
             //machine type
             m_printerMfgDate = new DateTime(2010, 1, 1);
