@@ -610,7 +610,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_printheadInfoSecondary_Form.TopMost = false;
                 m_EZPstatus.m_printheadInfoSecondary_Form.OwnedBySystemStateForm = true;
 
-                m_EZPstatus.m_printheadInfoSecondary_Form.Owner = this;
+                m_EZPstatus.m_printheadInfoSecondary_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                 m_EZPstatus.m_printheadInfoSecondary_Form.Show();
                 m_EZPstatus.m_printheadInfoSecondary_Form.Focus();
             }
@@ -780,7 +780,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_printheadCalibration_Form.TopMost = false;
                 m_EZPstatus.m_printheadCalibration_Form.OwnedBySystemStateForm = true;
 
-                m_EZPstatus.m_printheadCalibration_Form.Owner = this;
+                m_EZPstatus.m_printheadCalibration_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                 m_EZPstatus.m_printheadCalibration_Form.Show();
                 m_EZPstatus.m_printheadCalibration_Form.Focus();
             }

@@ -852,7 +852,7 @@ namespace EZPrinterCE {
 				JobInfo_Form newJobInfo_Form = new JobInfo_Form(m_EZPstatus);
 				if( newJobInfo_Form != null ) {
 					newJobInfo_Form.OwnedBySystemStateForm = false;
-					newJobInfo_Form.Owner = (Form)this;
+					newJobInfo_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
 					newJobInfo_Form.TopMost = false;
 					newJobInfo_Form.Show();
 					newJobInfo_Form.Focus();
@@ -871,7 +871,7 @@ namespace EZPrinterCE {
 						newMDSInfo_Form = new MDSInfo_Form(m_EZPstatus, false);
 				if( newMDSInfo_Form != null ) {
 					newMDSInfo_Form.OwnedBySystemStateForm = false;
-					newMDSInfo_Form.Owner = (Form)this;
+					newMDSInfo_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
 					newMDSInfo_Form.TopMost = false;
 					newMDSInfo_Form.Show();
 					newMDSInfo_Form.Focus();
@@ -906,7 +906,7 @@ namespace EZPrinterCE {
 				PlateInfo_Form newPlateInfo_Form = new PlateInfo_Form(m_EZPstatus);
 				if( newPlateInfo_Form != null ) {
 					newPlateInfo_Form.OwnedBySystemStateForm = false;
-					newPlateInfo_Form.Owner = (Form)this;
+					newPlateInfo_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
 					newPlateInfo_Form.TopMost = false;
 					newPlateInfo_Form.Show();
 					newPlateInfo_Form.Focus();
@@ -925,7 +925,7 @@ namespace EZPrinterCE {
 				PrintheadInfo_Form newPrintheadInfo_Form = new PrintheadInfo_Form(m_EZPstatus,whichJet,infoOnly);
 				if( newPrintheadInfo_Form != null ) {
 					newPrintheadInfo_Form.OwnedBySystemStateForm = false;
-					newPrintheadInfo_Form.Owner = (Form)this;
+					newPrintheadInfo_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
 					newPrintheadInfo_Form.TopMost = false;
 					newPrintheadInfo_Form.Show();
 					newPrintheadInfo_Form.Focus();
@@ -957,7 +957,7 @@ namespace EZPrinterCE {
 				TableMaint_Form newTableMaint_Form = new TableMaint_Form(m_EZPstatus);
 				if( newTableMaint_Form != null ) {
 					newTableMaint_Form.OwnedBySystemStateForm = false;
-					newTableMaint_Form.Owner = (Form)this;
+					newTableMaint_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
 					newTableMaint_Form.TopMost = false;
 					newTableMaint_Form.Show();
 					newTableMaint_Form.Focus();
@@ -1010,7 +1010,7 @@ namespace EZPrinterCE {
 					TankInfo_Form newTankInfo_Form = new TankInfo_Form(m_EZPstatus);
 					if( newTankInfo_Form != null ) {
 						newTankInfo_Form.OwnedBySystemStateForm = false;
-						newTankInfo_Form.Owner = (Form)this;
+						newTankInfo_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
 						newTankInfo_Form.TopMost = false;
 						newTankInfo_Form.Show();
 						newTankInfo_Form.Focus();
