@@ -389,8 +389,8 @@ namespace EZPrinterCE
             m_EZPstatus.SetSimulationMode(SimulationMode_checkBox.Checked);
             m_printerStatus.SetEngineeringMode(EngineeringMode_checkBox.Checked);
 
-            // The printhead info and maintenance forms are created once, hidden and owned by this
-            // form. They are created again only if missing or disposed.
+            // The printhead info and maintenance forms are created once, hidden and kept in the
+            // MDI container. They are created again only if missing or disposed.
             if (m_EZPstatus.m_printheadInfo_Form == null || m_EZPstatus.m_printheadInfo_Form.IsDisposed)
             {
                 m_EZPstatus.m_printheadInfo_Form = new PrintheadInfo_Form(m_EZPstatus, JetKind_t.JetBld, false);
@@ -398,7 +398,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_printheadInfo_Form.Hide();  // this is how hibernation start is implemented
                 m_EZPstatus.m_printheadInfo_Form.OwnedBySystemStateForm = true;
                 m_EZPstatus.m_printheadInfo_Form.SetHibernate(true, JetKind_t.JetBld, true);
-                m_EZPstatus.m_printheadInfo_Form.Owner = this;
+                m_EZPstatus.m_printheadInfo_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
             }
 
             if (m_EZPstatus.m_printheadMaint_Form == null || m_EZPstatus.m_printheadMaint_Form.IsDisposed)
@@ -408,7 +408,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_printheadMaint_Form.Hide();  // this is how hibernation start is implemented
                 m_EZPstatus.m_printheadMaint_Form.OwnedBySystemStateForm = true;
                 m_EZPstatus.m_printheadMaint_Form.SetHibernate(true, JetKind_t.JetBld);
-                m_EZPstatus.m_printheadMaint_Form.Owner = this;
+                m_EZPstatus.m_printheadMaint_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
             }
 
             BringToFront();
