@@ -371,7 +371,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_functionalTest2_Form = new FunctionalTest2_Form(m_EZPstatus);
                 m_EZPstatus.m_functionalTest2_Form.TopMost = false;
 
-                m_EZPstatus.m_functionalTest2_Form.Owner = this;
+                m_EZPstatus.m_functionalTest2_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                 m_EZPstatus.m_functionalTest2_Form.OwnedBySystemStateForm = true;
                 m_EZPstatus.m_functionalTest2_Form.Show();
             }
