@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using EZPrinterCE;
+using GuiCoreTests;
+using Xunit;
+
+namespace GuiScreensTests
+{
+    public class JobStatusScreenTests
+    {
+        /// <summary>
+        /// The printer keeps a job's statistics as ..\Jobs\&lt;start yyyyMMddHHmm&gt;_&lt;job name
+        /// without its extension&gt;.JobStats.txt; the job status screen fetches that file from the
+        /// controller's address by TFTP into the temp folder.
+        /// </summary>
+        [Fact]
+        public void JobStatusScreen_FetchesTheJobLogNamedAfterTheJob()
+        {
+            string job = "gui-jobs-2-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string stats = "202603050907_" + job + ".JobStats.txt";
+            string local = Path.Combine(Path.GetTempPath(), stats);
+            using (TftpFolder tftp = new TftpFolder())
+            using (Link link = new Link())
+            {
+                tftp.Put(@"..\Jobs\" + stats, "layers 200 of 200\n");
+                byte[] start = Wire.Tlv(0, Int16(2026), 1, Int16(3), 2, Int16(5), 3, Int16(9), 4, Int16(7), 5, Int16(30));
+                link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataJobStatus,
+                    Wire.Tlv(0, start, 7, 12, 14, (byte)EZPDatastore.JobState_t.JobRunning, 15, job + ".stl")));
+                link.WaitForQueue(1);
+                link.Status.ProcessRemoteData();
+
+                JobStatus_Form form = new JobStatus_Form(link.Status);
+                try
+                {
+                    form.UpdateAllData();
+                    // With a handle the end of transfer goes to the form's thread, which this test
+                    // does not run (it would start notepad.exe).
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);
+                    typeof(JobStatus_Form).GetMethod("JobLog_iconClickable_UC_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { null, EventArgs.Empty });
+
+                    Stopwatch w = Stopwatch.StartNew();
+                    while (!(File.Exists(local) && File.ReadAllText(local) == "layers 200 of 200\n") && w.ElapsedMilliseconds < 20000)
+                        Thread.Sleep(100);
+                    Assert.Equal("layers 200 of 200\n", File.ReadAllText(local));
+                }
+                finally
+                {
+                    form.Dispose();
+                    File.Delete(local);
+                    tftp.Delete(@"..\Jobs\" + stats);
+                }
+            }
+        }
+
+        static byte[] Int16(int v)
+        {
+            return BitConverter.GetBytes((short)v);
+        }
+
+        /// <summary>
+        /// Debian's tftpd-hpa: the running service's folder when it serves port 69, else in.tftpd
+        /// started here on 127.0.0.1:69 over a folder of its own.
+        /// </summary>
+        sealed class TftpFolder : IDisposable
+        {
+            readonly string m_dir = "/srv/tftp";
+            readonly Process m_process;
+
+            public TftpFolder()
+            {
+                try
+                {
+                    using (new UdpClient(new IPEndPoint(IPAddress.Loopback, 69)))
+                    {
+                    }
+                }
+                catch (SocketException)
+                {
+                    return;
+                }
+                m_dir = Path.Combine(Path.GetTempPath(), "gui-jobs-2-tftp-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(m_dir);
+                Process.Start("chmod", "755 " + m_dir).WaitForExit();
+                m_process = Process.Start(new ProcessStartInfo("/usr/sbin/in.tftpd", "-L -a 127.0.0.1:69 -s " + m_dir) { UseShellExecute = false });
+                Thread.Sleep(500);
+            }
+
+            public void Put(string name, string content)
+            {
+                string path = Path.Combine(m_dir, name);
+                File.WriteAllText(path, content);
+                Process.Start("chmod", "644 " + path).WaitForExit();
+            }
+
+            public void Delete(string name)
+            {
+                File.Delete(Path.Combine(m_dir, name));
+            }
+
+            public void Dispose()
+            {
+                if (m_process != null)
+                {
+                    if (!m_process.HasExited)
+                        m_process.Kill();
+                    m_process.WaitForExit(5000);
+                    Directory.Delete(m_dir, true);
+                }
+            }
+        }
+    }
+}
