@@ -252,6 +252,7 @@ namespace EZPrinterCE
             {
                 SetFormForSelectedJet(whichJet);
 
+                SendToBack();       //  Mono raises an MDI child only when its place in the list changes
                 BringToFront();     //  used to place the maintnenace page in front of the startup page
                 JetExplanation_label.Text = "";
                 m_jetDirtyDataCount = 0;

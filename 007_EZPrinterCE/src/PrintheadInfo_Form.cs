@@ -235,6 +235,7 @@ namespace EZPrinterCE {
             } else {
                 SetFormForSelectedJet(whichJet);
                 m_infoOnly = infoOnly;
+                SendToBack();   // Mono raises an MDI child only when its place in the list changes
                 BringToFront();
             }
         }
