@@ -252,6 +252,7 @@ namespace EZPrinterCE
             {
                 SetFormForSelectedJet(whichJet);
 
+                SendToBack();       //  Mono raises an MDI child only when its place in the list changes
                 BringToFront();     //  used to place the maintnenace page in front of the startup page
                 JetExplanation_label.Text = "";
                 m_jetDirtyDataCount = 0;
@@ -610,7 +611,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_printheadInfoSecondary_Form.TopMost = false;
                 m_EZPstatus.m_printheadInfoSecondary_Form.OwnedBySystemStateForm = true;
 
-                m_EZPstatus.m_printheadInfoSecondary_Form.Owner = this;
+                m_EZPstatus.m_printheadInfoSecondary_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                 m_EZPstatus.m_printheadInfoSecondary_Form.Show();
                 m_EZPstatus.m_printheadInfoSecondary_Form.Focus();
             }
@@ -780,7 +781,7 @@ namespace EZPrinterCE
                 m_EZPstatus.m_printheadCalibration_Form.TopMost = false;
                 m_EZPstatus.m_printheadCalibration_Form.OwnedBySystemStateForm = true;
 
-                m_EZPstatus.m_printheadCalibration_Form.Owner = this;
+                m_EZPstatus.m_printheadCalibration_Form.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
                 m_EZPstatus.m_printheadCalibration_Form.Show();
                 m_EZPstatus.m_printheadCalibration_Form.Focus();
             }
