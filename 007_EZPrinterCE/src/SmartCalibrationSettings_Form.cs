@@ -18,6 +18,9 @@ namespace EZPrinterCE
         private int m_reenableTimer;
         private bool m_ownedBySystemStateForm;
         private PrinterStatus.SmartCalTimeIntervals_t m_currentInterval;
+        // Until the user picks an interval the choice follows the printer's current one.
+        private bool m_selectionTouched;
+        private bool m_settingSelection;
 
         public SmartCalibrationSettings_Form(EZPstatus EZPstatus)
         {
@@ -33,9 +36,6 @@ namespace EZPrinterCE
         private void SmartCalibrationSettings_Form_Load(object sender, EventArgs e)
         {
             SuspendLayout();
-            m_currentInterval = m_printerStatus.GetSmartCalExpInterval();
-            // The choice starts at the printer's current interval.
-            GetIntervalRadioButton(m_currentInterval).Checked = true;
             UpdateAllData();
             ResumeLayout();
             SmartCalUpdate_timer.Enabled = true;
@@ -88,6 +88,12 @@ namespace EZPrinterCE
         public void UpdateAllData()
         {
             m_currentInterval = m_printerStatus.GetSmartCalExpInterval();
+            if (!m_selectionTouched)
+            {
+                m_settingSelection = true;
+                GetIntervalRadioButton(m_currentInterval).Checked = true;
+                m_settingSelection = false;
+            }
             CurrentInterval_label.Text = "Current setting: calibration " + GetIntervalText(m_currentInterval) + ".";
             // While a click countdown runs, Apply keeps the state the click gave it. Choosing the
             // interval already set leaves nothing to apply.
@@ -99,8 +105,9 @@ namespace EZPrinterCE
 
         private void Interval_radioButton_CheckedChanged(object sender, EventArgs e)
         {
-            if (m_printerStatus != null && ((RadioButton)sender).Checked)
+            if (m_printerStatus != null && !m_settingSelection && ((RadioButton)sender).Checked)
             {
+                m_selectionTouched = true;
                 UpdateAllData();
             }
         }
@@ -114,6 +121,7 @@ namespace EZPrinterCE
             // new interval.
             m_reenableTimer = 3;
             Apply_iconClickable_UC.Enabled = false;
+            m_selectionTouched = false;
             m_EZPstatus.CmdSetSmartCalTime(selected);
         }
 
