@@ -24,6 +24,13 @@ namespace EZPrinterCE
         {
             s_mdiParent = this;
             InitializeComponent();
+            foreach (Control control in Controls)
+            {
+                if (control is MdiClient)
+                {
+                    control.ControlAdded += new ControlEventHandler(this.MdiClient_ControlAdded);
+                }
+            }
         }
 
         public static EZPGUI_MDIContainer GetMdiParent()
@@ -85,6 +92,20 @@ namespace EZPrinterCE
             {
                 m_EZPrinter_Form.QuitGUI();
             }
+        }
+
+        /// <summary>
+        /// The screens bring a covered screen back by giving it the focus; under Mono the focus
+        /// alone does not raise an MDI child, so each child is raised when it gets the focus.
+        /// </summary>
+        private void MdiClient_ControlAdded(object sender, ControlEventArgs e)
+        {
+            e.Control.GotFocus += new EventHandler(this.MdiChild_GotFocus);
+        }
+
+        private void MdiChild_GotFocus(object sender, EventArgs e)
+        {
+            ((Control)sender).BringToFront();
         }
 
         private void EZPrinter_Form_Disposed(object sender, EventArgs e)
