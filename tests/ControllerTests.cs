@@ -104,5 +104,27 @@ namespace Tests
             Assert.Contains("GUI -> StartJob 0 0", Output);
             Assert.Contains("GUI -> TerminateJob", Output);
         }
+
+        [Fact]
+        public void PackageCreditRemovalMovesACreditToThePrinterAndAFailedScanIsReported()
+        {
+            Connect();
+            TankDevices tanks = m_status.GetTankDevices();
+            Assert.True(Wait(() => tanks.GetBuildCredits() == 2, 10000), tanks.GetBuildCredits().ToString());
+            EZPDatastore.RfidTagScanResult result = new EZPDatastore.RfidTagScanResult();
+
+            m_status.CmdPackageCreditRemovalRequested(MaterialKind_t.BuildMaterial);
+            Assert.True(Wait(() => m_status.GetRfidTagScanDevice().GetScanResult(ref result), 10000), Output);
+            Assert.Equal((int)EZPDatastore.RfidTagScanResult.ResultCode_t.Success, result.m_resultCode);
+            Assert.Equal(3u, result.m_updatedCrayonCount);
+            Assert.True(Wait(() => tanks.GetBuildCredits() == 3, 10000), tanks.GetBuildCredits().ToString());
+            Assert.Equal(2u, tanks.GetSupportCredits());
+
+            m_controller.StandardInput.WriteLine("scan fail");
+            Assert.True(Wait(() => Output.Contains("next scan fails"), 10000), Output);
+            m_status.CmdPackageScanRequested(MaterialKind_t.UnspecifiedMaterial);
+            Assert.True(Wait(() => m_status.GetRfidTagScanDevice().GetScanResult(ref result), 10000), Output);
+            Assert.Equal((int)EZPDatastore.RfidTagScanResult.ResultCode_t.TagScannerError, result.m_resultCode);
+        }
     }
 }

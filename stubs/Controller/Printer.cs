@@ -19,6 +19,15 @@ namespace Controller
         const int TableAtHome = 0, TableAtTopOfFoam = 1, TableAtTopOfModel = 2, TableAtPosition = 3; // TableStatus_t
         const float TopOfFoam_inch = 2.0f, Bottom_inch = 10.0f, LayerHeight_inch = 0.002f;
         const int LayersPerJob = 200;
+        const int BuildMaterial = 2, SupportMaterial = 3;             // MaterialKind_t
+        const int PackMidas = 0, PackMelt = 1, PackMixed = 2;         // CreditInformation_Form.MaterialType
+        const int ScanSuccess = 1, ScanTagScannerError = 3, ScanNoCreditsOfKind = 5, ScanNoCreditsLeft = 6; // RfidTagScanResult.ResultCode_t
+        const int CrayonsPerPackage = 4;
+        const int RegListIdle = 1, RegListBackupSucess = 3, RegListRestoreSucess = 6, RegListRestoreFail = 7; // RegListStatus_t
+        const int RegListNoError = 0, RegListFileNotFound = 1;       // RegListError_t
+        const int NeedSerialNumber = 0x80;                            // MaterialSN_t
+        const int TableFaulted = 6;                                   // TableStatus_t
+        static readonly string[] PackNames = { "build", "support", "mixed" };
         static readonly string[] JobStateNames = { "Unknown", "None", "ModelLoading", "ModelLoaded", "ModelChecking",
             "IntegrityFailed", "Ready", "Running", "Finished" };
 
@@ -39,6 +48,20 @@ namespace Controller
         int m_tableStatus = TableAtHome;
         int m_cautionLED = LED_Off, m_interventionLED = LED_Off;
         uint m_regListTransaction;
+        List<DateTime> m_backups = new List<DateTime>();    // newest first, at most three
+        float m_buildCredits = 2, m_supportCredits = 2;
+        int m_packType = PackMixed;     // the package on the tag scanner
+        uint m_packBuild = CrayonsPerPackage, m_packSupport = CrayonsPerPackage;
+        bool m_scanFail;
+        bool m_pressureSystem;
+        bool m_buildNeedsSerial, m_supportNeedsSerial;
+        bool m_tableFault;
+
+        public Printer()
+        {
+            DateTime today = DateTime.Today;
+            m_backups.AddRange(new DateTime[] { today.AddDays(-1), today.AddDays(-7), today.AddDays(-30) });
+        }
 
         #region GUI commands
         /// <summary>Applies one command from the GUI; returns its printed form and any answer frames.</summary>
@@ -108,8 +131,49 @@ namespace Controller
                             break;
                         }
                     case CommandId.RegGetList:
-                        answers.Add(RegListFrame());
+                        answers.Add(RegListFrame(RegListIdle, RegListNoError, 0));
                         break;
+                    case CommandId.RegBackup:
+                        {
+                            DateTime now = DateTime.Now;
+                            now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+                            m_backups.Insert(0, now);
+                            if (m_backups.Count > 3)
+                                m_backups.RemoveAt(3);
+                            answers.Add(RegListFrame(RegListBackupSucess, RegListNoError, now.ToFileTime()));
+                            break;
+                        }
+                    case CommandId.RegRestore:
+                        {
+                            long target = r.ReadInt64();
+                            args = DateTime.FromFileTime(target).ToString("yyyy-MM-dd HH:mm:ss");
+                            bool found = m_backups.Exists(b => b.ToFileTime() == target);
+                            answers.Add(RegListFrame(found ? RegListRestoreSucess : RegListRestoreFail,
+                                found ? RegListNoError : RegListFileNotFound, target));
+                            break;
+                        }
+                    case CommandId.RegRestoreDefault:
+                        answers.Add(RegListFrame(RegListRestoreSucess, RegListNoError, 0));  // file time 0: factory defaults
+                        break;
+                    case CommandId.PackageScanRequest:
+                    case CommandId.PackageCreditRemovalRequest:
+                        {
+                            int kind = r.ReadByte();
+                            args = kind.ToString();
+                            answers.Add(ScanResultFrame(id == CommandId.PackageCreditRemovalRequest, kind));
+                            break;
+                        }
+                    case CommandId.ManualBarcode:
+                        {
+                            int type = r.ReadByte(), status = r.ReadByte();
+                            ulong value = r.ReadUInt64();
+                            args = type + " " + status + " " + value;
+                            if (status == 0 && type == 0)                   // BST_OK, BT_MaterialBuild
+                                m_buildNeedsSerial = false;
+                            if (status == 0 && type == 1)                   // BT_MaterialSupport
+                                m_supportNeedsSerial = false;
+                            break;
+                        }
                     case CommandId.Msg:
                         {
                             int sub = r.ReadByte(), type = r.ReadByte();
@@ -124,6 +188,41 @@ namespace Controller
                     args = (args + " " + BitConverter.ToString(rest)).Trim();
             }
             return (id.ToString() + " " + args).Trim();
+        }
+
+        // A scan reports the package on the scanner; a credit removal moves one crayon's credit of
+        // the kind from the package to the printer.
+        byte[] ScanResultFrame(bool removal, int kind)
+        {
+            bool build = kind == BuildMaterial;
+            int result = ScanSuccess;
+            uint left = m_packBuild + m_packSupport;
+            if (m_scanFail)
+            {
+                m_scanFail = false;
+                result = ScanTagScannerError;
+            }
+            else if (removal)
+            {
+                left = build ? m_packBuild : m_packSupport;
+                if (m_packType != PackMixed && m_packType != (build ? PackMidas : PackMelt))
+                    result = ScanNoCreditsOfKind;
+                else if (left == 0)
+                    result = ScanNoCreditsLeft;
+                else if (build)
+                {
+                    left = --m_packBuild;
+                    m_buildCredits++;
+                }
+                else
+                {
+                    left = --m_packSupport;
+                    m_supportCredits++;
+                }
+            }
+            return Wire.DataFrame(SubType.RfidTagScanResult, new TlvWriter()
+                .Byte(0, m_packType).Int32(1, result)
+                .UInt32(2, left).UInt32(3, m_packBuild).UInt32(4, m_packSupport));
         }
 
         static string Sub(BinaryReader r)
@@ -205,11 +304,39 @@ namespace Controller
                         m_coverOpen = w.Length > 1 && w[1] == "open";
                         m_coverCloseTicks = 0;
                         break;
+                    case "scan":
+                        m_scanFail = w.Length > 1 && w[1] == "fail";
+                        break;
+                    case "package":
+                        m_packType = Math.Max(0, Array.IndexOf(PackNames, w.Length > 1 ? w[1] : ""));
+                        m_packBuild = m_packType == PackMelt ? 0 : (uint)CrayonsPerPackage;
+                        m_packSupport = m_packType == PackMidas ? 0 : (uint)CrayonsPerPackage;
+                        break;
+                    case "credits":
+                        {
+                            float b, sp;
+                            if (w.Length > 2 && float.TryParse(w[1], out b) && float.TryParse(w[2], out sp))
+                            {
+                                m_buildCredits = b;
+                                m_supportCredits = sp;
+                            }
+                            break;
+                        }
+                    case "pressure":
+                        m_pressureSystem = w.Length > 1 && w[1] == "on";
+                        break;
+                    case "serial":
+                        m_buildNeedsSerial = m_supportNeedsSerial = w.Length > 1 && w[1] == "on";
+                        break;
+                    case "table":
+                        m_tableFault = w.Length > 1 && w[1] == "fault";
+                        break;
                     case "status":
                         break;
                     default:
                         return "commands: init | diagnostic | idle | standby | jobwaiting | jobrunning | jobpaused"
-                            + " | tank low|ok | thermal fault|ok | cover open|closed | status | quit";
+                            + " | tank low|ok | thermal fault|ok | cover open|closed | scan fail|ok | package build|support|mixed"
+                            + " | credits BUILD SUPPORT | pressure on|off | serial on|off | table fault|ok | status | quit";
                 }
                 return Describe();
             }
@@ -218,9 +345,12 @@ namespace Controller
         public string Describe()
         {
             lock (this)
-                return string.Format("state {0}, job {1} \"{2}\" layer {3}/{4}, cover {5}, tank {6}, thermal {7}, table {8:0.000} in, GUIs {9}",
+                return string.Format("state {0}, job {1} \"{2}\" layer {3}/{4}, cover {5}, tank {6}, thermal {7}, table {8:0.000} in{9}, GUIs {10}",
                     State, JobStateNames[m_jobState], m_jobName, m_layersPrinted, LayersPerJob, m_coverOpen ? "open" : "closed",
-                    m_tankLow ? "low" : "ok", m_thermalFault ? "fault" : "ok", m_tablePosition, GuiConnections);
+                    m_tankLow ? "low" : "ok", m_thermalFault ? "fault" : "ok", m_tablePosition, m_tableFault ? " (fault)" : "", GuiConnections)
+                    + string.Format("\n  credits {0}/{1} build/support, package {2} {3}/{4}{5}, level sensing {6}, serial number {7}",
+                    m_buildCredits, m_supportCredits, PackNames[m_packType], m_packBuild, m_packSupport, m_scanFail ? " (next scan fails)" : "",
+                    m_pressureSystem ? "pressure" : "rod", m_buildNeedsSerial || m_supportNeedsSerial ? "requested" : "not requested");
         }
         #endregion
 
@@ -269,13 +399,16 @@ namespace Controller
                     .Byte(0, m_tankLow ? LevelLow : LevelOK).Byte(1, LevelOK)
                     .Byte(2, m_tankLow ? 8 : 80).Byte(3, 75)
                     .Byte(13, 1).Byte(14, 1)                                    // TankPressureOK
-                    .Bool(20, false).Bool(21, false).Int32(22, 400 * 3600)));
+                    .Byte(9, m_buildNeedsSerial ? NeedSerialNumber : 0).Byte(10, m_supportNeedsSerial ? NeedSerialNumber : 0)
+                    .Byte(17, m_pressureSystem ? 2 : 1)                        // pressure differential, capacitive rod
+                    .Bool(20, false).Bool(21, false).Int32(22, 400 * 3600)
+                    .Float(23, m_buildCredits).Float(24, m_supportCredits)));
                 bool inJob = m_jobState != JobNone;
                 f.Add(Wire.DataFrame(SubType.PlateStatus, new TlvWriter()
                     .Byte(0, inJob ? 4 : 5)                                     // PlateInUse, PlateClean
                     .Byte(1, 0).Byte(2, 2).Float(3, 0.75f).Int32(4, 1001)));    // no action, PlateLevelOk
                 f.Add(Wire.DataFrame(SubType.Table, new TlvWriter()
-                    .Float(0, m_tablePosition).Float(1, TopOfFoam_inch).Byte(2, m_tableStatus)));
+                    .Float(0, m_tablePosition).Float(1, TopOfFoam_inch).Byte(2, m_tableFault ? TableFaulted : m_tableStatus)));
                 for (int jet = 0; jet < 2; jet++)
                     f.Add(Wire.DataFrame(SubType.JetStatus, new TlvWriter()
                         .Byte(0, jet).Byte(1, 1).Byte(2, 1).Byte(3, 1).Byte(4, 1).Int32(5, 0))); // JetOK, JetTestOK, JetRecoverIdle, JetConditionOK
@@ -379,19 +512,20 @@ namespace Controller
                 .UInt16(20, 1).UInt16(21, 0).UInt16(22, 0).UInt16(23, 0)    // driver version
                 .Byte(24, built.Month).Byte(25, built.Day)
                 .Byte(26, 3).Byte(27, 1).Byte(28, 2).Byte(29, 3).Byte(30, 1)
-                .Byte(31, 4).Byte(32, 2).Byte(33, 1)
+                .Byte(31, 'B').Byte(32, 2).Byte(33, 1)                      // PLD revision as a letter
                 .Int32(34, Wire.ProtocolVersion));
         }
 
-        byte[] RegListFrame()
+        // The backup list with the outcome of the last registry command, under a new transaction id.
+        byte[] RegListFrame(int status, int error, long target)
         {
             m_regListTransaction++;
-            DateTime now = DateTime.Now;
-            return Wire.DataFrame(SubType.RegList, new TlvWriter()
-                .UInt32(0, m_regListTransaction).Byte(1, 1).Byte(2, 0)     // RegListIdle, RegListNoError
-                .Int64(3, 0)
-                .Int64(4, now.AddDays(-1).ToFileTime()).Int64(5, now.AddDays(-7).ToFileTime())
-                .Int64(6, now.AddDays(-30).ToFileTime()));
+            TlvWriter t = new TlvWriter()
+                .UInt32(0, m_regListTransaction).Byte(1, status).Byte(2, error)
+                .Int64(3, target);
+            for (int i = 0; i < m_backups.Count; i++)
+                t.Int64((byte)(4 + i), m_backups[i].ToFileTime());
+            return Wire.DataFrame(SubType.RegList, t);
         }
         #endregion
     }

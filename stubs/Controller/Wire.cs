@@ -114,7 +114,7 @@ namespace Controller
     {
         CommandEnables, JobStatus, LEDStatus, ServerStatus, ThermalDevice, ConnectionStatus,
         FaultStatus, JetMemory, JetStatus, JetUsage, JetCal, CalJob, MachineSpecs, MDSStatus,
-        MultiJetCheck, PlateStatus, Table, TankDevices, BarcodeScanResult, RegList
+        MultiJetCheck, PlateStatus, Table, TankDevices, BarcodeScanResult, RegList, RfidTagScanResult
     }
 
     /// <summary>EZPDatastore.CommandId</summary>
@@ -127,7 +127,8 @@ namespace Controller
         CoolingFanRequest, LockoutRequest, Msg, Data, ManualBarcode, OneTouchLogRetrieval,
         AdjustTarget, TestTankPressureSystem, AbortRequest, MeasureTankLevels, RegBackup,
         RegGetList, RegRestore, RegRestoreDefault, SetLEDWarning, SetLEDIntervention,
-        ResetVolCalTimes, SetSmartCalTime, TankFiltersReplaced
+        ResetVolCalTimes, SetSmartCalTime, TankFiltersReplaced, PackageScanRequest,
+        PackageCreditRemovalRequest
     }
 
     /// <summary>EZPDatastore.SystemState_t</summary>
