@@ -109,6 +109,8 @@ namespace Tests
         public void PackageCreditRemovalMovesACreditToThePrinterAndAFailedScanIsReported()
         {
             Connect();
+            m_controller.StandardInput.WriteLine("package mixed");
+            m_controller.StandardInput.WriteLine("credits 2 2");
             TankDevices tanks = m_status.GetTankDevices();
             Assert.True(Wait(() => tanks.GetBuildCredits() == 2, 10000), tanks.GetBuildCredits().ToString());
             EZPDatastore.RfidTagScanResult result = new EZPDatastore.RfidTagScanResult();

@@ -49,9 +49,11 @@ namespace Controller
         int m_cautionLED = LED_Off, m_interventionLED = LED_Off;
         uint m_regListTransaction;
         List<DateTime> m_backups = new List<DateTime>();    // newest first, at most three
-        float m_buildCredits = 2, m_supportCredits = 2;
+        // Unpaid at the start: no credits and an empty scanner, until the console ("credits",
+        // "package") says otherwise.
+        float m_buildCredits = 0, m_supportCredits = 0;
         int m_packType = PackMixed;     // the package on the tag scanner
-        uint m_packBuild = CrayonsPerPackage, m_packSupport = CrayonsPerPackage;
+        uint m_packBuild = 0, m_packSupport = 0;
         bool m_scanFail;
         bool m_pressureSystem;
         bool m_buildNeedsSerial, m_supportNeedsSerial;
