@@ -27,6 +27,16 @@ namespace Controller
         const int RegListNoError = 0, RegListFileNotFound = 1;       // RegListError_t
         const int NeedSerialNumber = 0x80;                            // MaterialSN_t
         const int TableFaulted = 6;                                   // TableStatus_t
+        const int PaperLow = 2, PaperOK = 3, PaperInUse = 8;          // PaperState_t
+        const int CameraOK = 1, CameraFault = 3;                      // CameraState_t
+        const int VacuumOK = 1, VacuumNotWorking = 3;                 // VacuumState_t
+        const int MDS_OK = 1, MDS_Calibrating = 3, MDS_Fault = 4;     // MDSstate_t
+        const int MDS_CalInit = 0, MDS_DoingCalChips = 1;             // MDScalSequence_t
+        const int PlateInUse = 4, PlateClean = 5, PlateBarcodeFail = 8; // PlateCondition_t
+        const int BarcodePlate = 2, BarcodeOK = 0, BarcodeRescan = 2; // BarcodeType, BarcodeStatusType
+        static readonly string[] PaperNames = { "unknown", "empty", "low", "ok", "full", "jammed", "faulted", "sensor fault", "inuse" };
+        // BuildJet, BuildLine, SupportJet, SupportLine, MaterialTanks, Chamber (ThermalDevices)
+        static readonly int[] DefaultSetPoints = { 70, 70, 70, 70, 65, 30 };
         static readonly string[] PackNames = { "build", "support", "mixed" };
         static readonly string[] JobStateNames = { "Unknown", "None", "ModelLoading", "ModelLoaded", "ModelChecking",
             "IntegrityFailed", "Ready", "Running", "Finished" };
@@ -43,7 +53,7 @@ namespace Controller
         int m_jobNumber;
         int m_layersPrinted;
         int m_waitingTicks = -1;
-        DateTime m_jobStart, m_lastLayer;
+        DateTime m_jobStart = DateTime.Now, m_lastLayer = DateTime.Now;    // the last job's, or the start's
         float m_tablePosition;
         int m_tableStatus = TableAtHome;
         int m_cautionLED = LED_Off, m_interventionLED = LED_Off;
@@ -58,6 +68,15 @@ namespace Controller
         bool m_pressureSystem;
         bool m_buildNeedsSerial, m_supportNeedsSerial;
         bool m_tableFault;
+        int[] m_setPoints = (int[])DefaultSetPoints.Clone();
+        int m_smartCalHours = 72;
+        int m_paper = PaperOK;
+        bool m_vacuumFault, m_cameraFault, m_cableDisconnected;
+        int m_mdsCalTicks;              // calibrating while above 0
+        bool m_mdsFault;                // until a calibration completes
+        bool m_barcodeFail, m_plateUnread;
+        uint m_plateBarcode = 1001;
+        List<byte[]> m_pending = new List<byte[]>();    // frames that go out with the next push
 
         public Printer()
         {
@@ -174,6 +193,35 @@ namespace Controller
                                 m_buildNeedsSerial = false;
                             if (status == 0 && type == 1)                   // BT_MaterialSupport
                                 m_supportNeedsSerial = false;
+                            if (type == BarcodePlate && status == BarcodeOK)
+                            {
+                                m_plateBarcode = (uint)value;
+                                m_plateUnread = false;
+                            }
+                            if (type == BarcodePlate && status == BarcodeRescan)
+                                ScanPlate();
+                            break;
+                        }
+                    case CommandId.ThermalSetPoint:
+                        {
+                            int sub = r.ReadByte(), v = r.ReadInt16();
+                            args = sub + " " + v;
+                            if (sub >= 1 && sub <= m_setPoints.Length)     // BuildJetSetPt .. ChamberSetPt
+                                m_setPoints[sub - 1] = v;
+                            break;
+                        }
+                    case CommandId.SetSmartCalTime:
+                        m_smartCalHours = r.ReadUInt16();
+                        args = m_smartCalHours.ToString();
+                        break;
+                    case CommandId.MDSCalRequest:
+                        {
+                            int sub = r.ReadByte();
+                            args = sub + " " + r.ReadInt16();
+                            if (sub <= 6)                                   // MDScalAll .. MDScalSupportHighVol
+                                m_mdsCalTicks = 20;
+                            else if (sub >= 11)                             // MDSStop, MDSCalTerminate
+                                m_mdsCalTicks = 0;
                             break;
                         }
                     case CommandId.Msg:
@@ -246,6 +294,17 @@ namespace Controller
             m_jobState = JobReady;
             m_layersPrinted = 0;
             m_jobStart = m_lastLayer = DateTime.Now;
+            ScanPlate();
+        }
+
+        // A plate barcode scan (a new job's, or a rescan); after "barcode fail" it fails and the
+        // plate stays unread (a waiting job waits) until a number is entered or a rescan reads it.
+        void ScanPlate()
+        {
+            m_plateUnread = m_barcodeFail;
+            m_barcodeFail = false;
+            m_pending.Add(Wire.DataFrame(SubType.BarcodeScanResult, new TlvWriter()
+                .Byte(0, BarcodePlate).Byte(1, m_plateUnread ? 0 : 1).UInt32(2, m_plateUnread ? 0 : m_plateBarcode)));
         }
 
         void MoveTable(int sub, short mils)
@@ -333,12 +392,32 @@ namespace Controller
                     case "table":
                         m_tableFault = w.Length > 1 && w[1] == "fault";
                         break;
+                    case "paper":
+                        m_paper = w.Length < 2 ? PaperOK : w[1] == "low" ? PaperLow : w[1] == "inuse" ? PaperInUse : PaperOK;
+                        break;
+                    case "vacuum":
+                        m_vacuumFault = w.Length > 1 && w[1] == "fault";
+                        break;
+                    case "camera":
+                        m_cameraFault = w.Length > 1 && w[1] == "fault";
+                        break;
+                    case "cable":
+                        m_cableDisconnected = w.Length > 1 && w[1] == "disconnect";
+                        break;
+                    case "mds":
+                        m_mdsFault = w.Length > 1 && w[1] == "fault";
+                        break;
+                    case "barcode":
+                        m_barcodeFail = w.Length > 1 && w[1] == "fail";
+                        break;
                     case "status":
                         break;
                     default:
                         return "commands: init | diagnostic | idle | standby | jobwaiting | jobrunning | jobpaused"
                             + " | tank low|ok | thermal fault|ok | cover open|closed | scan fail|ok | package build|support|mixed"
-                            + " | credits BUILD SUPPORT | pressure on|off | serial on|off | table fault|ok | status | quit";
+                            + " | credits BUILD SUPPORT | pressure on|off | serial on|off | table fault|ok | paper low|inuse|ok"
+                            + " | vacuum fault|ok | camera fault|ok | cable disconnect|ok | mds fault|ok"
+                            + " | barcode fail|ok | status | quit";
                 }
                 return Describe();
             }
@@ -352,7 +431,11 @@ namespace Controller
                     m_tankLow ? "low" : "ok", m_thermalFault ? "fault" : "ok", m_tablePosition, m_tableFault ? " (fault)" : "", GuiConnections)
                     + string.Format("\n  credits {0}/{1} build/support, package {2} {3}/{4}{5}, level sensing {6}, serial number {7}",
                     m_buildCredits, m_supportCredits, PackNames[m_packType], m_packBuild, m_packSupport, m_scanFail ? " (next scan fails)" : "",
-                    m_pressureSystem ? "pressure" : "rod", m_buildNeedsSerial || m_supportNeedsSerial ? "requested" : "not requested");
+                    m_pressureSystem ? "pressure" : "rod", m_buildNeedsSerial || m_supportNeedsSerial ? "requested" : "not requested")
+                    + string.Format("\n  paper {0}, vacuum {1}, camera {2}, cables {3}, MDS {4}, plate barcode {5}{6}",
+                    PaperNames[m_paper], m_vacuumFault ? "fault" : "ok", m_cameraFault ? "fault" : "ok", m_cableDisconnected ? "disconnected" : "ok",
+                    m_mdsCalTicks > 0 ? "calibrating" : m_mdsFault ? "fault" : "ready", m_plateUnread ? "unread" : m_plateBarcode.ToString(),
+                    m_barcodeFail ? " (next scan fails)" : "");
         }
         #endregion
 
@@ -363,7 +446,7 @@ namespace Controller
             {
                 if (m_initTicks > 0 && --m_initTicks == 0 && State == SystemState.Init)
                     State = SystemState.Idle;
-                if (State == SystemState.JobWaiting && m_waitingTicks > 0 && --m_waitingTicks == 0)
+                if (State == SystemState.JobWaiting && m_waitingTicks > 0 && !m_plateUnread && --m_waitingTicks == 0)
                 {
                     State = SystemState.JobRunning;
                     m_jobState = JobRunning;
@@ -378,6 +461,8 @@ namespace Controller
                 }
                 if (m_coverOpen && m_coverCloseTicks > 0 && --m_coverCloseTicks == 0)
                     m_coverOpen = false;
+                if (m_mdsCalTicks > 0 && --m_mdsCalTicks == 0)
+                    m_mdsFault = false;
             }
         }
 
@@ -393,10 +478,8 @@ namespace Controller
                 f.Add(Wire.DataFrame(SubType.LEDStatus, new TlvWriter().Byte(0, LED_On)
                     .Byte(1, State == SystemState.JobRunning ? LED_On : LED_Off)
                     .Byte(2, m_tankLow || m_thermalFault ? LED_On : m_cautionLED).Byte(3, m_interventionLED)));
-                // BuildJet, BuildLine, SupportJet, SupportLine, MaterialTanks, Chamber (ThermalDevices)
-                int[] setPoints = { 70, 70, 70, 70, 65, 30 };
-                for (int d = 0; d < setPoints.Length; d++)
-                    f.Add(Wire.DataFrame(SubType.ThermalDevice, Thermal(d, setPoints[d])));
+                for (int d = 0; d < m_setPoints.Length; d++)
+                    f.Add(Wire.DataFrame(SubType.ThermalDevice, Thermal(d, m_setPoints[d])));
                 f.Add(Wire.DataFrame(SubType.TankDevices, new TlvWriter()
                     .Byte(0, m_tankLow ? LevelLow : LevelOK).Byte(1, LevelOK)
                     .Byte(2, m_tankLow ? 8 : 80).Byte(3, 75)
@@ -405,16 +488,20 @@ namespace Controller
                     .Byte(17, m_pressureSystem ? 2 : 1)                        // pressure differential, capacitive rod
                     .Bool(20, false).Bool(21, false).Int32(22, 400 * 3600)
                     .Float(23, m_buildCredits).Float(24, m_supportCredits)));
-                bool inJob = m_jobState != JobNone;
                 f.Add(Wire.DataFrame(SubType.PlateStatus, new TlvWriter()
-                    .Byte(0, inJob ? 4 : 5)                                     // PlateInUse, PlateClean
-                    .Byte(1, 0).Byte(2, 2).Float(3, 0.75f).Int32(4, 1001)));    // no action, PlateLevelOk
+                    .Byte(0, PlateCondition())
+                    .Byte(1, 0).Byte(2, 2).Float(3, 0.75f).Int32(4, (int)m_plateBarcode)));    // no action, PlateLevelOk
                 f.Add(Wire.DataFrame(SubType.Table, new TlvWriter()
                     .Float(0, m_tablePosition).Float(1, TopOfFoam_inch).Byte(2, m_tableFault ? TableFaulted : m_tableStatus)));
                 for (int jet = 0; jet < 2; jet++)
                     f.Add(Wire.DataFrame(SubType.JetStatus, new TlvWriter()
                         .Byte(0, jet).Byte(1, 1).Byte(2, 1).Byte(3, 1).Byte(4, 1).Int32(5, 0))); // JetOK, JetTestOK, JetRecoverIdle, JetConditionOK
-                f.Add(Wire.DataFrame(SubType.ConnectionStatus, new TlvWriter().Int32(0, 0)));
+                f.Add(Wire.DataFrame(SubType.ConnectionStatus, new TlvWriter().Int32(0, m_cableDisconnected ? 1 : 0))); // connector_XAxis
+                f.Add(Wire.DataFrame(SubType.MDSStatus, new TlvWriter()
+                    .Byte(1, m_mdsCalTicks > 0 ? MDS_Calibrating : m_mdsFault ? MDS_Fault : MDS_OK)
+                    .Byte(2, m_mdsCalTicks > 0 ? MDS_DoingCalChips : MDS_CalInit)));
+                f.AddRange(m_pending);
+                m_pending.Clear();
             }
             return f;
         }
@@ -423,22 +510,27 @@ namespace Controller
         {
             return new TlvWriter()
                 .Byte(0, (int)State)
-                .Byte(1, m_jobState != JobNone ? 4 : 5)     // PlateInUse, PlateClean
+                .Byte(1, PlateCondition())
                 .Byte(2, m_coverOpen ? CoverOpen : CoverClose)
                 .Byte(3, m_coverOpen ? COS_CoverIsOpen : COS_CoverIsClosed)
                 .Byte(4, m_tankLow ? LevelLow : LevelOK).Byte(5, LevelOK)
                 .Byte(6, m_tankLow ? 8 : 80).Byte(7, 75)
-                .Byte(8, 3)                                 // PaperDeviceOK
-                .Byte(9, 1).Byte(10, 1).Byte(11, 1).Byte(12, 1) // camera, image, focus, offset cal OK
+                .Byte(8, m_paper)
+                .Byte(9, m_cameraFault ? CameraFault : CameraOK).Byte(10, 1).Byte(11, 1).Byte(12, 1) // image, focus, offset cal OK
                 .Byte(13, 1)                                // CutterOK
-                .Byte(14, 1)                                // VacuumStateOK
+                .Byte(14, m_vacuumFault ? VacuumNotWorking : VacuumOK)
                 .Byte(15, GuiConnections)
                 .Byte(16, 1)                                // CmdLockoutInactive
                 .Byte(17, 0)                                // CopyAllIdle
                 .Byte(18, 0)                                // carriage stopped
                 .Byte(19, 0)                                // ActionAllowed
-                .Byte(20, 72)                               // SmartCal expiry, hours
+                .Byte(20, m_smartCalHours)                  // SmartCal expiry, hours
                 .Byte(21, State == SystemState.Standby ? 1 : 0); // ThermalState_t Standby, Operational
+        }
+
+        int PlateCondition()
+        {
+            return m_plateUnread ? PlateBarcodeFail : m_jobState != JobNone ? PlateInUse : PlateClean;
         }
 
         TlvWriter CommandEnables()
@@ -478,12 +570,11 @@ namespace Controller
 
         TlvWriter JobStatus()
         {
-            TlvWriter t = new TlvWriter();
+            TlvWriter t = new TlvWriter().Time(0, m_jobStart).Time(1, m_lastLayer);
             if (m_jobState == JobNone)
                 return t.Byte(14, JobNone).Byte(17, m_tankLow ? 1 : 0);
             int elapsed = (int)(DateTime.Now - m_jobStart).TotalSeconds;
-            return t.Time(0, m_jobStart).Time(1, m_lastLayer)
-                .Int32(4, elapsed).Int32(5, (LayersPerJob - m_layersPrinted) / 2)
+            return t.Int32(4, elapsed).Int32(5, (LayersPerJob - m_layersPrinted) / 2)
                 .Int32(6, LayersPerJob).Int32(7, m_layersPrinted)
                 .Byte(14, m_jobState).String(15, m_jobName).Byte(16, 0).Byte(17, m_tankLow ? 1 : 0);
         }
@@ -494,7 +585,7 @@ namespace Controller
             return new TlvWriter()
                 .Int32(0, setPoint).Int32(1, fault ? setPoint + 25 : setPoint)
                 .Int32(2, setPoint + 3).Int32(3, setPoint - 3)
-                .Int32(4, 100).Int32(5, 0).Int32(6, setPoint).Int32(7, 0).Int32(8, 1)
+                .Int32(4, 100).Int32(5, 0).Int32(6, DefaultSetPoints[device]).Int32(7, 0).Int32(8, 1)
                 .Bool(9, fault).Bool(10, false).Byte(11, device)
                 .Int32(12, fault ? 1 : 0).Int32(13, 0);
         }
