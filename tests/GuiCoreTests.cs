@@ -8,125 +8,17 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using EZPrinterCE;
+using Tests;
 using Xunit;
 
 namespace GuiCoreTests
 {
-    /// <summary>
-    /// Frames and TLV objects as the printer controller writes them (little-endian).
-    /// </summary>
-    static class Wire
-    {
-        public static byte[] Tlv(params object[] tagValue)
-        {
-            MemoryStream entries = new MemoryStream();
-            for (int i = 0; i < tagValue.Length; i += 2)
-            {
-                object v = tagValue[i + 1];
-                byte[] value =
-                    v is bool ? new byte[] { (byte)((bool)v ? 1 : 0) } :
-                    v is byte ? new byte[] { (byte)v } :
-                    v is int ? BitConverter.GetBytes((int)v) :
-                    v is float ? BitConverter.GetBytes((float)v) :
-                    v is string ? Encoding.ASCII.GetBytes((string)v) :
-                    (byte[])v;
-                entries.WriteByte((byte)(int)tagValue[i]);
-                entries.Write(BitConverter.GetBytes((ushort)value.Length), 0, 2);
-                entries.Write(value, 0, value.Length);
-            }
-            MemoryStream o = new MemoryStream();
-            o.Write(BitConverter.GetBytes((ushort)entries.Length), 0, 2);
-            entries.WriteTo(o);
-            return o.ToArray();
-        }
-
-        public static byte[] DataFrame(EZPDatastore.SubType subType, byte[] tlv)
-        {
-            MemoryStream s = new MemoryStream();
-            foreach (int v in new int[] { 0x55AA55AA, 32 + 4 + tlv.Length, 1, 202, 1, 3, 0, 7 })
-                s.Write(BitConverter.GetBytes(v), 0, 4);
-            s.WriteByte(28);
-            s.Write(BitConverter.GetBytes((ushort)tlv.Length), 0, 2);
-            s.WriteByte((byte)subType);
-            s.Write(tlv, 0, tlv.Length);
-            return s.ToArray();
-        }
-
-        /// <summary>One frame from the GUI: the header's length and phc, and the command bytes.</summary>
-        public static byte[] ReadFrame(NetworkStream s, out int length)
-        {
-            byte[] head = ReadFully(s, 32);
-            Assert.Equal(0x55AA55AA, BitConverter.ToInt32(head, 0));
-            length = BitConverter.ToInt32(head, 4);
-            return ReadFully(s, length - 32);
-        }
-
-        static byte[] ReadFully(NetworkStream s, int count)
-        {
-            byte[] buf = new byte[count];
-            int got = 0;
-            while (got < count)
-            {
-                int n = s.Read(buf, got, count - got);
-                Assert.True(n > 0, "connection closed");
-                got += n;
-            }
-            return buf;
-        }
-    }
-
-    /// <summary>
-    /// The GUI's EZPstatus connected through its RemoteIO to a controller played by the test on
-    /// 127.0.0.1:65259, the port RemoteIO uses.
-    /// </summary>
-    sealed class Link : IDisposable
-    {
-        public readonly EZPstatus Status = new EZPstatus();
-        public readonly NetworkStream Controller;
-        readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 65259);
-        readonly TcpClient m_client;
-
-        public Link()
-        {
-            m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            m_listener.Start();
-            Assert.True(Status.GetRemoteIO().Start(), "RemoteIO did not connect");
-            m_client = m_listener.AcceptTcpClient();
-            Controller = m_client.GetStream();
-            Controller.ReadTimeout = 5000;
-            // every new link starts with a NoOp
-            int length;
-            byte[] noop = Wire.ReadFrame(Controller, out length);
-            Assert.Equal(0, noop[0]);
-        }
-
-        public void Send(byte[] frame)
-        {
-            Controller.Write(frame, 0, frame.Length);
-        }
-
-        public void WaitForQueue(int count)
-        {
-            Stopwatch w = Stopwatch.StartNew();
-            while (Status.GetRemoteIO().ReceiveQueueCount < count && w.ElapsedMilliseconds < 5000)
-                Thread.Sleep(20);
-            Assert.Equal(count, Status.GetRemoteIO().ReceiveQueueCount);
-        }
-
-        public void Dispose()
-        {
-            m_client.Close();
-            Status.Close();
-            m_listener.Stop();
-        }
-    }
-
     public class RemoteLinkTests
     {
         [Fact]
         public void DataFramesFromTheController_ReachTheDeviceModels()
         {
-            using (Link link = new Link())
+            using (ControllerLink link = new ControllerLink())
             {
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataServerStatus,
                     Wire.Tlv(0, (byte)EZPDatastore.SystemState_t.Idle_st, 9, (byte)1, 13, (byte)1)));
@@ -162,7 +54,7 @@ namespace GuiCoreTests
         [Fact]
         public void CommandsOfEZPstatus_ArriveAsThePollCmdFrames()
         {
-            using (Link link = new Link())
+            using (ControllerLink link = new ControllerLink())
             {
                 int length;
                 link.Status.CmdSystemWake();
@@ -184,7 +76,7 @@ namespace GuiCoreTests
         [Fact]
         public void AFrameWithABadMarker_IsSkipped_TheNextOneIsRead()
         {
-            using (Link link = new Link())
+            using (ControllerLink link = new ControllerLink())
             {
                 link.Send(new byte[] { 1, 2, 3, 4, 36, 0, 0, 0, 9, 9, 9, 9 });
                 Thread.Sleep(500);
@@ -219,25 +111,6 @@ namespace GuiCoreTests
             Assert.Equal(7, o.getByte(1, 0));
             Assert.Equal(5, o.getEmbeddedTlvObject(2).getByte(0, 0));
             Assert.Null(o.getEmbeddedTlvObject(3));
-        }
-
-        [Fact]
-        public void DirtyData_IsReportedOncePerChangeToEachReader()
-        {
-            CableCollection cables = new CableCollection();
-            uint formA = 0, formB = 0;
-            Assert.False(cables.GetDirtyData(ref formA));
-
-            cables.SetValuesDataStore(new EZPDatastore.ConnectionStatus(
-                Wire.Tlv(0, (int)EZPDatastore.connection_Status.connector_Pump), 0));
-            Assert.True(cables.GetDirtyData(ref formA));
-            Assert.False(cables.GetDirtyData(ref formA));
-            Assert.True(cables.GetDirtyData(ref formB));
-            Assert.True(cables.GetAnyCableDisconnectActive());
-            Assert.False(cables.GetCablesReady());
-
-            cables.ForceDirtyData();
-            Assert.True(cables.GetDirtyData(ref formA));
         }
     }
 
@@ -300,62 +173,6 @@ namespace GuiCoreTests
             Assert.True(client.ReceiveFile("127.0.0.1", remote, local));
             Assert.True(done.WaitOne(20000), "no end of transfer");
             return result;
-        }
-
-        /// <summary>
-        /// Debian's tftpd-hpa: the running service's folder when it serves port 69, else
-        /// in.tftpd started here on 127.0.0.1:69 over a folder of its own.
-        /// </summary>
-        sealed class TftpServer : IDisposable
-        {
-            readonly string m_dir;
-            readonly Process m_process;
-
-            public TftpServer()
-            {
-                bool portFree;
-                try
-                {
-                    using (new UdpClient(new IPEndPoint(IPAddress.Loopback, 69)))
-                        portFree = true;
-                }
-                catch (SocketException)
-                {
-                    portFree = false;
-                }
-                if (!portFree)
-                {
-                    m_dir = "/srv/tftp";
-                    return;
-                }
-                m_dir = Path.Combine(Path.GetTempPath(), "gui-core-tftp-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(m_dir);
-                Process.Start("chmod", "755 " + m_dir).WaitForExit();
-                m_process = Process.Start(new ProcessStartInfo("/usr/sbin/in.tftpd", "-L -a 127.0.0.1:69 -s " + m_dir) { UseShellExecute = false });
-                Thread.Sleep(500);
-            }
-
-            public void Put(string name, string content)
-            {
-                string path = Path.Combine(m_dir, name);
-                File.WriteAllText(path, content);
-                Process.Start("chmod", "644 " + path).WaitForExit();
-            }
-
-            public void Delete(string name)
-            {
-                File.Delete(Path.Combine(m_dir, name));
-            }
-
-            public void Dispose()
-            {
-                if (m_process != null)
-                {
-                    m_process.Kill();
-                    m_process.WaitForExit(5000);
-                    Directory.Delete(m_dir, true);
-                }
-            }
         }
     }
 }

@@ -19,111 +19,6 @@ namespace Tests
     /// </summary>
     public class GuiFormsBTests
     {
-        sealed class Controller : IDisposable
-        {
-            public readonly EZPstatus Status = new EZPstatus();
-            readonly TcpListener m_listener;
-            readonly Socket m_socket;
-
-            public Controller()
-            {
-                string address = "127.0.0." + new Random().Next(20, 250);
-                m_listener = new TcpListener(IPAddress.Parse(address), 65259);
-                m_listener.Start();
-                Status.Address = address;
-                Assert.True(Status.GetRemoteIO().Start());
-                var accept = m_listener.AcceptSocketAsync();
-                Assert.True(accept.Wait(5000));
-                m_socket = accept.Result;
-                m_socket.ReceiveTimeout = 5000;
-                // As EZPrinter_Form does once the link is up.
-                Status.GetPrinterStatus().SetSSIctrlCommState(PrinterStatus.CommState_t.Connected);
-            }
-
-            /// <summary>
-            /// Sends one Data frame (TLV of tag/value pairs) and lets the GUI process it.
-            /// </summary>
-            public void Push(EZPDatastore.SubType subType, params object[] tagValues)
-            {
-                var tlv = new MemoryStream();
-                for (int i = 0; i < tagValues.Length; i += 2)
-                {
-                    byte[] value;
-                    object v = tagValues[i + 1];
-                    if (v is bool) value = new byte[] { (byte)((bool)v ? 1 : 0) };
-                    else if (v is byte) value = new byte[] { (byte)v };
-                    else if (v is float) value = BitConverter.GetBytes((float)v);
-                    else value = BitConverter.GetBytes((int)v);
-                    tlv.WriteByte((byte)(int)tagValues[i]);
-                    tlv.Write(BitConverter.GetBytes((ushort)value.Length), 0, 2);
-                    tlv.Write(value, 0, value.Length);
-                }
-                byte[] body = tlv.ToArray();
-                var data = new MemoryStream();
-                data.Write(BitConverter.GetBytes((ushort)body.Length), 0, 2);
-                data.Write(body, 0, body.Length);
-                byte[] tlvObject = data.ToArray();
-
-                var cmd = new MemoryStream();
-                cmd.WriteByte((byte)EZPDatastore.CommandId.Data);
-                cmd.Write(BitConverter.GetBytes((ushort)tlvObject.Length), 0, 2);
-                cmd.WriteByte((byte)subType);
-                cmd.Write(tlvObject, 0, tlvObject.Length);
-                byte[] command = cmd.ToArray();
-
-                byte[] frame = new byte[32 + command.Length];
-                BitConverter.GetBytes(0x55AA55AA).CopyTo(frame, 0);
-                BitConverter.GetBytes(frame.Length).CopyTo(frame, 4);
-                command.CopyTo(frame, 32);
-                m_socket.Send(frame);
-
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (Status.GetRemoteIO().ReceiveQueueCount == 0 && DateTime.Now < end)
-                    Thread.Sleep(10);
-                Assert.True(Status.GetRemoteIO().ReceiveQueueCount > 0, "the GUI received no frame");
-                Status.ProcessRemoteData();
-            }
-
-            /// <summary>
-            /// The next command the GUI sends with the given opcode (opcode byte and payload).
-            /// </summary>
-            public byte[] NextCommand(byte opcode)
-            {
-                while (true)
-                {
-                    byte[] header = ReadExactly(8);
-                    int length = BitConverter.ToInt32(header, 4);
-                    byte[] rest = ReadExactly(length - 8);
-                    byte[] command = new byte[length - 32];
-                    Array.Copy(rest, 24, command, 0, command.Length);
-                    if (command[0] == opcode)
-                        return command;
-                }
-            }
-
-            byte[] ReadExactly(int count)
-            {
-                byte[] buf = new byte[count];
-                int got = 0;
-                while (got < count)
-                {
-                    int n = m_socket.Receive(buf, got, count - got, SocketFlags.None);
-                    Assert.True(n > 0, "the GUI closed the link");
-                    got += n;
-                }
-                return buf;
-            }
-
-            public void Dispose()
-            {
-                // RemoteIO's receiver stops itself when the link closes, waiting up to 5 s on its own
-                // thread; Close waits for it, so it runs off the test's thread.
-                m_socket.Close();
-                m_listener.Stop();
-                ThreadPool.QueueUserWorkItem(delegate { Status.Close(); });
-            }
-        }
-
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
@@ -140,7 +35,7 @@ namespace Tests
         [Fact]
         public void CameraMaint_LightsWaitForTheCameraEnableThenSendTheCameraCommand()
         {
-            using (var controller = new Controller())
+            using (var controller = new ControllerLink())
             {
                 var form = new CameraMaint_Form(controller.Status);
                 controller.Status.m_cameraMaint_Form = form;
@@ -177,7 +72,7 @@ namespace Tests
         [Fact]
         public void TableInfo_DoneHibernatesAndWakingShowsTheTableAsItIsNow()
         {
-            using (var controller = new Controller())
+            using (var controller = new ControllerLink())
             {
                 var form = new TableInfo_Form(controller.Status);
                 controller.Status.m_tableInfo_Form = form;
@@ -220,7 +115,7 @@ namespace Tests
         [Fact]
         public void ThermalProperties_SetPointStaysInItsRangeAndIsSentForTheDeviceShown()
         {
-            using (var controller = new Controller())
+            using (var controller = new ControllerLink())
             {
                 // Build jet: set point 60, reading 58, tolerance 55..65, range 50..62, default 60.
                 controller.Push(EZPDatastore.SubType.CmdDataThermalDevice, 0, 60, 1, 58, 2, 65, 3, 55, 4, 62, 5, 50, 6, 60, 11, (byte)EZPDatastore.ThermalDevices.BuildJet);
@@ -267,7 +162,7 @@ namespace Tests
         [Fact]
         public void PrintheadVerification_VerifiesTheJetItShows()
         {
-            using (var controller = new Controller())
+            using (var controller = new ControllerLink())
             {
                 controller.Push(EZPDatastore.SubType.CmdDataCommandEnables, 45, true, 46, true);
                 var form = new PrintheadVerification_Form(controller.Status, JetKind_t.JetSpt);
@@ -299,7 +194,7 @@ namespace Tests
         [Fact]
         public void PlateInfo_RescanOnlyAfterAFailedBarcodeRead()
         {
-            using (var controller = new Controller())
+            using (var controller = new ControllerLink())
             {
                 controller.Push(EZPDatastore.SubType.CmdDataPlateStatus, 0, (byte)EZPDatastore.PlateCondition_t.PlateClean, 3, 1.0f);
                 var form = new PlateInfo_Form(controller.Status);
@@ -325,6 +220,38 @@ namespace Tests
                     form.CloseOutForm();
                 }
                 Assert.Null(controller.Status.m_plateInfo_Form);
+            }
+        }
+
+        [Fact]
+        public void TankMaintenance_AddAsksForACredit_AndAFailedScanEndsInANotice()
+        {
+            using (var controller = new ControllerLink())
+            {
+                var form = new TankMaintenance_Form(controller.Status, controller.Status.GetTankDevices().BuildTank);
+                controller.Status.m_tankMaintenance_Form = form;
+                form.Show();
+                UserNotice_Form notice = null;
+                try
+                {
+                    Click(Find<Control>(form, "AddMaterialBuild_iconClickable_UC"));
+                    byte[] command = controller.NextCommand((byte)EZPDatastore.CommandId.PackageCreditRemovalRequest);
+                    Assert.Equal((byte)MaterialKind_t.BuildMaterial, command[1]);
+
+                    // The controller's answer: the tag scanner did not answer (result code 3).
+                    controller.Push(EZPDatastore.SubType.CmdDataRfidTagScanResult, 1, 3);
+                    typeof(TankMaintenance_Form).GetMethod("UpdateTankProperties_timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { null, EventArgs.Empty });
+                    notice = (UserNotice_Form)typeof(TankMaintenance_Form).GetField("m_scanFailed_Form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Assert.True(notice.Visible);
+                    Assert.Equal("Tag scanner error (is scanner connected to printer?)", Find<Label>(notice, "OptionalMessageText_label").Text);
+                }
+                finally
+                {
+                    if (notice != null)
+                        notice.Close();
+                    form.CloseOutForm();
+                }
             }
         }
     }

@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using EZPrinterCE;
-using GuiCoreTests;
+using Tests;
 using Xunit;
 
 namespace GuiScreensTests
@@ -24,8 +24,8 @@ namespace GuiScreensTests
             string job = "gui-jobs-2-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string stats = "202603050907_" + job + ".JobStats.txt";
             string local = Path.Combine(Path.GetTempPath(), stats);
-            using (TftpFolder tftp = new TftpFolder())
-            using (Link link = new Link())
+            using (TftpServer tftp = new TftpServer())
+            using (ControllerLink link = new ControllerLink(null, "127.0.0.1", null))
             {
                 tftp.Put(@"..\Jobs\" + stats, "layers 200 of 200\n");
                 byte[] start = Wire.Tlv(0, Int16(2026), 1, Int16(3), 2, Int16(5), 3, Int16(9), 4, Int16(7), 5, Int16(30));
@@ -61,58 +61,6 @@ namespace GuiScreensTests
         static byte[] Int16(int v)
         {
             return BitConverter.GetBytes((short)v);
-        }
-
-        /// <summary>
-        /// Debian's tftpd-hpa: the running service's folder when it serves port 69, else in.tftpd
-        /// started here on 127.0.0.1:69 over a folder of its own.
-        /// </summary>
-        sealed class TftpFolder : IDisposable
-        {
-            readonly string m_dir = "/srv/tftp";
-            readonly Process m_process;
-
-            public TftpFolder()
-            {
-                try
-                {
-                    using (new UdpClient(new IPEndPoint(IPAddress.Loopback, 69)))
-                    {
-                    }
-                }
-                catch (SocketException)
-                {
-                    return;
-                }
-                m_dir = Path.Combine(Path.GetTempPath(), "gui-jobs-2-tftp-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(m_dir);
-                Process.Start("chmod", "755 " + m_dir).WaitForExit();
-                m_process = Process.Start(new ProcessStartInfo("/usr/sbin/in.tftpd", "-L -a 127.0.0.1:69 -s " + m_dir) { UseShellExecute = false });
-                Thread.Sleep(500);
-            }
-
-            public void Put(string name, string content)
-            {
-                string path = Path.Combine(m_dir, name);
-                File.WriteAllText(path, content);
-                Process.Start("chmod", "644 " + path).WaitForExit();
-            }
-
-            public void Delete(string name)
-            {
-                File.Delete(Path.Combine(m_dir, name));
-            }
-
-            public void Dispose()
-            {
-                if (m_process != null)
-                {
-                    if (!m_process.HasExited)
-                        m_process.Kill();
-                    m_process.WaitForExit(5000);
-                    Directory.Delete(m_dir, true);
-                }
-            }
         }
     }
 }

@@ -13,14 +13,13 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using EZPrinterCE;
-using GuiCoreTests;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
     /// The GUI started through its own entry point (007 Program.Main, argument 127.0.0.31) on a
-    /// thread of its own, with this fixture's TcpListener on 127.0.0.31:65259 playing the printer
+    /// thread of its own, with this fixture's ControllerLink on 127.0.0.31:65259 playing the printer
     /// controller. Started once: the GUI's network printer lock is held until the process ends.
     /// Needs a display: xvfb-run -a dotnet test.
     /// </summary>
@@ -28,19 +27,16 @@ namespace Tests
     {
         public const string Address = "127.0.0.31";
         public const int TimeoutMs = 15000;
-        readonly TcpListener m_listener = new TcpListener(IPAddress.Parse(Address), 65259);
         readonly Thread m_ui;
         Exception m_uiException;
         public EZPGUI_MDIContainer Container;
-        public NetworkStream Controller;
-        TcpClient m_controllerClient;
+        public ControllerLink Link;
 
         public RunningGui()
         {
             // The GUI reads and writes HKCU; the store is process-wide (as in StartBRASATECTests).
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry"));
-            m_listener.Start();
             m_ui = new Thread(() =>
             {
                 try { typeof(EZPGUI_MDIContainer).Assembly.EntryPoint.Invoke(null, new object[] { new string[] { Address } }); }
@@ -73,20 +69,16 @@ namespace Tests
         /// <summary>The Start button's handler (also run when the countdown ends), then the controller's side of the link.</summary>
         public void StartAndAcceptLink()
         {
-            OnUi(() =>
+            EZPstatus status = OnUi(() => (EZPstatus)typeof(EZPrinter_Form).GetField("m_EZPstatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(EZPrinter_Form.Self));
+            Link = new ControllerLink(status, Address, () => OnUi(() =>
             {
                 typeof(EZPrinter_Form).GetMethod("StartTheExperience_button_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                                       .Invoke(EZPrinter_Form.Self, new object[] { null, null });
                 // The LED panel took the address from this process's own command line (the test
                 // host's); the printer address is set as its Connect does.
-                EZPstatus status = (EZPstatus)typeof(EZPrinter_Form).GetField("m_EZPstatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(EZPrinter_Form.Self);
                 status.Address = Address;
                 return 0;
-            });
-            IAsyncResult accept = m_listener.BeginAcceptTcpClient(null, null);
-            Assert.True(accept.AsyncWaitHandle.WaitOne(TimeoutMs), "the GUI did not connect to " + Address);
-            m_controllerClient = m_listener.EndAcceptTcpClient(accept);
-            Controller = m_controllerClient.GetStream();
+            }));
         }
 
         public void Dispose()
@@ -94,9 +86,8 @@ namespace Tests
             if (Container != null && !Container.IsDisposed)
                 Container.BeginInvoke((Action)(() => Container.Close()));
             bool ended = m_ui.Join(TimeoutMs);
-            if (m_controllerClient != null)
-                m_controllerClient.Close();
-            m_listener.Stop();
+            if (Link != null)
+                Link.Dispose();
             if (!ended)
                 throw new TimeoutException("closing the container did not end the GUI");
             // Screens built by later tests of this process have no running container, as before.
@@ -141,8 +132,7 @@ namespace Tests
             };
             foreach (var s in states)
             {
-                byte[] frame = Wire.DataFrame(EZPDatastore.SubType.CmdDataServerStatus, Wire.Tlv(0, (byte)s.State));
-                m_gui.Controller.Write(frame, 0, frame.Length);
+                m_gui.Link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataServerStatus, Wire.Tlv(0, (byte)s.State)));
                 m_gui.WaitFor(() => m_gui.OnUi(() => FrontScreen()) == s.Screen, s.State + " shows " + s.Screen.Name);
             }
         }
