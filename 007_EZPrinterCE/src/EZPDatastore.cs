@@ -49,7 +49,7 @@ namespace EZPrinterCE
         }
 
         /// <summary>
-        /// Values are implicit and positional, from NoOp at 0 to TankFiltersReplaced at 43.
+        /// Values are implicit and positional, from NoOp at 0 to PackageCreditRemovalRequest at 45.
         /// Inserting or reordering an entry shifts every later number, so new ids belong at the
         /// end.
         /// </summary>
