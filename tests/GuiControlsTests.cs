@@ -7,8 +7,9 @@ using EZPrinterCE;
 using Xunit;
 
 // The GUI's user controls (EZPrinterCE): the state each status icon shows for its device's state,
-// the thermal device's status from its descriptor, and the numeric entry's limits and the value it
-// hands on. Controls need a display: run under xvfb-run.
+// the thermal device's status from its descriptor, the numeric entry's limits and the value it
+// hands on, and the size of a status icon on Ready Status. Controls need a display: run under
+// xvfb-run.
 public class GuiControlsTests
 {
     private static T Child<T>(Control parent) where T : Control
@@ -159,5 +160,24 @@ public class GuiControlsTests
             Tap(enter);
             Assert.Equal(7, handedOn.Last());
         }
+    }
+
+    [Fact]
+    public void ReadyStatusShowsAStatusIconThatSetsNoSizeAt48x48()
+    {
+        // Before any data the tanks read unknown, not ready, so Ready Status lists the tank icon,
+        // whose class sets no size of its own.
+        ReadyStatus_Form form = new ReadyStatus_Form(new EZPstatus());
+        form.Show();
+        TankStatusIcon48x48_UC tank = null;
+        for (int i = 0; i < 100 && tank == null; i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(50);
+            tank = form.Controls.OfType<TankStatusIcon48x48_UC>().FirstOrDefault();
+        }
+        Assert.NotNull(tank);
+        Assert.Equal(new System.Drawing.Size(48, 48), tank.Size);
+        form.CloseOutForm();
     }
 }

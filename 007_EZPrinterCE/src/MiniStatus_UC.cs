@@ -60,6 +60,7 @@ namespace EZPrinterCE
         protected MiniStatus_UC()
             : base()
         {
+            Size = new Size(48, 48);    // the status icons' size; an icon of another size sets its own
             m_blinkTimer = new Timer();
             m_blinkTimer.Interval = 100;
             m_blinkTimer.Tick += new EventHandler(BlinkTimer_Tick);

@@ -93,7 +93,6 @@ namespace EZPrinterCE
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.Ivory;
             this.Name = "TableStatusIcon48x48_UC";
-            this.Size = new System.Drawing.Size(48, 48);
             this.ResumeLayout(false);
         }
 
