@@ -72,6 +72,7 @@ namespace EZPrinterCE
             {
                 SetFormForSelectedJet(whichJet);
                 UpdateAllData();
+                SendToBack();   // Mono raises an MDI child only when its place in the list changes
                 BringToFront();
             }
         }

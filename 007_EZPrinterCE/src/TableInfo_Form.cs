@@ -64,6 +64,7 @@ namespace EZPrinterCE
             TableInfoUpdate_timer.Enabled = !m_hibernating;
             if (!m_hibernating)
             {
+                SendToBack();   // Mono raises an MDI child only when its place in the list changes
                 BringToFront();
             }
         }
