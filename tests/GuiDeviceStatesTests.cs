@@ -14,17 +14,6 @@ namespace Tests
     public class GuiDeviceStatesTests
     {
         /// <summary>
-        /// A tap on a control of the form, found by its designer name; it must be offered.
-        /// </summary>
-        static void Tap(Form form, string controlName)
-        {
-            Control control = form.Controls.Find(controlName, true)[0];
-            Assert.True(control.Visible && control.Enabled, controlName + " is not offered");
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>
         /// Lets the forms' timers run until the condition holds (at most 10 s).
         /// </summary>
         static void WaitFor(Func<bool> condition)
@@ -47,7 +36,7 @@ namespace Tests
                 Assert.NotNull(form);
                 Assert.True(form.Visible);
 
-                Tap(form, "Rescan_iconClickable_UC");
+                GuiFormsATests.Tap(form, "Rescan_iconClickable_UC");
                 Assert.True(form.IsDisposed);
                 byte[] command = link.NextCommand((byte)EZPDatastore.CommandId.ManualBarcode);
                 Assert.Equal((byte)EZPDatastore.BarcodeType.BT_Plate, command[1]);
@@ -66,12 +55,12 @@ namespace Tests
                           (int)EZPDatastore.tlvMDSDevice_t.state_e, (byte)EZPDatastore.MDSstate_t.MDS_Fault);
                 MDSInfo_Form info = new MDSInfo_Form(link.Status, false);
                 info.Show();
-                Tap(info, "MDSCalibration_iconClickable_UC");
+                GuiFormsATests.Tap(info, "MDSCalibration_iconClickable_UC");
                 MDSCalibration_Form calibration = link.Status.m_MDScalibration_Form;
                 Assert.NotNull(calibration);
 
                 // Both printheads (piezo) are ticked: MDSCalRequest MDScalAll.
-                Tap(calibration, "ProceedMDScalibration_iconClickable_UC");
+                GuiFormsATests.Tap(calibration, "ProceedMDScalibration_iconClickable_UC");
                 byte[] command = link.NextCommand((byte)EZPDatastore.CommandId.MDSCalRequest);
                 Assert.Equal((byte)EZPDatastore.CommandIdSubType.MDScalAll, command[1]);
 
@@ -80,10 +69,10 @@ namespace Tests
                           (int)EZPDatastore.tlvMDSDevice_t.calSequenceNumber_e, (byte)EZPDatastore.MDScalSequence_t.MDS_DoingCalChips);
                 Control abort = calibration.Controls.Find("AbortMDScalibration_iconClickable_UC", true)[0];
                 WaitFor(() => abort.Visible);
-                Tap(calibration, "AbortMDScalibration_iconClickable_UC");
+                GuiFormsATests.Tap(calibration, "AbortMDScalibration_iconClickable_UC");
                 UserConfirm_Form confirm = (UserConfirm_Form)typeof(MDSCalibration_Form)
                     .GetField("m_confirmAbortMDSProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calibration);
-                Tap(confirm, "Yes_iconClickable_UC");
+                GuiFormsATests.Tap(confirm, "Yes_iconClickable_UC");
                 command = link.NextCommand((byte)EZPDatastore.CommandId.MDSCalRequest);
                 Assert.Equal((byte)EZPDatastore.CommandIdSubType.MDSCalTerminate, command[1]);
 

@@ -20,7 +20,7 @@ namespace Tests
         /// <summary>
         /// A tap on a control of the form, found by its designer name.
         /// </summary>
-        static void Tap(Form form, string controlName)
+        internal static void Tap(Form form, string controlName)
         {
             Control control = form.Controls.Find(controlName, true)[0];
             // A hidden or disabled control takes no touch.
