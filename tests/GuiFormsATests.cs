@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using EZPrinterCE;
 using Xunit;
@@ -11,9 +8,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The dialogs and the idle screen of the GUI (gui-forms-a), on a real EZPstatus. Commands are
-    /// read as frames by a TcpListener standing where the printer controller listens. Needs a
-    /// display: xvfb-run -a dotnet test.
+    /// The dialogs and the idle screen of the GUI (gui-forms-a), on a real EZPstatus whose commands
+    /// ControllerLink reads as the printer controller. Needs a display: xvfb-run -a dotnet test.
     /// </summary>
     public class GuiFormsATests
     {

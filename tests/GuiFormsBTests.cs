@@ -1,10 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using EZPrinterCE;
 using Xunit;
@@ -13,8 +8,8 @@ namespace Tests
 {
     /// <summary>
     /// The info screens of issue 8 (gui-forms-b) on a real EZPstatus whose RemoteIO is connected
-    /// to a controller played by the test: a TcpListener on a loopback address of its own, at the
-    /// GUI's port, that pushes Data frames and reads the GUI's command frames.
+    /// to the controller played by the test (ControllerLink), which pushes Data frames and reads
+    /// the GUI's command frames.
     /// Run under xvfb-run (the forms need a display).
     /// </summary>
     public class GuiFormsBTests
