@@ -180,7 +180,6 @@ namespace EZPrinterCE
                         {
                             m_initStateForm = new InitState_Form(m_EZPstatus);
                             m_initStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
-                            m_initStateForm.StartPosition = FormStartPosition.Manual;
                             m_initStateForm.Location = Location;
                             m_initStateForm.Show();
                             m_initStateForm.Focus();
@@ -192,7 +191,6 @@ namespace EZPrinterCE
                         {
                             m_diagStateForm = new DiagnosticState_Form(m_EZPstatus);
                             m_diagStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
-                            m_diagStateForm.StartPosition = FormStartPosition.Manual;
                             m_diagStateForm.Location = Location;
                             m_diagStateForm.Show();
                             m_diagStateForm.Focus();
@@ -205,7 +203,6 @@ namespace EZPrinterCE
                         {
                             m_idleStateForm = new IdleState_Form(m_EZPstatus);
                             m_idleStateForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
-                            m_idleStateForm.StartPosition = FormStartPosition.Manual;
                             m_idleStateForm.Location = Location;
                             m_idleStateForm.Show();
                             m_idleStateForm.Focus();
@@ -217,7 +214,6 @@ namespace EZPrinterCE
                         {
                             m_jobWaitingForm = new JobWaitingState_Form(m_EZPstatus);
                             m_jobWaitingForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
-                            m_jobWaitingForm.StartPosition = FormStartPosition.Manual;
                             m_jobWaitingForm.Location = Location;
                             m_jobWaitingForm.Show();
                             m_jobWaitingForm.Focus();
@@ -230,7 +226,6 @@ namespace EZPrinterCE
                         {
                             m_jobRunningForm = new JobRunningState_Form(m_EZPstatus);
                             m_jobRunningForm.MdiParent = EZPGUI_MDIContainer.GetMdiParent();
-                            m_jobRunningForm.StartPosition = FormStartPosition.Manual;
                             m_jobRunningForm.Location = Location;
                             m_jobRunningForm.Show();
                             m_jobRunningForm.Focus();
