@@ -75,6 +75,7 @@ namespace Controller
         int m_mdsCalTicks;              // calibrating while above 0
         bool m_mdsFault;                // until a calibration completes
         bool m_barcodeFail, m_plateUnread;
+        int m_plateScanTicks;           // a new job's plate scan, due when it reaches 0
         uint m_plateBarcode = 1001;
         List<byte[]> m_pending = new List<byte[]>();    // frames that go out with the next push
 
@@ -294,7 +295,7 @@ namespace Controller
             m_jobState = JobReady;
             m_layersPrinted = 0;
             m_jobStart = m_lastLayer = DateTime.Now;
-            ScanPlate();
+            m_plateScanTicks = 2;   // the plate is scanned once the job is loaded: the push after the new state's
         }
 
         // A plate barcode scan (a new job's, or a rescan); after "barcode fail" it fails and the
@@ -439,11 +440,13 @@ namespace Controller
         }
         #endregion
 
-        /// <summary>Called at each push: a starting printer turns Idle, a waiting job starts, a running job prints a layer, an opened cover closes.</summary>
+        /// <summary>Called at each push: a new job's plate is scanned, a starting printer turns Idle, a waiting job starts, a running job prints a layer, an opened cover closes.</summary>
         public void Tick()
         {
             lock (this)
             {
+                if (m_plateScanTicks > 0 && --m_plateScanTicks == 0)
+                    ScanPlate();
                 if (m_initTicks > 0 && --m_initTicks == 0 && State == SystemState.Init)
                     State = SystemState.Idle;
                 if (State == SystemState.JobWaiting && m_waitingTicks > 0 && !m_plateUnread && --m_waitingTicks == 0)
