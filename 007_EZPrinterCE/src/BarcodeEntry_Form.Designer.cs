@@ -216,18 +216,18 @@ namespace EZPrinterCE
             // 
             this.UserInstruction_EnterValue_TextBox.BackColor = System.Drawing.Color.Ivory;
             this.UserInstruction_EnterValue_TextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.UserInstruction_EnterValue_TextBox.Location = new System.Drawing.Point(6, 114);
+            this.UserInstruction_EnterValue_TextBox.Location = new System.Drawing.Point(6, 104);
             this.UserInstruction_EnterValue_TextBox.Multiline = true;
             this.UserInstruction_EnterValue_TextBox.Name = "UserInstruction_EnterValue_TextBox";
             this.UserInstruction_EnterValue_TextBox.ReadOnly = true;
-            this.UserInstruction_EnterValue_TextBox.Size = new System.Drawing.Size(204, 90);
+            this.UserInstruction_EnterValue_TextBox.Size = new System.Drawing.Size(272, 60);
             this.UserInstruction_EnterValue_TextBox.TabIndex = 56;
             this.UserInstruction_EnterValue_TextBox.TabStop = false;
             this.UserInstruction_EnterValue_TextBox.Text = "The barcode could not be read, please type its number.";
             // 
             // BarcodeReadFailure_pictureBox
             // 
-            this.BarcodeReadFailure_pictureBox.Location = new System.Drawing.Point(103, 11);
+            this.BarcodeReadFailure_pictureBox.Location = new System.Drawing.Point(103, 5);
             this.BarcodeReadFailure_pictureBox.Name = "BarcodeReadFailure_pictureBox";
             this.BarcodeReadFailure_pictureBox.Size = new System.Drawing.Size(158, 96);
             // 
@@ -239,7 +239,7 @@ namespace EZPrinterCE
             this.Cancel_iconClickable_UC.GrayscaleLevel = 3;
             this.Cancel_iconClickable_UC.IconName = "Cancel";
             this.Cancel_iconClickable_UC.IconNameVisible = true;
-            this.Cancel_iconClickable_UC.Location = new System.Drawing.Point(5, 10);
+            this.Cancel_iconClickable_UC.Location = new System.Drawing.Point(5, 5);
             this.Cancel_iconClickable_UC.Name = "Cancel_iconClickable_UC";
             this.Cancel_iconClickable_UC.Size = new System.Drawing.Size(64, 64);
             this.Cancel_iconClickable_UC.TabIndex = 3;
@@ -255,7 +255,7 @@ namespace EZPrinterCE
             this.Rescan_iconClickable_UC.GrayscaleLevel = 3;
             this.Rescan_iconClickable_UC.IconName = "Rescan";
             this.Rescan_iconClickable_UC.IconNameVisible = true;
-            this.Rescan_iconClickable_UC.Location = new System.Drawing.Point(144, 210);
+            this.Rescan_iconClickable_UC.Location = new System.Drawing.Point(144, 168);
             this.Rescan_iconClickable_UC.Name = "Rescan_iconClickable_UC";
             this.Rescan_iconClickable_UC.Size = new System.Drawing.Size(64, 64);
             this.Rescan_iconClickable_UC.TabIndex = 2;
@@ -272,7 +272,7 @@ namespace EZPrinterCE
             this.ApplyValue_iconClickable_UC.GrayscaleLevel = 3;
             this.ApplyValue_iconClickable_UC.IconName = "Apply";
             this.ApplyValue_iconClickable_UC.IconNameVisible = true;
-            this.ApplyValue_iconClickable_UC.Location = new System.Drawing.Point(214, 210);
+            this.ApplyValue_iconClickable_UC.Location = new System.Drawing.Point(214, 168);
             this.ApplyValue_iconClickable_UC.Name = "ApplyValue_iconClickable_UC";
             this.ApplyValue_iconClickable_UC.Size = new System.Drawing.Size(64, 64);
             this.ApplyValue_iconClickable_UC.TabIndex = 1;
@@ -283,7 +283,7 @@ namespace EZPrinterCE
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Ivory;
-            this.ClientSize = new System.Drawing.Size(460, 280);
+            this.ClientSize = new System.Drawing.Size(460, 235);
             this.ControlBox = false;
             this.Controls.Add(this.UserInstruction_EnterValue_TextBox);
             this.Controls.Add(this.Cancel_iconClickable_UC);
