@@ -89,14 +89,20 @@ namespace EZPrinterCE
             IPHostEntry host;
             string localIP = "?";
             // Keeps the last IPv4 address in the list, skipping IPv6. The label shows "?" when
-            // there is none. A failed host lookup throws here.
-            host = Dns.GetHostEntry(Dns.GetHostName());
-            foreach (IPAddress ip in host.AddressList)
+            // there is none or the host lookup fails.
+            try
             {
-                if (ip.AddressFamily == AddressFamily.InterNetwork)
+                host = Dns.GetHostEntry(Dns.GetHostName());
+                foreach (IPAddress ip in host.AddressList)
                 {
-                    localIP = ip.ToString();
+                    if (ip.AddressFamily == AddressFamily.InterNetwork)
+                    {
+                        localIP = ip.ToString();
+                    }
                 }
+            }
+            catch (SocketException)
+            {
             }
             IPAddressValue_label.Text = localIP;
 
