@@ -352,7 +352,10 @@ namespace EZPrinterCE
                         }
                         BitmapData dstBitmapData = dst.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
                         IntPtr pDstBitmap = dstBitmapData.Scan0;
-                        System.Runtime.InteropServices.Marshal.Copy(dstBytes, 0, pDstBitmap, imageSize2);
+                        for (int row = 0; row < src.Height; row++)
+                        {
+                            System.Runtime.InteropServices.Marshal.Copy(dstBytes, row * src.Width * 2, new IntPtr(pDstBitmap.ToInt64() + (long)row * dstBitmapData.Stride), src.Width * 2);
+                        }
                         dst.UnlockBits(dstBitmapData);
                     }
                     else
@@ -378,6 +381,7 @@ namespace EZPrinterCE
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            Image grayImage = null;
             try
             {
                 Image image = null;
@@ -393,7 +397,7 @@ namespace EZPrinterCE
                 {
                     // Without a DisabledImage, a grayscale copy is derived from EnabledImage on
                     // each paint.
-                    image = MakeGrayscaleImage(m_enabledImage);
+                    image = grayImage = MakeGrayscaleImage(m_enabledImage);
                 }
 
                 // A range of one color, so only pixels exactly equal to TransparentColor are
@@ -416,6 +420,13 @@ namespace EZPrinterCE
                 // Errors are logged rather than thrown, so one bad image does not break the paint
                 // cycle.
                 Log.Error(String.Format("Base_UC.OnPaint exception: \"{0}\"", exception.Message));
+            }
+            finally
+            {
+                if (grayImage != null)
+                {
+                    grayImage.Dispose();
+                }
             }
         }
 
