@@ -792,7 +792,7 @@ namespace EZPrinterCE
                             if (m_SWMismatchForm == null)
                             {
                                 // At most one mismatch notice exists at a time. Once its Done icon
-                                // is pressed, the reference is dropped.
+                                // is pressed, the notice is hidden and kept so no new one opens.
                                 m_SWMismatchForm = new UserNotice_Form(m_EZPstatus, UserNotice_Form.NoticeKind_t.VersionMismatch);
                                 m_SWMismatchForm.Show();
                                 m_SWMismatchForm.Location = new Point(
@@ -802,7 +802,7 @@ namespace EZPrinterCE
                             else if (m_SWMismatchForm.GetDoneIconPressed())
                             {
                                 /// hide 
-                                m_SWMismatchForm = null;
+                                if (!m_SWMismatchForm.IsDisposed) { m_SWMismatchForm.Hide(); }
                             }
                         }
                     }
