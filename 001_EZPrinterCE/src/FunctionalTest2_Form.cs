@@ -69,9 +69,9 @@ namespace EZPrinterCE
                 {
                     try
                     {
-                        // Parsed with the current culture and scaled by 1000: "0.95" gives 950.
+                        // Parsed with the invariant culture and scaled by 1000: "0.95" gives 950.
                         // Math.Round rounds to even, so "0.9505" gives 950.5, which becomes 950.
-                        decimal valueDec = decimal.Parse(height) * 1000;
+                        decimal valueDec = decimal.Parse(height, System.Globalization.CultureInfo.InvariantCulture) * 1000;
                         // A decimal-to-uint cast throws OverflowException for negative or
                         // too-large values. The catch below then keeps the default.
                         m_shipTableHeight = (uint)Math.Round(valueDec);

@@ -38,10 +38,10 @@ namespace EZPrinterCE
                     try
                     {
                         // The registry holds the height as a decimal string scaled by 1000, e.g.
-                        // "0.95" gives 950. Parsing follows the current culture. A value that
+                        // "0.95" gives 950. Parsing uses the invariant culture. A value that
                         // fails to parse or does not fit a uint throws here, so the default of 950
                         // stays.
-                        decimal heightVal = decimal.Parse(heightValueStr) * 1000;
+                        decimal heightVal = decimal.Parse(heightValueStr, System.Globalization.CultureInfo.InvariantCulture) * 1000;
                         // Math.Round uses banker's rounding, so "0.9505" gives 950.5, which rounds
                         // to 950.
                         m_shipTableHeight = (uint)Math.Round(heightVal);
