@@ -62,7 +62,7 @@ namespace EZPrinterCE
             OpenCover_iconClickable_UC.Enabled = false;
             m_iconReenableTimer = 3;
             SetAllEnables(false);
-            Stop_iconClickable_UC.Visible = false;
+            Stop_iconClickable_UC.Visible = true;
 
             this.ResumeLayout();
         }
