@@ -247,8 +247,8 @@ namespace EZPrinterCE
         /// </summary>
         public void ChangeNotice(NoticeKind_t whichNotice, string userMessage = null, int timeOut_sec = 0)
         {
-            // Any timeout already running keeps counting from where it was. A zero timeout here
-            // does not stop it.
+            // Any timeout already running keeps counting from where it was, as the caller repeats
+            // the same notice on every tick. A zero timeout here stops it.
             m_whichNotice = whichNotice;
             m_userMessage = userMessage;
 
@@ -257,6 +257,10 @@ namespace EZPrinterCE
             {
                 m_timeOut_mSec = timeOut_sec * 1000;
                 this.TimeOut_timer.Enabled = true;
+            }
+            else
+            {
+                this.TimeOut_timer.Enabled = false;
             }
 
             ShowIconAndText();
