@@ -210,7 +210,7 @@ namespace EZPrinterCE {
 
             // This centres the image horizontally in the control. A 48-wide image in a 48-wide
             // control lands at X 0.
-            e.Graphics.DrawImage(m_memoryBitmap, dstRect, 0, 0, Width, Height, GraphicsUnit.Pixel, m_imageAttributes);
+            e.Graphics.DrawImage(m_memoryBitmap, dstRect, 0, 0, enabledImage.Width, enabledImage.Height, GraphicsUnit.Pixel, m_imageAttributes);
          }
       }
 
