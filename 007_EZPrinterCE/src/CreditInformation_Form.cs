@@ -44,8 +44,8 @@ namespace EZPrinterCE
         {
             this.SuspendLayout();
             PrinterCreditsLabel.Text = string.Format("Printer credit values:  {0} Support,  {1} Build", m_tankDevices.GetSupportCredits(), m_tankDevices.GetBuildCredits());
-            // Disable the "Scan Package" icon.
-            Scan_IconClickable_UC.Enabled = false;
+            // Enable the "Scan Package" icon.
+            Scan_IconClickable_UC.Enabled = true;
             this.BringToFront();
             this.ResumeLayout();
         }
