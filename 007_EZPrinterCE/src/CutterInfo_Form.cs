@@ -388,6 +388,9 @@ namespace EZPrinterCE
                     offScreenGraphic.DrawImage( m_images[m_imageIndex], destRect, 0, 0, m_images[ m_imageIndex ].Width, m_images[ m_imageIndex ].Height, System.Drawing.GraphicsUnit.Pixel, m_imAttrib );
 
                     e.Graphics.DrawImage( bm, imageRect, 0, 0, m_images[ m_imageIndex ].Width, m_images[ m_imageIndex ].Height, System.Drawing.GraphicsUnit.Pixel, m_imAttrib );
+
+                    offScreenGraphic.Dispose();
+                    bm.Dispose();
                 }
                 catch( System.Exception e1 )
                 {
