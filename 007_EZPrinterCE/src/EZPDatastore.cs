@@ -1886,7 +1886,7 @@ namespace EZPrinterCE
             public string m_calName;
 
             /// <summary>
-            /// The two timestamps are embedded TLVs at tags 0 and 1; a missing one leaves an
+            /// The two timestamps are embedded TLVs at tags 0 and 2; a missing one leaves an
             /// all-zero stamp. Job and cal names default to "", so they are never null after
             /// decoding.
             /// </summary>
@@ -1910,7 +1910,7 @@ namespace EZPrinterCE
                     this.m_jobStartTime.minute = oo.getInt16(4, 0);
                     this.m_jobStartTime.second = oo.getInt16(5, 0);
                 }
-                oo = o.getEmbeddedTlvObject(1);
+                oo = o.getEmbeddedTlvObject(2);
                 if (oo == null)
                 {
                     this.m_jobLastLayerCompleteTime = new EZPTimeStamp();

@@ -573,7 +573,7 @@ namespace Controller
 
         TlvWriter JobStatus()
         {
-            TlvWriter t = new TlvWriter().Time(0, m_jobStart).Time(1, m_lastLayer);
+            TlvWriter t = new TlvWriter().Time(0, m_jobStart).Time(2, m_lastLayer);
             if (m_jobState == JobNone)
                 return t.Byte(14, JobNone).Byte(17, m_tankLow ? 1 : 0);
             int elapsed = (int)(DateTime.Now - m_jobStart).TotalSeconds;
