@@ -1659,6 +1659,11 @@ namespace EZPrinterCE
                     break;
             }
 
+            if (deviceDesc == null)
+            {
+                return;
+            }
+
             deviceDesc.m_jetHighVolCalAttempts = data.IterationsHighVol;
             deviceDesc.m_jetLowVolCalAttempts = data.IterationsLowVol;
             deviceDesc.m_jetHighVolCalState = CalJobStatus_t_to_JetCalState_t((EZPDatastore.CalJobStatus_t)data.StatusHighVol);
