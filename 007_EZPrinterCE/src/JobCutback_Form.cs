@@ -664,7 +664,7 @@ namespace EZPrinterCE
         private void PerformCut_iconClickable_UC_Click(object sender, EventArgs e)
         {
             Done_iconClickable_UC.Focus();
-            AbortJobCutback_iconClickable_UC.Visible = false; //this will allow the abort icon to flash, giving user a chance to interrupt the command
+            AbortJobCutback_iconClickable_UC.Visible = true; //this will allow the abort icon to flash, giving user a chance to interrupt the command
             AbortJobCutback_iconClickable_UC.Enabled = true;
             PerformCut_iconClickable_UC.Enabled = false;
             // The cast is non-negative because HandleUpDownKeyPress clamps the count to zero or
