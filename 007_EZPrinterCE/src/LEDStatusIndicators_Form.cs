@@ -819,7 +819,10 @@ namespace EZPrinterCE
             }
             if (e.KeyData == (Keys.C | Keys.Control))
             {
-                Clipboard.SetText(PrinterSelect_comboBox.Text);
+                if (PrinterSelect_comboBox.Text.Length > 0)
+                {
+                    Clipboard.SetText(PrinterSelect_comboBox.Text);
+                }
             }
             if (e.KeyData == (Keys.A | Keys.Control))
             {
