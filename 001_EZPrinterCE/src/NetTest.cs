@@ -353,8 +353,17 @@ namespace EZPrinterCE
 						debug = 15;
 
 						// Only the first IPv4 address is used. If there is none, ipAddress stays
-						// null, the ping is skipped and TraceRoute receives null.
-						hostAddresses = Dns.GetHostEntry(host);
+						// null, the ping is skipped and TraceRoute receives null. The fallback IP is
+						// parsed, as a lookup of it would be a reverse lookup that fails without DNS.
+						if (m_dnsOk)
+						{
+							hostAddresses = Dns.GetHostEntry(host);
+						}
+						else
+						{
+							hostAddresses = null;
+							ipAddress = IPAddress.Parse(host);
+						}
 						if (hostAddresses != null)
 						{
 							debug = 16;

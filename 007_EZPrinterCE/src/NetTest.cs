@@ -292,7 +292,17 @@ namespace EZPrinterCE
                                 try
                                 {
                                     debug = 15;
-                                    hostEntry = System.Net.Dns.GetHostEntry(serverHost);
+                                    if (m_dnsOk)
+                                    {
+                                        hostEntry = System.Net.Dns.GetHostEntry(serverHost);
+                                    }
+                                    else
+                                    {
+                                        // serverHost is the literal address here; it is parsed
+                                        // directly rather than looked up.
+                                        hostEntry = null;
+                                        address = System.Net.IPAddress.Parse(serverHost);
+                                    }
                                     if (hostEntry != null)
                                     {
                                         debug = 16;
