@@ -675,6 +675,7 @@ namespace EZPrinterCE
             if (!m_hibernating)
             {
                 SetFormForSelectedJet(whichJet);
+                m_jetDirtyDataCount = 0;
                 this.BringToFront();
             }
         }
