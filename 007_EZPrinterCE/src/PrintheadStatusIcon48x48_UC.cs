@@ -867,6 +867,12 @@ namespace EZPrinterCE
                         break;
                     }
 
+                case PrnthdStatus_t.JetReplace:
+                    {
+                        strPrnthdStatus = "Printhead Replace";
+                        break;
+                    }
+
                 case PrnthdStatus_t.JetVerifyChipWeightLow:
                 case PrnthdStatus_t.JetVerifyChipWeightHigh:
                     {
