@@ -137,7 +137,7 @@ namespace EZPrinterCE
 
                 try
                 {
-                    m_dateTimeArrayList.Clear();
+                    m_dateTimeArrayList = new ArrayList();
                     foreach (DateTime dateTime in regList.regList.availableDateTime)
                     {
                         // don't display the really old backups that are actually highly suspect
