@@ -45,8 +45,8 @@ namespace EZPrinterCE
       m_Address = DefaultAddress;
       this.m_attemptConnect = true;
       m_recBuf = new byte[BufferSize];
-      this.m_sendQueue = new System.Collections.Queue();
-      this.m_sendQueueHighPriority = new System.Collections.Queue();
+      this.m_sendQueue = System.Collections.Queue.Synchronized(new System.Collections.Queue());
+      this.m_sendQueueHighPriority = System.Collections.Queue.Synchronized(new System.Collections.Queue());
       EZPDatastore d = new EZPDatastore(false);
       this.m_version = new System.Version(
         d.m_version.major, d.m_version.minor,
@@ -60,6 +60,7 @@ namespace EZPrinterCE
 
     public RemoteIO(
       System.Windows.Forms.Form ctrl, string address, bool useReceiveQueue)
+      : this(ctrl, useReceiveQueue)
     {
       this.m_useReceiveQueue = useReceiveQueue;
       m_Control = ctrl;
@@ -355,13 +356,13 @@ namespace EZPrinterCE
     /// </summary>
     void SendThread()
     {
-      while (m_Running)
+      while (m_Running && m_sendThread == Thread.CurrentThread)
       {
         try
         {
           // The high-priority queue is drained completely before one normal command is sent. The
           // 10 ms sleep happens only when the normal queue is empty.
-          while (m_sendQueueHighPriority.Count > 0)
+          while (m_sendQueueHighPriority.Count > 0 && m_sendThread == Thread.CurrentThread)
           {
             Command c = m_sendQueueHighPriority.Dequeue() as Command;
             if (c != null)
