@@ -633,11 +633,11 @@ namespace EZPrinterCE
 
                     // Read again after the step so the stabilizing flag reflects the new reading.
                     reading = device.GetReading_degC();
-                    // Stabilizing is true only when the reading sits exactly on a band edge.
-                    // Example: set point 70 with offsets -3 and +3 sets it at 67 or 73 and clears
-                    // it from 68 to 72.
-                    device.m_stabilizing = reading == setPt + device.GetToleranceLL_degC() ||
-                                           reading == setPt + device.GetToleranceUL_degC();
+                    // Stabilizing is true while the reading is outside the band.
+                    // Example: set point 70 with offsets -3 and +3 sets it below 67 or above 73 and
+                    // clears it from 67 to 73.
+                    device.m_stabilizing = reading < setPt + device.GetToleranceLL_degC() ||
+                                           reading > setPt + device.GetToleranceUL_degC();
                 }
             }
             else
