@@ -292,7 +292,7 @@ public StartBRASATEC()
                 DialogResult dr_zip1 = DialogResult.No;
                 if (silentInstall)
                 {
-                    UnzipFile(InstallZip1, DestinationFolder, zipStatus);
+                    dr_zip1 = DialogResult.Yes;
                 }
                 else
                 {
