@@ -636,13 +636,20 @@ namespace EZPrinterCE
 
                         IPHostEntry myHost;
                         String ipaddrStr = "?";
-                        myHost = Dns.GetHostEntry(Dns.GetHostName());
-                        foreach (System.Net.IPAddress ip in myHost.AddressList)
+                        // A failed host lookup leaves "?", as a host without an IPv4 address does.
+                        try
                         {
-                            if (ip.AddressFamily == AddressFamily.InterNetwork)
+                            myHost = Dns.GetHostEntry(Dns.GetHostName());
+                            foreach (System.Net.IPAddress ip in myHost.AddressList)
                             {
-                                ipaddrStr = ip.ToString();
+                                if (ip.AddressFamily == AddressFamily.InterNetwork)
+                                {
+                                    ipaddrStr = ip.ToString();
+                                }
                             }
+                        }
+                        catch (SocketException)
+                        {
                         }
                         m_printerStatus.SetNetworkState(ipaddrStr.Contains("127.0.0.1") ? PrinterStatus.CommState_t.Unavailable : PrinterStatus.CommState_t.Connected);
                     }
