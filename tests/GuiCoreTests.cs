@@ -29,7 +29,10 @@ namespace GuiCoreTests
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataCommandEnables, Wire.Tlv(8, true)));
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataRfidTagScanResult,
                     Wire.Tlv(0, (byte)2, 1, 1, 2, BitConverter.GetBytes(5u), 3, BitConverter.GetBytes(4u), 4, BitConverter.GetBytes(6u))));
-                link.WaitForQueue(5);
+                // a finished job: completion time (tag 1) 10:40, last layer (tag 2) 10:30
+                link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataJobStatus,
+                    Wire.Tlv(1, Time(2026, 3, 5, 10, 40), 2, Time(2026, 3, 5, 10, 30), 14, (byte)EZPDatastore.JobState_t.JobFinished)));
+                link.WaitForQueue(6);
 
                 EZPstatus s = link.Status;
                 s.ProcessRemoteData();
@@ -47,7 +50,20 @@ namespace GuiCoreTests
                 Assert.Equal((int)EZPDatastore.RfidTagScanResult.ResultCode_t.Success, scan.m_resultCode);
                 Assert.Equal(5u, scan.m_updatedCrayonCount);
                 Assert.Equal(6u, scan.m_updatedSupportCrayonCount);
+                Assert.Equal(new DateTime(2026, 3, 5, 10, 30, 0), s.GetJobModel().GetJobFinishTime());
             }
+        }
+
+        static byte[] Time(int year, int month, int day, int hour, int minute)
+        {
+            int[] parts = { year, month, day, hour, minute, 0 };
+            object[] tagValues = new object[12];
+            for (int i = 0; i < 6; i++)
+            {
+                tagValues[2 * i] = i;
+                tagValues[2 * i + 1] = BitConverter.GetBytes((short)parts[i]);
+            }
+            return Wire.Tlv(tagValues);
         }
 
         [Fact]

@@ -184,7 +184,15 @@ namespace Tests
             Run(new[] { "Yes", "OK" });
 
             Assert.False(File.Exists(zip));
-            Assert.Equal(new[] { "Yes/No", "Yes/No", "OK" }, boxes);
+
+            // a silent install asks nothing, but rejects a corrupt one all the same
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key))
+                key.SetValue("DoSilentInstall", 1);
+            File.WriteAllText(zip, "PK\u0003\u0004 not a zip");
+            Run(new[] { "OK" });
+
+            Assert.False(File.Exists(zip));
+            Assert.Equal(new[] { "Yes/No", "Yes/No", "OK", "OK" }, boxes);
         }
     }
 }
