@@ -36,7 +36,7 @@ namespace Tests
                 Assert.NotNull(form);
                 Assert.True(form.Visible);
 
-                GuiFormsATests.Tap(form, "Rescan_iconClickable_UC");
+                GuiDialogsTests.Tap(form, "Rescan_iconClickable_UC");
                 Assert.True(form.IsDisposed);
                 byte[] command = link.NextCommand((byte)EZPDatastore.CommandId.ManualBarcode);
                 Assert.Equal((byte)EZPDatastore.BarcodeType.BT_Plate, command[1]);
@@ -55,12 +55,12 @@ namespace Tests
                           (int)EZPDatastore.tlvMDSDevice_t.state_e, (byte)EZPDatastore.MDSstate_t.MDS_Fault);
                 MDSInfo_Form info = new MDSInfo_Form(link.Status, false);
                 info.Show();
-                GuiFormsATests.Tap(info, "MDSCalibration_iconClickable_UC");
+                GuiDialogsTests.Tap(info, "MDSCalibration_iconClickable_UC");
                 MDSCalibration_Form calibration = link.Status.m_MDScalibration_Form;
                 Assert.NotNull(calibration);
 
                 // Both printheads (piezo) are ticked: MDSCalRequest MDScalAll.
-                GuiFormsATests.Tap(calibration, "ProceedMDScalibration_iconClickable_UC");
+                GuiDialogsTests.Tap(calibration, "ProceedMDScalibration_iconClickable_UC");
                 byte[] command = link.NextCommand((byte)EZPDatastore.CommandId.MDSCalRequest);
                 Assert.Equal((byte)EZPDatastore.CommandIdSubType.MDScalAll, command[1]);
 
@@ -69,10 +69,10 @@ namespace Tests
                           (int)EZPDatastore.tlvMDSDevice_t.calSequenceNumber_e, (byte)EZPDatastore.MDScalSequence_t.MDS_DoingCalChips);
                 Control abort = calibration.Controls.Find("AbortMDScalibration_iconClickable_UC", true)[0];
                 WaitFor(() => abort.Visible);
-                GuiFormsATests.Tap(calibration, "AbortMDScalibration_iconClickable_UC");
+                GuiDialogsTests.Tap(calibration, "AbortMDScalibration_iconClickable_UC");
                 UserConfirm_Form confirm = (UserConfirm_Form)typeof(MDSCalibration_Form)
                     .GetField("m_confirmAbortMDSProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(calibration);
-                GuiFormsATests.Tap(confirm, "Yes_iconClickable_UC");
+                GuiDialogsTests.Tap(confirm, "Yes_iconClickable_UC");
                 command = link.NextCommand((byte)EZPDatastore.CommandId.MDSCalRequest);
                 Assert.Equal((byte)EZPDatastore.CommandIdSubType.MDSCalTerminate, command[1]);
 

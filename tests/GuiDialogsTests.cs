@@ -8,10 +8,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The dialogs and the idle screen of the GUI (gui-forms-a), on a real EZPstatus whose commands
+    /// The dialogs and the idle screen of the GUI, on a real EZPstatus whose commands
     /// ControllerLink reads as the printer controller. Needs a display: xvfb-run -a dotnet test.
     /// </summary>
-    public class GuiFormsATests
+    public class GuiDialogsTests
     {
         /// <summary>
         /// A tap on a control of the form, found by its designer name.

@@ -7,12 +7,12 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The info screens of issue 8 (gui-forms-b) on a real EZPstatus whose RemoteIO is connected
+    /// The info screens on a real EZPstatus whose RemoteIO is connected
     /// to the controller played by the test (ControllerLink), which pushes Data frames and reads
     /// the GUI's command frames.
     /// Run under xvfb-run (the forms need a display).
     /// </summary>
-    public class GuiFormsBTests
+    public class GuiInfoScreensTests
     {
         static T Find<T>(Form form, string name) where T : Control
         {
