@@ -2363,14 +2363,14 @@ namespace EZPrinterCE
 			switch (whichLight)
 			{
 				case CameraDevice.LightKinds_t.LightsSide:
-					subtype = EZPDatastore.CommandIdSubType.TableMoveAbs;		// side lights
+					subtype = EZPDatastore.CommandIdSubType.CameraLightSide;		// side lights
 					break;
 				case CameraDevice.LightKinds_t.LightsChamber:
-					subtype = EZPDatastore.CommandIdSubType.TableMovePos;		// chamber lights
+					subtype = EZPDatastore.CommandIdSubType.CameraLightChamber;		// chamber lights
 					break;
 				case CameraDevice.LightKinds_t.LightsFull:
 				default:
-					subtype = EZPDatastore.CommandIdSubType.TableMoveRel;		// full lights
+					subtype = EZPDatastore.CommandIdSubType.CameraLightFull;		// full lights
 					break;
 			}
 
