@@ -3151,15 +3151,15 @@ namespace EZPrinterCE
 
 				switch (startMDScalKind)
 				{
-					case EZPDatastore.CommandIdSubType.TableHomeOp:	// start MDS Calibrate Build Jet.
-					case EZPDatastore.CommandIdSubType.TableMoveRel:		// start MDS Calibrate Build Jet.
-					case EZPDatastore.CommandIdSubType.TableMovePos:		// start MDS Calibrate Build Jet.
-					case EZPDatastore.CommandIdSubType.TableTopOfFoam:		// start MDS Calibrate Build Jet.
+					case EZPDatastore.CommandIdSubType.MDScalAll:	// start MDS Calibrate Build Jet.
+					case EZPDatastore.CommandIdSubType.MDScalBuild:		// start MDS Calibrate Build Jet.
+					case EZPDatastore.CommandIdSubType.MDScalBuildLowVol:		// start MDS Calibrate Build Jet.
+					case EZPDatastore.CommandIdSubType.MDScalBuildHighVol:		// start MDS Calibrate Build Jet.
 						m_MDSDevice.SetActiveJet_sim(JetKind_t.JetBld);
 						break;
-					case EZPDatastore.CommandIdSubType.TableMoveAbs:	//start MDS Calibrate Support Jet.
-					case EZPDatastore.CommandIdSubType.TableTopOfModel:
-					case EZPDatastore.CommandIdSubType.TableTop:
+					case EZPDatastore.CommandIdSubType.MDScalSupport:	//start MDS Calibrate Support Jet.
+					case EZPDatastore.CommandIdSubType.MDScalSupportLowVol:
+					case EZPDatastore.CommandIdSubType.MDScalSupportHighVol:
 						m_MDSDevice.SetActiveJet_sim(JetKind_t.JetSpt);
 						break;
 					default:
