@@ -3187,15 +3187,15 @@ namespace EZPrinterCE
 			switch (step)
 			{
 				case MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup:
-					subtype = EZPDatastore.CommandIdSubType.TableMidway;	// Ready to take a medium weight chip.
+					subtype = EZPDatastore.CommandIdSubType.MDScalStartBigChip;	// Ready to take a medium weight chip.
 					break;
 				case MDSDevice.MDScalSequence_t.WaitingUserChipWeightEntry:
-					subtype = EZPDatastore.CommandIdSubType.TableBottom;	// Enter medium weight.
+					subtype = EZPDatastore.CommandIdSubType.MDScalChipWeightEntered;	// Enter medium weight.
 					break;
 
 				case MDSDevice.MDScalSequence_t.DoingBigChip:		// Immediate oscillation during a cal at Low Voltage is OK when the chip is big.
 				default:
-					subtype = EZPDatastore.CommandIdSubType.PaperAdvanceDistance;	// PaperAdvanceBlocking -> NextChip...
+					subtype = EZPDatastore.CommandIdSubType.MDSStop;	// PaperAdvanceBlocking -> NextChip...
 					break;
 			}
 
