@@ -3342,30 +3342,30 @@ namespace EZPrinterCE
 			switch (thermalKind)
 			{
 				case ThermalKind_t.BuildJet:
-					subtype = EZPDatastore.CommandIdSubType.TableMoveRel;
+					subtype = EZPDatastore.CommandIdSubType.BuildJetSetPt;
 					break;
 				case ThermalKind_t.BuildLine:
-					subtype = EZPDatastore.CommandIdSubType.TableMoveAbs;
+					subtype = EZPDatastore.CommandIdSubType.BuildLineSetPt;
 					break;
 				case ThermalKind_t.SupportJet:
-					subtype = EZPDatastore.CommandIdSubType.TableMovePos;
+					subtype = EZPDatastore.CommandIdSubType.SupportJetSetPt;
 					break;
 				case ThermalKind_t.SupportLine:
-					subtype = EZPDatastore.CommandIdSubType.TableTopOfFoam;
+					subtype = EZPDatastore.CommandIdSubType.SupportLineSetPt;
 					break;
 				case ThermalKind_t.Tanks:
-					subtype = EZPDatastore.CommandIdSubType.TableTopOfModel;
+					subtype = EZPDatastore.CommandIdSubType.TanksSetPt;
 					break;
 				case ThermalKind_t.BuildTank:
-					subtype = EZPDatastore.CommandIdSubType.TableMidway;
+					subtype = EZPDatastore.CommandIdSubType.BuildTankSetPt;
 					break;
 				case ThermalKind_t.SupportTank:
-					subtype = EZPDatastore.CommandIdSubType.TableBottom;
+					subtype = EZPDatastore.CommandIdSubType.SupportTankSetPt;
 					break;
 				// Any kind not listed shares the Chamber code.
 				default:
 				case ThermalKind_t.Chamber:
-					subtype = EZPDatastore.CommandIdSubType.TableTop;
+					subtype = EZPDatastore.CommandIdSubType.ChamberSetPt;
 					break;
 			}
 
@@ -3423,29 +3423,29 @@ namespace EZPrinterCE
 			switch (thermalKind)
 			{
 				case ThermalKind_t.BuildJet:
-					subtype = EZPDatastore.CommandIdSubType.TableMoveRel;
+					subtype = EZPDatastore.CommandIdSubType.BuildJetOffset;
 					break;
 				case ThermalKind_t.BuildLine:
-					subtype = EZPDatastore.CommandIdSubType.TableMoveAbs;
+					subtype = EZPDatastore.CommandIdSubType.BuildLineOffset;
 					break;
 				case ThermalKind_t.SupportJet:
-					subtype = EZPDatastore.CommandIdSubType.TableMovePos;
+					subtype = EZPDatastore.CommandIdSubType.SupportJetOffset;
 					break;
 				case ThermalKind_t.SupportLine:
-					subtype = EZPDatastore.CommandIdSubType.TableTopOfFoam;
+					subtype = EZPDatastore.CommandIdSubType.SupportLineOffset;
 					break;
 				case ThermalKind_t.Tanks:
-					subtype = EZPDatastore.CommandIdSubType.TableTopOfModel;
+					subtype = EZPDatastore.CommandIdSubType.TanksOffset;
 					break;
 				case ThermalKind_t.BuildTank:
-					subtype = EZPDatastore.CommandIdSubType.TableMidway;
+					subtype = EZPDatastore.CommandIdSubType.BuildTankOffset;
 					break;
 				case ThermalKind_t.SupportTank:
-					subtype = EZPDatastore.CommandIdSubType.TableBottom;
+					subtype = EZPDatastore.CommandIdSubType.SupportTankOffset;
 					break;
 				default:
 				case ThermalKind_t.Chamber:
-					subtype = EZPDatastore.CommandIdSubType.TableTop;
+					subtype = EZPDatastore.CommandIdSubType.ChamberOffset;
 					break;
 			}
 
