@@ -2452,7 +2452,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(146, 0));	// CMDID_SUBTYPE.JETBLDSPT_STOP
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetStop, 0));	// CMDID_SUBTYPE.JETBLDSPT_STOP
 		}
 
 		public void CmdJetAdjustVoltageDifferential(JetVolume_t whichJetVol, int amount_v)
@@ -2478,16 +2478,16 @@ namespace EZPrinterCE
 					case JetVolume_t.JetVolHighBld:
 						// The (short) cast keeps the low 16 bits, so amounts outside -32768..32767
 						// wrap around.
-						m_RemoteIO.Send(new CmdPrinthead(134, (short)amount_v));	// CMDID_SUBTYPE.JETBLD_VOLTHI_CHNG
+						m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltDiffHighVolBld, (short)amount_v));	// CMDID_SUBTYPE.JETBLD_VOLTHI_CHNG
 						break;
 					case JetVolume_t.JetVolHighSpt:
-						m_RemoteIO.Send(new CmdPrinthead(135, (short)amount_v));	// CMDID_SUBTYPE.JETSPT_VOLTHI_CHNG
+						m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltDiffHighVolSpt, (short)amount_v));	// CMDID_SUBTYPE.JETSPT_VOLTHI_CHNG
 						break;
 					case JetVolume_t.JetVolLowBld:
-						m_RemoteIO.Send(new CmdPrinthead(136, (short)amount_v));	// CMDID_SUBTYPE.JETBLD_VOLLO_CHNG
+						m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltDiffLowVolBld, (short)amount_v));	// CMDID_SUBTYPE.JETBLD_VOLLO_CHNG
 						break;
 					case JetVolume_t.JetVolLowSpt:
-						m_RemoteIO.Send(new CmdPrinthead(137, (short)amount_v));	// CMDID_SUBTYPE.JETSPT_VOLLO_CHNG
+						m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltDiffLowVolSpt, (short)amount_v));	// CMDID_SUBTYPE.JETSPT_VOLLO_CHNG
 						break;
 				}
 		}
@@ -2498,10 +2498,10 @@ namespace EZPrinterCE
 			switch (whichJet)
 			{
 				case JetKind_t.JetBld:
-					m_RemoteIO.Send(new CmdPrinthead(138, 0));	// CMDID_SUBTYPE.RSTCALVOLTAGESBLD
+					m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltageLastCalibratedBld, 0));	// CMDID_SUBTYPE.RSTCALVOLTAGESBLD
 					break;
 				case JetKind_t.JetSpt:
-					m_RemoteIO.Send(new CmdPrinthead(139, 0));	// CMDID_SUBTYPE.RSTCALVOLTAGESSPT
+					m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltageLastCalibratedSpt, 0));	// CMDID_SUBTYPE.RSTCALVOLTAGESSPT
 					break;
 			}
 		}
@@ -2511,10 +2511,10 @@ namespace EZPrinterCE
 			switch (whichJet)
 			{
 				case JetKind_t.JetBld:
-					m_RemoteIO.Send(new CmdPrinthead(140, 0));	// CMDID_SUBTYPE.RSTFACTFACTVOLTAGESBLD
+					m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltageFactoryBld, 0));	// CMDID_SUBTYPE.RSTFACTFACTVOLTAGESBLD
 					break;
 				case JetKind_t.JetSpt:
-					m_RemoteIO.Send(new CmdPrinthead(141, 0));	// CMDID_SUBTYPE.RSTFACTVOLTAGESSPT
+					m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVoltageFactorySpt, 0));	// CMDID_SUBTYPE.RSTFACTVOLTAGESSPT
 					break;
 			}
 		}
@@ -2538,10 +2538,10 @@ namespace EZPrinterCE
 							case JetDevices.JetAxis_t.Xaxis:
 								// The (short) cast truncates toward zero, so 2.7 mils is sent as 2
 								// and -2.7 as -2.
-								m_RemoteIO.Send(new CmdPrinthead(142, (short)amount_mil));	// CMDID_SUBTYPE.JETBLD_OFFSET_NE
+								m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetOffsetAdjustXaxisBld, (short)amount_mil));	// CMDID_SUBTYPE.JETBLD_OFFSET_NE
 								break;
 							case JetDevices.JetAxis_t.Yaxis:
-								m_RemoteIO.Send(new CmdPrinthead(143, (short)amount_mil));	// CMDID_SUBTYPE.JETBLD_OFFSET_NN
+								m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetOffsetAdjustYaxisBld, (short)amount_mil));	// CMDID_SUBTYPE.JETBLD_OFFSET_NN
 								break;
 						}
 						break;
@@ -2549,10 +2549,10 @@ namespace EZPrinterCE
 						switch (whichAxis)
 						{
 							case JetDevices.JetAxis_t.Xaxis:
-								m_RemoteIO.Send(new CmdPrinthead(144, (short)amount_mil));	// CMDID_SUBTYPE.JETSPT_OFFSET_NE
+								m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetOffsetAdjustXaxisSpt, (short)amount_mil));	// CMDID_SUBTYPE.JETSPT_OFFSET_NE
 								break;
 							case JetDevices.JetAxis_t.Yaxis:
-								m_RemoteIO.Send(new CmdPrinthead(145, (short)amount_mil));	// CMDID_SUBTYPE.JETSPT_OFFSET_NN
+								m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetOffsetAdjustYaxisSpt, (short)amount_mil));	// CMDID_SUBTYPE.JETSPT_OFFSET_NN
 								break;
 						}
 						break;
@@ -2568,7 +2568,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(101, 0));	// CMDID_SUBTYPE.JETBLD_FIRE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetFireBld, 0));
 		}
 
 		public void CmdJetFirePurgeBuild()
@@ -2580,7 +2580,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(102, 0));	// CMDID_SUBTYPE.JETBLD_FIREPURGE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetPurgeFireBld, 0));
 		}
 
 		public void CmdJetPurgeBuild()
@@ -2592,7 +2592,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(100, 0));	// CMDID_SUBTYPE.JETBLD_PURGE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetPurgeBld, 0));
 		}
 
 		public void CmdJetWipeBuild()
@@ -2604,7 +2604,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(103, 0));	// CMDID_SUBTYPE.JETBLD_WIPE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetWipeBld, 0));
 		}
 
 		public void CmdJetTestBuild()
@@ -2616,7 +2616,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(104, 0));	// CMDID_SUBTYPE.JETBLD_TEST
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetTestBld, 0));
 		}
 
 		public void CmdJetMultiTestBuild()
@@ -2628,7 +2628,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(105, 0));	// CMDID_SUBTYPE.JETBLD_MULTI_TEST
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetTestMultiBld, 0));
 		}
 
 		public void CmdJetQuickRecoverBuild()
@@ -2640,7 +2640,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(112, 0));	// CMDID_SUBTYPE.JETBLD_QUICK_RECOVERY
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetQuickRecoverBld, 0));
 		}
 
 		public void CmdJetFullRecoverBuild()
@@ -2652,7 +2652,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(113, 0));	// CMDID_SUBTYPE.JETBLD_FULL_RECOVERY
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetFullRecoverBld, 0));
 		}
 
 		public void CmdJetSetupBuild()
@@ -2660,7 +2660,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPrinthead(114, 0));	// CMDID_SUBTYPE.SETUPBLD_TANK
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetSetupBld, 0));	// CMDID_SUBTYPE.SETUPBLD_TANK
 		}
 
 		public void CmdJetReplaceBuild(bool start)
@@ -2683,7 +2683,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(start ? (byte)115 : (byte)149, 0));	// CMDID_SUBTYPE.JETBLD_REPLACE and JETBLD_REPLACE_COMPLETE
+			m_RemoteIO.Send(new CmdPrinthead(start ? (byte)EZPDatastore.CommandIdSubType.JetReplaceBld : (byte)EZPDatastore.CommandIdSubType.JetReplaceCompleteBld, 0));
 		}
 
 		public void CmdJetCalibrateBuild()
@@ -2695,7 +2695,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(120, 0));	// CMDID_SUBTYPE.JETBLD_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateBld, 0));
 		}
 
 		public void CmdJetCalibrateLowVolumeBuild()
@@ -2707,7 +2707,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(121, 0));	// CMDID_SUBTYPE.JETBLD_DELTAV_LO_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateLowVolumeBld, 0));	// CMDID_SUBTYPE.JETBLD_DELTAV_LO_CALIBRATE
 		}
 
 		public void CmdJetCalibrateHighVolumeBuild()
@@ -2719,7 +2719,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(122, 0));	// CMDID_SUBTYPE.JETBLD_VOLTAGE_HI_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateHighVolumeBld, 0));	// CMDID_SUBTYPE.JETBLD_VOLTAGE_HI_CALIBRATE
 		}
 
 		public void CmdJetCalibrateOffsetBuild()
@@ -2731,7 +2731,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(123, 0));	// CMDID_SUBTYPE.JETBLD_OFFSET_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateOffsetBld, 0));
 		}
 
 		public void CmdJetVerifyE5Build()
@@ -2743,7 +2743,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(130, 0));	// CMDID_SUBTYPE.VERIFYBUILDVOLUE5
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVerifyE5Bld, 0));	// CMDID_SUBTYPE.VERIFYBUILDVOLUE5
 		}
 
 		public void CmdJetVerifyLowVolumeBuild()
@@ -2755,7 +2755,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(128, 0));	// CMDID_SUBTYPE.VERIFYBUILDLOWASYMMSTD
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVerifyLowVolBld, 0));	// CMDID_SUBTYPE.VERIFYBUILDLOWASYMMSTD
 		}
 
 		public void CmdJetVerifyHighVolumeBuild()
@@ -2767,7 +2767,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(129, 0));	// CMDID_SUBTYPE.VERIFYBUILDHIASYMMSTD
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVerifyHighVolBld, 0));	// CMDID_SUBTYPE.VERIFYBUILDHIASYMMSTD
 		}
 
 		public void CmdJetFireSupport()
@@ -2779,7 +2779,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(107, 0));	// CMDID_SUBTYPE.JETSPT_FIRE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetFireSpt, 0));
 		}
 
 		public void CmdJetFirePurgeSupport()
@@ -2791,7 +2791,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(108, 0));	// CMDID_SUBTYPE.JETSPT_FIREPURGE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetPurgeFireSpt, 0));
 		}
 
 		public void CmdJetPurgeSupport()
@@ -2803,7 +2803,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(106, 0));	// CMDID_SUBTYPE.JETSPT_PURGE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetPurgeSpt, 0));
 		}
 
 		public void CmdJetWipeSupport()
@@ -2815,7 +2815,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(109, 0));	// CMDID_SUBTYPE.JETSPT_WIPE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetWipeSpt, 0));
 		}
 
 		public void CmdJetTestSupport()
@@ -2827,7 +2827,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(110, 0));	// CMDID_SUBTYPE.JETSPT_TEST
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetTestSpt, 0));
 		}
 
 		public void CmdJetMultiTestSupport()
@@ -2839,7 +2839,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(111, 0));	// CMDID_SUBTYPE.JETSPT_MULTI_TEST
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetTestMultiSpt, 0));
 		}
 
 		public void CmdJetQuickRecoverSupport()
@@ -2851,7 +2851,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(116, 0));	// CMDID_SUBTYPE.JETSPT_QUICK_RECOVERY
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetQuickRecoverSpt, 0));
 		}
 
 		public void CmdJetFullRecoverSupport()
@@ -2863,7 +2863,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(117, 0));	// CMDID_SUBTYPE.JETSPT_FULL_RECOVERY
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetFullRecoverSpt, 0));
 		}
 
 		public void CmdJetSetupSupport()
@@ -2871,7 +2871,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPrinthead(118, 0));	// CMDID_SUBTYPE.SETUPSPT_TANK
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetSetupSpt, 0));	// CMDID_SUBTYPE.SETUPSPT_TANK
 		}
 
 		public void CmdJetReplaceSupport(bool start)
@@ -2889,7 +2889,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(start ? (byte)119 : (byte)150, 0));	// CMDID_SUBTYPE.JETSPT_REPLACE and JETSPT_REPLACE_COMPLETE
+			m_RemoteIO.Send(new CmdPrinthead(start ? (byte)EZPDatastore.CommandIdSubType.JetReplaceSpt : (byte)EZPDatastore.CommandIdSubType.JetReplaceCompleteSpt, 0));
 		}
 
 		public void CmdJetCalibrateSupport()
@@ -2901,7 +2901,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(124, 0));	// CMDID_SUBTYPE.JETSPT_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateSpt, 0));
 		}
 
 		public void CmdJetCalibrateLowVolumeSupport()
@@ -2913,7 +2913,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(125, 0));	// CMDID_SUBTYPE.JETSPT_DELTAV_LO_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateLowVolumeSpt, 0));	// CMDID_SUBTYPE.JETSPT_DELTAV_LO_CALIBRATE
 		}
 
 		public void CmdJetCalibrateHighVolumeSupport()
@@ -2925,7 +2925,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(126, 0));	// CMDID_SUBTYPE.JETSPT_VOLTAGE_HI_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateHighVolumeSpt, 0));	// CMDID_SUBTYPE.JETSPT_VOLTAGE_HI_CALIBRATE
 		}
 
 		public void CmdJetCalibrateOffsetSupport()
@@ -2937,7 +2937,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(127, 0));	// CMDID_SUBTYPE.JETSPT_OFFSET_CALIBRATE
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetCalibrateOffsetSpt, 0));
 		}
 
 		public void CmdJetVerifyE5Support()
@@ -2949,7 +2949,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(133, 0));	// CMDID_SUBTYPE.VERIFYSUPPORTVOLUE5
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVerifyE5Spt, 0));	// CMDID_SUBTYPE.VERIFYSUPPORTVOLUE5
 		}
 
 		public void CmdJetVerifyLowVolumeSupport()
@@ -2961,7 +2961,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(131, 0));	// CMDID_SUBTYPE.VERIFYSUPPORTLOWASYMMSTD
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVerifyLowVolSpt, 0));	// CMDID_SUBTYPE.VERIFYSUPPORTLOWASYMMSTD
 		}
 
 		public void CmdJetVerifyHighVolumeSupport()
@@ -2973,7 +2973,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdPrinthead(132, 0));	// CMDID_SUBTYPE.VERIFYSUPPORTHIASYMMSTD
+			m_RemoteIO.Send(new CmdPrinthead((byte)EZPDatastore.CommandIdSubType.JetVerifyHighVolSpt, 0));	// CMDID_SUBTYPE.VERIFYSUPPORTHIASYMMSTD
 		}
 
 		public void CmdJobClear()
