@@ -3459,8 +3459,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			// CMDID_SUBTYPE.TableMoveAbs
-			m_RemoteIO.Send(new CmdTableMove(2, (short)position_mils));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableMoveAbs, (short)position_mils));
 		}
 
 		public void CmdTableMoveRelative(int amount_mils)
@@ -3468,8 +3467,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			// CMDID_SUBTYPE.TableMoveRel
-			m_RemoteIO.Send(new CmdTableMove(1, (short)amount_mils));	// This is the command code that could single step the table for test purposes.
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableMoveRel, (short)amount_mils));	// This is the command code that could single step the table for test purposes.
 		}
 
 		public void CmdTableHomeOperation()
@@ -3481,8 +3479,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			// CMDID_SUBTYPE.TableHomeOp
-			m_RemoteIO.Send(new CmdTableMove(0, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableHomeOp, 0));
 		}
 
 		public void CmdTableTop()
@@ -3494,8 +3491,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			// CMDID_SUBTYPE.TableTop
-			m_RemoteIO.Send(new CmdTableMove(6, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableTop, 0));
 		}
 
 		public void CmdTableMidway()
@@ -3503,8 +3499,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			// CMDID_SUBTYPE.TableMidway
-			m_RemoteIO.Send(new CmdTableMove(7, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableMidway, 0));
 		}
 
 		public void CmdTableBottom()
@@ -3512,8 +3507,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			// CMDID_SUBTYPE.TableBottom
-			m_RemoteIO.Send(new CmdTableMove(8, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableBottom, 0));
 		}
 
 		public void CmdTableTopOfFoam()
@@ -3527,8 +3521,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			// CMDID_SUBTYPE.TableTopOfFoam
-			m_RemoteIO.Send(new CmdTableMove(4, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableTopOfFoam, 0));
 		}
 
 		public void CmdTableTopOfModel()
@@ -3539,8 +3532,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			// CMDID_SUBTYPE.TableTopOfModel
-			m_RemoteIO.Send(new CmdTableMove(5, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableTopOfModel, 0));
 		}
 
 		public void CmdTableStop()
@@ -3548,7 +3540,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdTableMove(9, 0));
+			m_RemoteIO.Send(new CmdTableMove((byte)EZPDatastore.CommandIdSubType.TableStop, 0));
 		}
 
 		public void CmdTankLevelCalibrate(MaterialKind_t kind, int depth_mils)
