@@ -3237,7 +3237,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPaperRequest(10, 0));
+			m_RemoteIO.Send(new CmdPaperRequest((byte)EZPDatastore.CommandIdSubType.PaperAutoFeed, 0));
 		}
 
 		public void CmdPaperAdvance(int moveAmount_mils)
@@ -3245,7 +3245,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPaperRequest(11, (short)moveAmount_mils));
+			m_RemoteIO.Send(new CmdPaperRequest((byte)EZPDatastore.CommandIdSubType.PaperAdvanceDistance, (short)moveAmount_mils));
 		}
 
 		public void CmdPaperTest()
@@ -3253,7 +3253,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPaperRequest(12, 0));
+			m_RemoteIO.Send(new CmdPaperRequest((byte)EZPDatastore.CommandIdSubType.PaperTest, 0));
 		}
 
 		public void CmdPaperWipeSolenoidActivate()
@@ -3261,7 +3261,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPaperRequest(13, 0));
+			m_RemoteIO.Send(new CmdPaperRequest((byte)EZPDatastore.CommandIdSubType.PaperWipeSolenoid, 0));
 		}
 
 		public void CmdPaperStop()
@@ -3269,7 +3269,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdPaperRequest(14, 0));
+			m_RemoteIO.Send(new CmdPaperRequest((byte)EZPDatastore.CommandIdSubType.PaperStop, 0));
 		}
 
 		public void CmdPlateCrossUsageConfirmed(bool confirmed)
