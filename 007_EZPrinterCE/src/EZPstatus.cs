@@ -3218,7 +3218,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdMDSCalRequest(11, 0));
+			m_RemoteIO.Send(new CmdMDSCalRequest((byte)EZPDatastore.CommandIdSubType.MDSStop, 0));
 		}
 
 		public void CmdMDSSCalTerminate()
@@ -3229,7 +3229,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdMDSCalRequest(12, 0));	// MDSCalTerminate
+			m_RemoteIO.Send(new CmdMDSCalRequest((byte)EZPDatastore.CommandIdSubType.MDSCalTerminate, 0));
 		}
 
 		public void CmdPaperAutoFeed()
