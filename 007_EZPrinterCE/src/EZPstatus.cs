@@ -3104,7 +3104,7 @@ namespace EZPrinterCE
 
 			// uint values above 32767 wrap to negative in the (short) cast. For example, 40000 is
 			// sent as -25536.
-			m_RemoteIO.Send(new CmdModelCutback(0, (short)cutToHeight));	// JOB_MDL_CUTB_TO_HEIGHT
+			m_RemoteIO.Send(new CmdModelCutback((byte)EZPDatastore.CommandIdSubType.ModelCutBackToHeight, (short)cutToHeight));	// JOB_MDL_CUTB_TO_HEIGHT
 		}
 
 		// Cut the part using a scale you choose, this sets the baseline up one level from the top or current table height.
@@ -3113,7 +3113,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdModelCutback(1, (short)cutByHeight));	// JOB_MDL_CUTB_BY_HEIGHT
+			m_RemoteIO.Send(new CmdModelCutback((byte)EZPDatastore.CommandIdSubType.ModelCutBackByHeight, (short)cutByHeight));	// JOB_MDL_CUTB_BY_HEIGHT
 		}
 
 		// Cut the part using a scale based on a static layer plane in the part.
@@ -3122,7 +3122,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdModelCutback(2, (short)cutToLayer));	// JOB_MDL_CUTB_TO_LAYER
+			m_RemoteIO.Send(new CmdModelCutback((byte)EZPDatastore.CommandIdSubType.ModelCutBackToLayerNo, (short)cutToLayer));	// JOB_MDL_CUTB_TO_LAYER
 		}
 
 		public void CmdJobCutBackByLayers(uint layersToCut)
@@ -3130,7 +3130,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdModelCutback(3, (short)layersToCut));	// JOB_MDL_CUTB_BY_LAYERS
+			m_RemoteIO.Send(new CmdModelCutback((byte)EZPDatastore.CommandIdSubType.ModelCutBackByNoOfLayers, (short)layersToCut));	// JOB_MDL_CUTB_BY_LAYERS
 		}
 
 		public void CmdJobCutBackAbort()
