@@ -2275,7 +2275,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdAbortRequest(1));
+			m_RemoteIO.Send(new CmdAbortRequest((byte)EZPDatastore.CommandIdSubType.AbortAllActivity));
 		}
 
 		public void CmdCoverOpen()
@@ -2294,7 +2294,7 @@ namespace EZPrinterCE
 				return;
 			}
 
-			m_RemoteIO.Send(new CmdCoolingFanRequest(2, 0));	// CMDID_SUBTYPE.ToggleCoolingFan
+			m_RemoteIO.Send(new CmdCoolingFanRequest((byte)EZPDatastore.CommandIdSubType.CoolingFanPowerToggle, 0));
 		}
 
 		public void CmdSystemStandby()
@@ -2350,7 +2350,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCamera((byte)0, (short)(powerOn ? 1 : 0)));	// CMDID_SUBTYPE.CameraPower
+			m_RemoteIO.Send(new CmdCamera((byte)EZPDatastore.CommandIdSubType.CameraPower, (short)(powerOn ? 1 : 0)));
 		}
 
 		public void CmdCameraLighting(CameraDevice.LightKinds_t whichLight, CameraDevice.LightState_t state)
@@ -2384,7 +2384,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCarriage(3, 0));	// CMDID_SUBTYPE.CarriageFreeFloat
+			m_RemoteIO.Send(new CmdCarriage((byte)EZPDatastore.CommandIdSubType.CarriageFreeFloat, 0));
 		}
 
 		public void CmdCarriagePark()
@@ -2392,7 +2392,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCarriage(0, 0));	// CMDID_SUBTYPE.CarriagePark
+			m_RemoteIO.Send(new CmdCarriage((byte)EZPDatastore.CommandIdSubType.CarriagePark, 0));
 		}
 
 		public void CmdCarriageHome()
@@ -2400,7 +2400,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCarriage(2, 0));	// CMDID_SUBTYPE.CarriageHome
+			m_RemoteIO.Send(new CmdCarriage((byte)EZPDatastore.CommandIdSubType.CarriageHomeOp, 0));
 		}
 
 		public void CmdCarriageMoveFromJetStation()
@@ -2408,7 +2408,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCarriage(3, 0));	// CMDID_SUBTYPE.CarriageFreeFloat
+			m_RemoteIO.Send(new CmdCarriage((byte)EZPDatastore.CommandIdSubType.CarriageFreeFloat, 0));
 		}
 
 		public void CmdCutterPickUpTest()
@@ -2416,7 +2416,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCutterRequest(23, 0));	// QCMD_CutterRequest, CMDID_SUBTYPE.CutterPickupTest
+			m_RemoteIO.Send(new CmdCutterRequest((byte)EZPDatastore.CommandIdSubType.CutterPickupTest, 0));
 		}
 
 		public void CmdCutterPowerToggle()
@@ -2424,7 +2424,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdCutterRequest(22, 0));	// QCMD_CutterRequest, CMDID_SUBTYPE.CutterToggle, powers up the cutter
+			m_RemoteIO.Send(new CmdCutterRequest((byte)EZPDatastore.CommandIdSubType.CutterPowerToggle, 0));	// QCMD_CutterRequest, CMDID_SUBTYPE.CutterToggle, powers up the cutter
 		}
 
 		public void CmdVacuumPowerToggle()
@@ -2432,7 +2432,7 @@ namespace EZPrinterCE
 			if (m_simulationMode)
 				return;
 
-			m_RemoteIO.Send(new CmdVacuumRequest(2, 0));	// QCMD_VacuumRequest, CMDID_SUBTYPE.VacuumToggle, powers up the vacuum
+			m_RemoteIO.Send(new CmdVacuumRequest((byte)EZPDatastore.CommandIdSubType.VacuumPowerToggle, 0));	// QCMD_VacuumRequest, CMDID_SUBTYPE.VacuumToggle, powers up the vacuum
 		}
 
 		public void CmdFoamCut()
