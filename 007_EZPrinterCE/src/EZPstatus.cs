@@ -3562,10 +3562,10 @@ namespace EZPrinterCE
 			switch (kind)
 			{
 				case MaterialKind_t.BuildMaterial:
-					m_RemoteIO.Send(new CmdTankRequest(0, (short)depth_mils));	// TANK_CAL_BUILD
+					m_RemoteIO.Send(new CmdTankRequest((byte)EZPDatastore.CommandIdSubType.CalDepthBuild, (short)depth_mils));	// TANK_CAL_BUILD
 					break;
 				case MaterialKind_t.SupportMaterial:
-					m_RemoteIO.Send(new CmdTankRequest(1, (short)depth_mils));	// TANK_CAL_SUPPORT
+					m_RemoteIO.Send(new CmdTankRequest((byte)EZPDatastore.CommandIdSubType.CalDepthSupport, (short)depth_mils));	// TANK_CAL_SUPPORT
 					break;
 			}
 		}
@@ -3594,7 +3594,7 @@ namespace EZPrinterCE
 					break;
 			}
 
-			m_RemoteIO.Send(new CmdTankRequest(2, tank));
+			m_RemoteIO.Send(new CmdTankRequest((byte)EZPDatastore.CommandIdSubType.MaterialAddRequest, tank));
 		}
 
 		public void CmdMaterialBarcodePlaced(MaterialKind_t materialKind)
@@ -3619,7 +3619,7 @@ namespace EZPrinterCE
 
 			// Unknown material kinds send nothing here, unlike CmdMaterialAddRequested.
 			if (tankId != 0)
-				m_RemoteIO.Send(new CmdTankRequest(3, tankId));	// TankBarcodePlaced
+				m_RemoteIO.Send(new CmdTankRequest((byte)EZPDatastore.CommandIdSubType.MaterialBarcodeReadyToRead, tankId));	// TankBarcodePlaced
 		}
 
 		public void CmdBarcodeManual(EZPDatastore.BarcodeType barcodeType, EZPDatastore.BarcodeStatusType statusType, ulong barcodeValue)
