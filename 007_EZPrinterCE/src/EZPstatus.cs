@@ -107,7 +107,7 @@ namespace EZPrinterCE
 		/// <summary>
 		/// Created with no owning form. Close stops it.
 		/// </summary>
-		public RemoteIO m_RemoteIO = new RemoteIO((Form)null, true);
+		public RemoteIO m_RemoteIO = new RemoteIO(null, true);
 
 		public MachineSpecs GetMachineSpecs() { return m_machineSpecs; }
 		public PrinterStatus GetPrinterStatus() { return m_printerStatus; }
