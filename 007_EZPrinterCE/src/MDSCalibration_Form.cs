@@ -153,7 +153,7 @@ namespace EZPrinterCE
             CalActionStop_iconClickable_UC.Visible = false; // (not otherwise managed)
 
             // Each jet's checkbox and picture are checked, enabled and shown only for a piezo jet.
-            // With no piezo jet both stay unchecked, and Proceed then starts PaperTest.
+            // With no piezo jet both stay unchecked, and Proceed then sends MDSCalTerminate.
             SupportJetSelect_checkBox.Checked = SupportJetSelect_checkBox.Enabled = SupportJetSelect_checkBox.Visible =
                 SupportJetSelect_pictureBox.Enabled = SupportJetSelect_pictureBox.Visible =
                 m_jetDevices.SupportJet.GetPiezoTypeJet();
@@ -770,28 +770,28 @@ namespace EZPrinterCE
             switch (m_calibrationStep)
             {
                 case MDSDevice.MDScalSequence_t.CalInit:
-                    // Jet selection maps to the start command: both jets give TableHomeOp, build
-                    // only gives TableMoveRel, support only gives TableMoveAbs, and neither gives
-                    // PaperTest.
+                    // Jet selection maps to the start command: both jets give MDScalAll, build
+                    // only gives MDScalBuild, support only gives MDScalSupport, and neither gives
+                    // MDSCalTerminate.
                     if (this.BuildJetSelect_checkBox.Checked == true && this.SupportJetSelect_checkBox.Checked == true)
                     {
-                        m_MDScalKind = EZPDatastore.CommandIdSubType.TableHomeOp;
+                        m_MDScalKind = EZPDatastore.CommandIdSubType.MDScalAll;
                     }
                     else if (this.BuildJetSelect_checkBox.Checked == true)
                     {
-                        m_MDScalKind = EZPDatastore.CommandIdSubType.TableMoveRel;
+                        m_MDScalKind = EZPDatastore.CommandIdSubType.MDScalBuild;
                         // The picture of the jet left out is disabled to show it is not part of
                         // this run.
                         this.SupportJetSelect_pictureBox.Enabled = false;
                     }
                     else if (this.SupportJetSelect_checkBox.Checked == true)
                     {
-                        m_MDScalKind = EZPDatastore.CommandIdSubType.TableMoveAbs;
+                        m_MDScalKind = EZPDatastore.CommandIdSubType.MDScalSupport;
                         this.BuildJetSelect_pictureBox.Enabled = false;
                     }
                     else
                     {
-                        m_MDScalKind = EZPDatastore.CommandIdSubType.PaperTest;
+                        m_MDScalKind = EZPDatastore.CommandIdSubType.MDSCalTerminate;
                     }
                     m_EZPstatus.CmdMDScalStart(m_MDScalKind);
                     JetSelect_panel.Visible = false;
