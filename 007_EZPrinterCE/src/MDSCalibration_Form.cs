@@ -285,7 +285,7 @@ namespace EZPrinterCE
 
                 case MDSDevice.MDScalSequence_t.CalInit:
 
-                    this.userInstructionDebug_label.Text = "(" + ((MDSDevice.MDScalSequence_t)m_calibrationStep).ToString() + ")";
+                    this.userInstructionDebug_label.Text = "(" + m_calibrationStep.ToString() + ")";
                     this.MDScalibrationInfo_label.Text = "";
 
                     switch (mdsState_)
@@ -402,7 +402,7 @@ namespace EZPrinterCE
 
                     // In this case the condition is false, so the debug text shows the setup
                     // sub-step. The copy in the entry case shows the entry sub-step.
-                    this.userInstructionDebug_label.Text = "(" + (m_calibrationStep != MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup ? m_calibrationStep.ToString() + " - " + ((UserChipWeightEntryStep_t)m_userChipWeightEntryStep).ToString() : m_calibrationStep.ToString() + " - " + ((UserChipWeightSetupStep_t)m_userChipWeightSetupStep).ToString()) + ")";
+                    this.userInstructionDebug_label.Text = "(" + (m_calibrationStep != MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup ? m_calibrationStep.ToString() + " - " + m_userChipWeightEntryStep.ToString() : m_calibrationStep.ToString() + " - " + m_userChipWeightSetupStep.ToString()) + ")";
                     icon48readyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.UserInteractionRequiredIcon;
                     switch (m_userChipWeightSetupStep)
                     {
@@ -444,7 +444,7 @@ namespace EZPrinterCE
                         ShowUserEnteredChipWeight();
                     }
 
-                    this.userInstructionDebug_label.Text = "(" + (m_calibrationStep != MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup ? m_calibrationStep.ToString() + " - " + ((UserChipWeightEntryStep_t)m_userChipWeightEntryStep).ToString() : m_calibrationStep.ToString() + " - " + ((UserChipWeightSetupStep_t)m_userChipWeightSetupStep).ToString()) + ")";
+                    this.userInstructionDebug_label.Text = "(" + (m_calibrationStep != MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup ? m_calibrationStep.ToString() + " - " + m_userChipWeightEntryStep.ToString() : m_calibrationStep.ToString() + " - " + m_userChipWeightSetupStep.ToString()) + ")";
                     icon48readyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.UserInteractionRequiredIcon;
                     switch (m_userChipWeightEntryStep)
                     {
