@@ -22,7 +22,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(0);
+			SetByte((byte)EZPDatastore.CommandId.NoOp);
 			SetString(m_data);
 		}
 
@@ -77,7 +77,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-            SetByte(33);
+            SetByte((byte)EZPDatastore.CommandId.AbortRequest);
 			SetByte(m_subType);
             // Sent as 0, since the constructor takes no value for it.
             SetShort((short)m_data);
@@ -102,7 +102,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(10);
+			SetByte((byte)EZPDatastore.CommandId.OpenCover);
 		}
 
 		public override string ToString()
@@ -141,7 +141,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(1);
+			SetByte((byte)EZPDatastore.CommandId.StartJob);
 			SetByte(m_subType);
             SetShort(m_skipCal);
 		}
@@ -185,7 +185,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(16);
+			SetByte((byte)EZPDatastore.CommandId.ModelCutbackRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -210,7 +210,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(2);
+			SetByte((byte)EZPDatastore.CommandId.EnterStandby);
 		}
 
 		public override string ToString()
@@ -232,7 +232,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(3);
+			SetByte((byte)EZPDatastore.CommandId.WakeSystem);
 		}
 
 		public override string ToString()
@@ -269,7 +269,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(30);
+			SetByte((byte)EZPDatastore.CommandId.OneTouchLogRetrieval);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -294,7 +294,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(4);
+			SetByte((byte)EZPDatastore.CommandId.PauseJob);
 		}
 
 		public override string ToString()
@@ -317,7 +317,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(5);
+			SetByte((byte)EZPDatastore.CommandId.ResumeJob);
 		}
 
 		public override string ToString()
@@ -339,7 +339,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(6);
+			SetByte((byte)EZPDatastore.CommandId.ClearJob);
 		}
 
 		public override string ToString()
@@ -361,7 +361,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(7);
+			SetByte((byte)EZPDatastore.CommandId.TerminateJob);
 		}
 
 		public override string ToString()
@@ -383,7 +383,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(8);
+			SetByte((byte)EZPDatastore.CommandId.FinishJob);
 		}
 
 		public override string ToString()
@@ -420,7 +420,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(21);
+			SetByte((byte)EZPDatastore.CommandId.MDSCalRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -459,7 +459,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(17);
+			SetByte((byte)EZPDatastore.CommandId.PaperRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -498,7 +498,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(24);
+			SetByte((byte)EZPDatastore.CommandId.TankRequest);
 			SetByte(m_subType);
 			SetShort(m_data);
 		}
@@ -522,7 +522,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(14);
+			SetByte((byte)EZPDatastore.CommandId.FoamCut);
 		}
 
 		public override string ToString()
@@ -560,7 +560,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(13);
+			SetByte((byte)EZPDatastore.CommandId.TrimCut);
 
 			// find how many mils past the standard trim we need
 			if (m_milsToTrim == 10u)
@@ -609,7 +609,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(19);
+			SetByte((byte)EZPDatastore.CommandId.CutterRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -648,7 +648,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(26);
+			SetByte((byte)EZPDatastore.CommandId.LockoutRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -687,7 +687,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(20);
+			SetByte((byte)EZPDatastore.CommandId.VacuumRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -726,7 +726,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(25);
+			SetByte((byte)EZPDatastore.CommandId.CoolingFanRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -768,7 +768,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(29);
+			SetByte((byte)EZPDatastore.CommandId.ManualBarcode);
             // Both enums are narrowed to a byte, so only values 0..255 survive.
             SetByte((byte)m_barcodeType);
             SetByte((byte)m_statusType);
@@ -809,7 +809,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(22);
+			SetByte((byte)EZPDatastore.CommandId.ThermalSetPoint);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -848,7 +848,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(23);
+			SetByte((byte)EZPDatastore.CommandId.ThermalOffset);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -886,7 +886,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(9);
+			SetByte((byte)EZPDatastore.CommandId.CrossPlateUsageConfirmed);
 			// true goes out as 1 and false as 0.
 			SetByte((byte)(m_confirmed ? 1 : 0));
 		}
@@ -928,7 +928,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(11);
+			SetByte((byte)EZPDatastore.CommandId.TableMove);
 			SetByte(m_subType);
 			SetShort(m_amount_mils);
 		}
@@ -967,7 +967,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(12);
+			SetByte((byte)EZPDatastore.CommandId.PrintheadRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -1006,7 +1006,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(18);
+			SetByte((byte)EZPDatastore.CommandId.CarriageRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -1045,7 +1045,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(15);
+			SetByte((byte)EZPDatastore.CommandId.CameraRequest);
 			SetByte(m_subType);
 			SetShort((short)m_data);
 		}
@@ -1090,7 +1090,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(31);
+			SetByte((byte)EZPDatastore.CommandId.AdjustTarget);
 			SetByte(m_jet);
 			SetByte(m_hiLo);
 			SetShort(m_index);
@@ -1285,7 +1285,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(27);
+			SetByte((byte)EZPDatastore.CommandId.Msg);
 			SetByte((byte)m_subCommand);
 			SetByte((byte)m_msgType);
 			SetShort(m_sequence);
@@ -1334,7 +1334,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(32);
+			SetByte((byte)EZPDatastore.CommandId.TestTankPressureSystem);
 			SetUShort(m_BuildTankMils);
 			SetUShort(m_SupportTankMils);
 		}
@@ -1361,7 +1361,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(34);
+			SetByte((byte)EZPDatastore.CommandId.CmdMeasureTankLevels);
 		}
 
 		public override string ToString()
@@ -1417,7 +1417,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(39);
+			SetByte((byte)EZPDatastore.CommandId.CmdSetLEDWarning);
 			SetUShort(m_LEDState);
 		}
 
@@ -1471,7 +1471,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(40);
+			SetByte((byte)EZPDatastore.CommandId.CmdSetLEDIntervention);
 			SetUShort(m_LEDState);
 		}
 
@@ -1531,7 +1531,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(42);
+			SetByte((byte)EZPDatastore.CommandId.CmdSetSmartCalTime);
 			SetUShort(m_smartCalTime);
 		}
 
@@ -1557,7 +1557,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(41);
+			SetByte((byte)EZPDatastore.CommandId.CmdResetVolCalTimes);
 		}
 		public override string ToString()
 		{
@@ -1581,7 +1581,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(35);
+			SetByte((byte)EZPDatastore.CommandId.CmdRegBackup);
 		}
 		public override string ToString()
 		{
@@ -1602,7 +1602,7 @@ namespace EZPrinterCE
         public override void WriteCommand(Stream s)
         {
             base.WriteCommand(s);
-            SetByte(36);
+            SetByte((byte)EZPDatastore.CommandId.CmdRegGetList);
         }
         public override string ToString()
         {
@@ -1637,7 +1637,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(37);
+			SetByte((byte)EZPDatastore.CommandId.CmdRegRestore);
             // ToFileTime gives 100-nanosecond ticks since 1601 in UTC, converting from local time
             // unless the DateTime is UTC. Dates before 1601 throw ArgumentOutOfRangeException. The
             // 1 + 8 bytes match Size 9.
@@ -1662,7 +1662,7 @@ namespace EZPrinterCE
         public override void WriteCommand(Stream s)
         {
             base.WriteCommand(s);
-            SetByte(38);
+            SetByte((byte)EZPDatastore.CommandId.CmdRegRestoreDefault);
         }
         public override string ToString()
         {
@@ -1686,7 +1686,7 @@ namespace EZPrinterCE
         public override void WriteCommand(Stream s)
         {
             base.WriteCommand(s);
-            SetByte(43);
+            SetByte((byte)EZPDatastore.CommandId.TankFiltersReplaced);
         }
         public override string ToString()
         {
@@ -1782,7 +1782,7 @@ namespace EZPrinterCE
 		public override void WriteCommand(Stream s)
 		{
 			base.WriteCommand(s);
-			SetByte(28);
+			SetByte((byte)EZPDatastore.CommandId.Data);
 			// The length precedes the subcommand on the wire, unlike CmdMsg where the subtype
 			// comes first.
 			SetShort(m_length);
