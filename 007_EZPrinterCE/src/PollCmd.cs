@@ -777,7 +777,7 @@ namespace EZPrinterCE
 
 		public override string ToString()
 		{
-            return String.Format("CmdManualBarcode {0} {1} ", ((EZPDatastore.BarcodeType)m_barcodeType).ToString(), ((EZPDatastore.BarcodeStatusType)m_statusType).ToString(), m_barcodeValue.ToString());
+            return String.Format("CmdManualBarcode {0} {1} ", m_barcodeType.ToString(), m_statusType.ToString(), m_barcodeValue.ToString());
 		}
         #endregion
 	}
@@ -1167,7 +1167,7 @@ namespace EZPrinterCE
 			// rather than failing the whole read. Callers must allow Data to be null.
 			try
 			{
-				m_data = GetString((short)m_length);
+				m_data = GetString(m_length);
 			}
 			catch (Exception)
 			{
@@ -1805,7 +1805,7 @@ namespace EZPrinterCE
 				data = newData.ToString();
 			}
 
-			return string.Format("CmdData {0} {1}", ((EZPrinterCE.EZPDatastore.SubType)(m_subCommand)).ToString(), data);
+			return string.Format("CmdData {0} {1}", m_subCommand.ToString(), data);
 		}
 		#endregion
 	}
