@@ -463,19 +463,19 @@ namespace EZPrinterCE
                 //The state of all the LED's are dictated to the EZPGUI by the Activity logic.
                 LEDDevices.LEDState_t pwrLEDState = m_LEDdevices.PowerLED.GetLEDState();
                 Power_LED_UC.Blink = (pwrLEDState == LEDDevices.LEDState_t.LED_Blink) ? true : false;
-                Power_LED_UC.ColorIndex = (pwrLEDState == LEDDevices.LEDState_t.LED_Off) ? 6 : 3;
+                Power_LED_UC.ColorIndex = (pwrLEDState == LEDDevices.LEDState_t.LED_Off) ? LED_UC.LGREY8 : LED_UC.GREEN;
 
                 LEDDevices.LEDState_t busyLEDState = m_LEDdevices.BusyLED.GetLEDState();
                 BusyIdle_LED_UC.Blink = (busyLEDState == LEDDevices.LEDState_t.LED_Blink) ? true : false;
-                BusyIdle_LED_UC.ColorIndex = (busyLEDState == LEDDevices.LEDState_t.LED_Off) ? 6 : 4;
+                BusyIdle_LED_UC.ColorIndex = (busyLEDState == LEDDevices.LEDState_t.LED_Off) ? LED_UC.LGREY8 : LED_UC.YELLOW;
 
                 LEDDevices.LEDState_t cautionLEDState = m_LEDdevices.CautionLED.GetLEDState();
                 Caution_LED_UC.Blink = (cautionLEDState == LEDDevices.LEDState_t.LED_Blink) ? true : false;
-                Caution_LED_UC.ColorIndex = (cautionLEDState == LEDDevices.LEDState_t.LED_Off) ? 6 : 2;
+                Caution_LED_UC.ColorIndex = (cautionLEDState == LEDDevices.LEDState_t.LED_Off) ? LED_UC.LGREY8 : LED_UC.ORANGE;
 
                 LEDDevices.LEDState_t interventionLEDState = m_LEDdevices.InterventionLED.GetLEDState();
                 Intervention_LED_UC.Blink = (interventionLEDState == LEDDevices.LEDState_t.LED_Blink) ? true : false;
-                Intervention_LED_UC.ColorIndex = (interventionLEDState == LEDDevices.LEDState_t.LED_Off) ? 6 : 0;
+                Intervention_LED_UC.ColorIndex = (interventionLEDState == LEDDevices.LEDState_t.LED_Off) ? LED_UC.LGREY8 : LED_UC.RED;
             }
             else
             {
@@ -483,7 +483,7 @@ namespace EZPrinterCE
                 PrinterStatus.PrinterState_t printerState = m_printerStatus.GetSystemState();
                 bool busyFlag;
                 bool interventionFlash = false;
-                int interventionColorIndex = 6;
+                int interventionColorIndex = LED_UC.LGREY8;
                 PlateDevice.PlateState_t plateState;
 
                 //Turn LEDs on and off in sequence
@@ -497,10 +497,10 @@ namespace EZPrinterCE
                         case 14:
                         case 18:
                             {
-                                Power_LED_UC.ColorIndex = 6;
-                                BusyIdle_LED_UC.ColorIndex = 4;
-                                Caution_LED_UC.ColorIndex = 2;
-                                Intervention_LED_UC.ColorIndex = 0;
+                                Power_LED_UC.ColorIndex = LED_UC.LGREY8;
+                                BusyIdle_LED_UC.ColorIndex = LED_UC.YELLOW;
+                                Caution_LED_UC.ColorIndex = LED_UC.ORANGE;
+                                Intervention_LED_UC.ColorIndex = LED_UC.RED;
                                 break;
                             }
                         case 3:
@@ -509,10 +509,10 @@ namespace EZPrinterCE
                         case 15:
                         case 19:
                             {
-                                Power_LED_UC.ColorIndex = 3;
-                                BusyIdle_LED_UC.ColorIndex = 6;
-                                Caution_LED_UC.ColorIndex = 2;
-                                Intervention_LED_UC.ColorIndex = 0;
+                                Power_LED_UC.ColorIndex = LED_UC.GREEN;
+                                BusyIdle_LED_UC.ColorIndex = LED_UC.LGREY8;
+                                Caution_LED_UC.ColorIndex = LED_UC.ORANGE;
+                                Intervention_LED_UC.ColorIndex = LED_UC.RED;
                                 break;
                             }
                         case 4:
@@ -521,10 +521,10 @@ namespace EZPrinterCE
                         case 16:
                         case 20:
                             {
-                                Power_LED_UC.ColorIndex = 3;
-                                BusyIdle_LED_UC.ColorIndex = 4;
-                                Caution_LED_UC.ColorIndex = 6;
-                                Intervention_LED_UC.ColorIndex = 0;
+                                Power_LED_UC.ColorIndex = LED_UC.GREEN;
+                                BusyIdle_LED_UC.ColorIndex = LED_UC.YELLOW;
+                                Caution_LED_UC.ColorIndex = LED_UC.LGREY8;
+                                Intervention_LED_UC.ColorIndex = LED_UC.RED;
                                 break;
                             }
                         case 5:
@@ -533,18 +533,18 @@ namespace EZPrinterCE
                         case 17:
                         case 21:
                             {
-                                Power_LED_UC.ColorIndex = 3;
-                                BusyIdle_LED_UC.ColorIndex = 4;
-                                Caution_LED_UC.ColorIndex = 2;
-                                Intervention_LED_UC.ColorIndex = 6;
+                                Power_LED_UC.ColorIndex = LED_UC.GREEN;
+                                BusyIdle_LED_UC.ColorIndex = LED_UC.YELLOW;
+                                Caution_LED_UC.ColorIndex = LED_UC.ORANGE;
+                                Intervention_LED_UC.ColorIndex = LED_UC.LGREY8;
                                 break;
                             }
                         default:
                             {
-                                Power_LED_UC.ColorIndex = 3;
-                                BusyIdle_LED_UC.ColorIndex = 4;
-                                Caution_LED_UC.ColorIndex = 2;
-                                Intervention_LED_UC.ColorIndex = 0;
+                                Power_LED_UC.ColorIndex = LED_UC.GREEN;
+                                BusyIdle_LED_UC.ColorIndex = LED_UC.YELLOW;
+                                Caution_LED_UC.ColorIndex = LED_UC.ORANGE;
+                                Intervention_LED_UC.ColorIndex = LED_UC.RED;
                                 break;
                             }
                     }
@@ -561,7 +561,7 @@ namespace EZPrinterCE
                 // until its model reports JobComplete.
                 BusyIdle_LED_UC.ColorIndex = (((busyFlag == true) || (printerState == PrinterStatus.PrinterState_t.Init_st) || (printerState == PrinterStatus.PrinterState_t.Diagnostic_st) ||
                     (printerState == PrinterStatus.PrinterState_t.CalRunning_st) ||
-                    ((printerState == PrinterStatus.PrinterState_t.JobRunning_st) && (m_EZPstatus.GetJobModel().GetJobState() != JobModel.JobModelState_t.JobComplete))) ? 4 : 6);
+                    ((printerState == PrinterStatus.PrinterState_t.JobRunning_st) && (m_EZPstatus.GetJobModel().GetJobState() != JobModel.JobModelState_t.JobComplete))) ? LED_UC.YELLOW : LED_UC.LGREY8);
 
                 // Blinking needs exactly LevelVeryLow or PaperDeviceLow.
                 Caution_LED_UC.Blink = ((m_tankDevices.GetMaterialLevel(MaterialKind_t.BuildMaterial) == TankDevices.MaterialLevel_t.LevelVeryLow) ||
@@ -572,7 +572,7 @@ namespace EZPrinterCE
                 // LevelVeryLow or PaperDeviceLow also lights the lamp.
                 Caution_LED_UC.ColorIndex = (((m_tankDevices.GetMaterialLevel(MaterialKind_t.BuildMaterial) <= TankDevices.MaterialLevel_t.LevelVeryLow) ||
                     (m_tankDevices.GetMaterialLevel(MaterialKind_t.SupportMaterial) <= TankDevices.MaterialLevel_t.LevelVeryLow) ||
-                    (m_paperDevice.GetPaperState() <= PaperDevice.PaperState_t.PaperDeviceLow)) ? 2 : 6);
+                    (m_paperDevice.GetPaperState() <= PaperDevice.PaperState_t.PaperDeviceLow)) ? LED_UC.ORANGE : LED_UC.LGREY8);
 
                 plateState = m_EZPstatus.GetPlateDevice().GetPlateState();
                 // While initialising, intervention stays off (colour 6, no flash). Otherwise an
@@ -583,7 +583,7 @@ namespace EZPrinterCE
                     if ((m_EZPstatus.GetSystemAnyFaultActive()) ||
                       (m_printerStatus.GetUserInteractionRequired() == true))
                     {
-                        interventionColorIndex = 0;
+                        interventionColorIndex = LED_UC.RED;
                         interventionFlash = false;
                     }
                     else if ((m_EZPstatus.GetPrinterStatus().GetCoverOpen()) ||
@@ -598,7 +598,7 @@ namespace EZPrinterCE
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceFault) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperSensorFault))
                     {
-                        interventionColorIndex = 0;
+                        interventionColorIndex = LED_UC.RED;
                         interventionFlash = true;
                     }
                 }
