@@ -197,11 +197,11 @@ namespace EZPrinterCE
             // largest one (c_CutterBeltBroken = 4).
             m_images                = new System.Drawing.Image[ ImageCount ];
 
-            m_images[ 0 ]           = global::EZPrinterCE.Properties.Resources.Cutter_Unknown_158X96;
-            m_images[ 1 ]           = global::EZPrinterCE.Properties.Resources.Cutter_Pass_158X96;
-            m_images[ 2 ]           = global::EZPrinterCE.Properties.Resources.Cutter_InUse_158X96;
-            m_images[ 3 ]           = global::EZPrinterCE.Properties.Resources.Cutter_FailCallService_158x96;
-            m_images[ 4 ]           = global::EZPrinterCE.Properties.Resources.Cutter_AreaArrow_158x96;
+            m_images[ c_CutterUnknown ]    = global::EZPrinterCE.Properties.Resources.Cutter_Unknown_158X96;
+            m_images[ c_AllIsWell ]        = global::EZPrinterCE.Properties.Resources.Cutter_Pass_158X96;
+            m_images[ c_CutterInUse ]      = global::EZPrinterCE.Properties.Resources.Cutter_InUse_158X96;
+            m_images[ c_CutterFaulted ]    = global::EZPrinterCE.Properties.Resources.Cutter_FailCallService_158x96;
+            m_images[ c_CutterBeltBroken ] = global::EZPrinterCE.Properties.Resources.Cutter_AreaArrow_158x96;
 
             System.Drawing.Point  screenLoc = m_EZPstatus.GetPrimaryScreenLocation();
             System.Drawing.Size   screenSize = m_EZPstatus.GetPrimaryScreenSize();
