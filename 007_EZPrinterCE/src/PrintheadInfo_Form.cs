@@ -159,8 +159,8 @@ namespace EZPrinterCE {
             JetActionStop_iconClickable_UC.Visible = false;
 
             JetRecoverBuild_panel.Location = JetRecoverSupport_panel.Location;
-            JetActionStop_iconClickable_UC.Location = new Point(OpenCover_iconClickable_UC.Location.X, OpenCover_iconClickable_UC.Location.Y-c_JetQuickRecoverBld);
-            JetRecoverBuild_panel.Location = new Point(JetRecoverSupport_panel.Location.X, JetRecoverSupport_panel.Location.Y-c_JetQuickRecoverBld);
+            JetActionStop_iconClickable_UC.Location = new Point(OpenCover_iconClickable_UC.Location.X, OpenCover_iconClickable_UC.Location.Y-10);
+            JetRecoverBuild_panel.Location = new Point(JetRecoverSupport_panel.Location.X, JetRecoverSupport_panel.Location.Y-10);
 
             // The More icon is offered only outside info-only mode.
             MoreInfo_iconClickable_UC.Visible = !m_infoOnly;
@@ -700,7 +700,7 @@ namespace EZPrinterCE {
         }
 
         private void JetActionStop_iconClickable_UC_Click(object sender, EventArgs e) {
-            m_reenableTimer = c_JetQuickRecoverBld;
+            m_reenableTimer = 10;
             JetActionStop_iconClickable_UC.Enabled = false;
             m_EZPstatus.CmdJetStop();
         }
