@@ -135,7 +135,7 @@ namespace EZPrinterCE {
       UpdateAllData();
       Done_iconClickable_UC.Enabled = false;
       //
-      m_reenableTimer = c_Step10_SecureHeatedLine;
+      m_reenableTimer = 10;
       PrintheadReplaceUpdate_timer.Enabled = true;    // start our form background update timer
       //
       ResumeLayout();
@@ -284,7 +284,7 @@ namespace EZPrinterCE {
       // The button is disabled at once so a repeated tap cannot send a second command. It becomes
       // available again after 3 ticks (about 1.5 s), if the printer still allows it.
       OpenCover_iconClickable_UC.Enabled = false;
-      m_reenableTimer = c_Step3_UnscrewHeatedLine;
+      m_reenableTimer = 3;
       m_EZPstatus.CmdCoverOpen();
     }
 
@@ -294,7 +294,7 @@ namespace EZPrinterCE {
     private void PreviousImage_iconClickable_UC_Click(object sender, EventArgs e) {
       // Disabled for 2 ticks (about 1 s) to pace step changes.
       PreviousImage_iconClickable_UC.Enabled = false;
-      m_reenableTimer = c_Step2_LiftJetReinforcementBar;
+      m_reenableTimer = 2;
       if (m_imageIndex > 0) {
         m_imageIndex--;
       }
@@ -307,7 +307,7 @@ namespace EZPrinterCE {
     private void NextImage_iconClickable_UC_Click(object sender, EventArgs e) {
       // Disabled for 2 ticks (about 1 s) to pace step changes.
       NextImage_iconClickable_UC.Enabled = false;
-      m_reenableTimer = c_Step2_LiftJetReinforcementBar;
+      m_reenableTimer = 2;
       if (m_imageIndex < c_imageCount) {
         m_imageIndex++;
       }
@@ -321,7 +321,7 @@ namespace EZPrinterCE {
       // Disabled for 3 ticks (about 1.5 s) after the setup command is sent for the chosen
       // printhead.
       PrintheadSetup_iconClickable_UC.Enabled = false;
-      m_reenableTimer = c_Step3_UnscrewHeatedLine;
+      m_reenableTimer = 3;
       switch (m_whichJet) {
       case JetKind_t.JetBld:
         m_EZPstatus.CmdJetSetupBuild();
