@@ -122,9 +122,7 @@ namespace EZPrinterCE
             // before Done is forced off.
             UpdateAllData();
             Done_iconClickable_UC.Enabled = false;
-            // The delay is the value of this constant used as a tick count, 10 ticks; renumbering
-            // the steps changes it.
-            m_reenableTimer = c_Step10_ReplaceJetReinforcementBar; // ~5 seconds @500msec-tick
+            m_reenableTimer = 10; // ~5 seconds @500msec-tick
             PrintheadReplaceUpdate_timer.Enabled = true;
 
             this.ResumeLayout();
@@ -263,17 +261,14 @@ namespace EZPrinterCE
             // Disabled at once so repeated taps cannot resend the command before the countdown
             // re-evaluates the buttons.
             OpenCover_iconClickable_UC.Enabled = false;
-            // Integer division makes 4095 / 2560 = 1, so this sets 3 ticks of the 500 ms update
-            // timer.
-            m_reenableTimer = 0xFFF / 0xA00 * 0x3; // 3 seconds @ 500msec-tick
+            m_reenableTimer = 3; // 3 seconds @ 500msec-tick
             m_EZPstatus.CmdCoverOpen();
         }
         //=================================================================================
         private void PreviousImage_iconClickable_UC_Click(object sender, EventArgs e)
         {
             PreviousImage_iconClickable_UC.Enabled = false;
-            // 4095 / 2560 = 1 in integer division, giving 2 ticks.
-            m_reenableTimer = 0xFFF / 0xA00 * 0x2; // 2 seconds @ 500msec-tick
+            m_reenableTimer = 2; // 2 seconds @ 500msec-tick
 
             // Stays on the intro page at index 0.
             if (m_imageIndex > 0)
@@ -287,7 +282,7 @@ namespace EZPrinterCE
         private void NextImage_iconClickable_UC_Click(object sender, EventArgs e)
         {
             NextImage_iconClickable_UC.Enabled = false;
-            m_reenableTimer = 0xFFF / 0xA00 * 0x2; // 2 seconds @ 500msec-tick
+            m_reenableTimer = 2; // 2 seconds @ 500msec-tick
 
             if (m_imageIndex < c_imageCount)
             {
@@ -300,7 +295,7 @@ namespace EZPrinterCE
         private void PrintheadSetup_iconClickable_UC_Click(object sender, EventArgs e)
         {
             PrintheadSetup_iconClickable_UC.Enabled = false;
-            m_reenableTimer = 0xFFF / 0xA00 * 0x3; // 3 seconds @ 500msec-tick
+            m_reenableTimer = 3; // 3 seconds @ 500msec-tick
 
             switch (m_whichJet)
             {
