@@ -266,7 +266,7 @@ namespace EZPrinterCE
         protected override void OnPaint(PaintEventArgs e)
         {
             // configure the status icon
-            m_iconImage = m_statusImages[(int)m_imageIndex];
+            m_iconImage = m_statusImages[m_imageIndex];
 
             // configure the paint objects
             if (m_imageBitmap == null)
