@@ -742,10 +742,6 @@ namespace EZPrinterCE
 
         private void UpdateAllData(JetKind_t whichJet)
         {
-            EZPstatus ezpstatus = m_EZPstatus;
-            PrinterStatus printerStatus = ezpstatus.GetPrinterStatus();
-            bool engineeringMode = printerStatus.GetEngineeringMode();
-
             // if any changes were made to the print heads try not to draw them piecemeal
             this.SuspendLayout();
 
