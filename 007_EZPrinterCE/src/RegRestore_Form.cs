@@ -410,7 +410,7 @@ namespace EZPrinterCE
             // of 8 must equal Images.Count (entries 0..7) and grow with that enum.
             if (s_images == null)
             {
-                s_images = new Image[8];
+                s_images = new Image[(int) Images.Count];
 
                 s_images[(int) Images.CarriageGrey] = Properties.Resources.Carriage1_Gray_48X48;  
                 s_images[(int) Images.CarriageOK] = Properties.Resources.Carriage1_48X48; // Carriage1
