@@ -313,39 +313,11 @@ namespace EZPrinterCE
             this.resultsTextBox.Size = new System.Drawing.Size (342, 76);
             this.resultsTextBox.TabIndex = 9;
             this.resultsTextBox.Text =
-                "To " +
-                "restore " +
-                "the " +
-                "registry " +
-                "using " +
-                "a " +
-                "backup, " +
-                "select " +
-                "a " +
-                "date " +
-                "from " +
-                "the " +
-                "above " +
-                "list " +
-                "of " +
-                "backups " +
-                "and " +
-                "click " +
-                "on \"Restore " +
-                "selected\"." +
+                "To restore the registry using a backup, select a date from the above list " +
+                "of backups and click on \"Restore selected\"." +
                 "\r\n" +
                 "\r\n" +
-                "Click " +
-                "on \"Factory " +
-                "default\" " +
-                "to " +
-                "restore " +
-                "the " +
-                "registry " +
-                "to " +
-                "the " +
-                "original " +
-                "settings.";
+                "Click on \"Factory default\" to restore the registry to the original settings.";
             //
             // FactoryRestore_iconClickable_UC
             //
