@@ -29,7 +29,7 @@ namespace EZPrinterCE
         private System.ComponentModel.IContainer components;    // required by Windows Forms Designer
 
        //-------------------------------
-        private int m_imageIndex = 1;   // 1 = Unknowm JetGray
+        private int m_imageIndex = (int)Images.JetGrayedOutIcon;
 
         /// <summary>
         /// Values are slots in m_statusImages: 0 to 5 are material-neutral pictures, 6 to 22 build
