@@ -517,7 +517,7 @@ namespace EZPrinterCE
             PrinterStatus.GeneralActionStatus_t actionStatus;
             actionStatus = m_printerStatus.GetActionStatus();
             bool tankVolumeSensingInProgress = false;
-            bool tankVolumeSensingInProgress1 = false;
+            bool tankMeasurementJustEnded = false;
             // Only these machines report tank measuring through action status. ActionA marks the
             // build tank as measuring, ActionB the support tank.
             if (isThisPrinterAnAIO)
@@ -542,7 +542,7 @@ namespace EZPrinterCE
                     && (Build_TankStatus48x48_UC.GetTankLevel()
                        == TankDevices.MaterialLevel_t.MeasuringLevels))
                 {
-                    tankVolumeSensingInProgress1 = true;
+                    tankMeasurementJustEnded = true;
                 }
                 else if ((actionStatus == PrinterStatus.GeneralActionStatus_t.ActionEnded)
                     && (Support_TankStatus48x48_UC.GetTankLevel()
@@ -558,11 +558,11 @@ namespace EZPrinterCE
                     // values. This code is a fail-safe way to wait for the Action End status as part of 
                     // Update_tankActiveStatusIconsState_4State (normal operation), but captures it when it gets 
                     // incorrectly set up as an Action Update, too. 
-                    tankVolumeSensingInProgress1 = true;
+                    tankMeasurementJustEnded = true;
                 }
             }
             //                                  Update Tank Status
-            if (m_tankDevices.GetDirtyData(ref m_tankDirtyDataCount) || tankVolumeSensingInProgress1)
+            if (m_tankDevices.GetDirtyData(ref m_tankDirtyDataCount) || tankMeasurementJustEnded)
             {
                 // See if we should ignore this update because it's a MeasureVolume command that is still running.
                 // If not inactive, check to see if there's new information. Once we get ActionStatus_ready, go for it.
