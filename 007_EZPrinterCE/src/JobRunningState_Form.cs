@@ -1035,8 +1035,8 @@ namespace EZPrinterCE
                 {
                     // Progress counts are in 100 ms units, so dividing by 10 gives seconds to
                     // compare with the job's total seconds.
-                    int jobProgressCount_personalTime = m_jobModel.GetJobProgressCounts_100mSec_sim() / 10;
-                    if (jobProgressCount_personalTime >= jobTotalTime_s)
+                    int jobElapsedSim_s = m_jobModel.GetJobProgressCounts_100mSec_sim() / 10;
+                    if (jobElapsedSim_s >= jobTotalTime_s)
                     {
                         // On reaching the total, the simulated job completes, the system pauses,
                         // the table goes home and the cover opens.
