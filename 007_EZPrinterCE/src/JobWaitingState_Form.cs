@@ -641,9 +641,9 @@ namespace EZPrinterCE
                 jobFinishTime = m_jobModel.GetJobFinishTime();
                 jobTotalTime_sec = m_jobModel.GetJobTotalTime_sec();
 
-                String timeResultStr, timeFinishStr;
+                String timeStartStr, timeFinishStr;
                 // A year before 2000 is taken as "no time set" and shows as an empty label.
-                timeResultStr = jobStartTime.Year < 2000 ? "" : m_EZPstatus.FutureDateTimeStr(jobStartTime);
+                timeStartStr = jobStartTime.Year < 2000 ? "" : m_EZPstatus.FutureDateTimeStr(jobStartTime);
                 if (jobFinishTime.Year < 2000)
                 {
                     // With no finish time, the estimate is whole hours by integer division. 5400 s
@@ -658,9 +658,9 @@ namespace EZPrinterCE
 
                 // Both labels are written together and only when either text changed, so unchanged
                 // times cause no repaint.
-                if (JobStartTime_label.Text != timeResultStr || JobFinishTime_label.Text != timeFinishStr)
+                if (JobStartTime_label.Text != timeStartStr || JobFinishTime_label.Text != timeFinishStr)
                 {
-                    JobStartTime_label.Text = timeResultStr;
+                    JobStartTime_label.Text = timeStartStr;
                     JobFinishTime_label.Text = timeFinishStr;
                 }
 
