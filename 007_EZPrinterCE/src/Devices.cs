@@ -710,10 +710,10 @@ namespace EZPrinterCE
 
             m_barcode = data.plateBarcodeNumber;
 
-            m_milsToTrim = (uint)data.milsToTrim;
-            m_milsToTrimMin = (uint)data.milsToTrimMin;
-            m_milsToTrimMax = (uint)data.milsToTrimMax;
-            m_milsToTrimIncrement = (uint)data.milsToTrimIncrement;
+            m_milsToTrim = data.milsToTrim;
+            m_milsToTrimMin = data.milsToTrimMin;
+            m_milsToTrimMax = data.milsToTrimMax;
+            m_milsToTrimIncrement = data.milsToTrimIncrement;
 
             // Thresholds are in inches: 0.025 is 1/40 and 0.005 is 1/200. Both tests are strict,
             // so exactly 0.025 inch is not low. Because the out threshold is lower, m_foamIsOut
