@@ -688,7 +688,7 @@ namespace EZPrinterCE
         {
             // Only the idle flag is taken from server status. The data counter is not touched, so
             // this update alone never triggers a refresh.
-            m_systemStateIdle = (data.m_systemState == 3);
+            m_systemStateIdle = (data.m_systemState == (byte)EZPDatastore.SystemState_t.Idle_st);
         }
 
         /// <summary>
