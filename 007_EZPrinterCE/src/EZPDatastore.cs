@@ -1739,7 +1739,7 @@ namespace EZPrinterCE
             {
                 System.Version v = null;
 
-                if ((buffer != null) && (buffer.Length >= ((int)offset + Size)))
+                if ((buffer != null) && (buffer.Length >= (offset + Size)))
                 {
                     int major, minor, build, revision;
 
