@@ -2639,10 +2639,7 @@ namespace EZPrinterCE
                 this.JetResetVoltageLastCalibratedEnable = o.getBool(48, false);
                 this.JetResetVoltageFactoryEnable = o.getBool(49, false);
                 this.JetResetOffsetsEnable = o.getBool(50, false);
-                Boolean enable = false;
-                // Cutback is tag 51, the last one. It falls back to false like the others, even
-                // though the default goes through a local.
-                this.CutbackEnable = o.getBool(51, enable);
+                this.CutbackEnable = o.getBool(51, false);
 
             } // CommandEnables
 
