@@ -290,11 +290,9 @@ namespace EZPrinterCE
             public JetTestResult_t GetJetTest()
             {
                 /* go fail if either test fails */
-                JetTestResult_t x = (JetTestResult_t)(((m_jetTestLowVol == JetTestResult_t.JetTestFail) || (m_jetTestHighVol == JetTestResult_t.JetTestFail)) ? (JetTestResult_t.JetTestFail) :
+                return ((m_jetTestLowVol == JetTestResult_t.JetTestFail) || (m_jetTestHighVol == JetTestResult_t.JetTestFail)) ? (JetTestResult_t.JetTestFail) :
                    /* next option: return unknown if either test is unknown */
-                                      (((m_jetTestLowVol == JetTestResult_t.JetTestUnknown) || (m_jetTestHighVol == JetTestResult_t.JetTestUnknown)) ? (JetTestResult_t.JetTestUnknown) : (JetTestResult_t.JetTestOK)));
-                
-                return x;
+                                      (((m_jetTestLowVol == JetTestResult_t.JetTestUnknown) || (m_jetTestHighVol == JetTestResult_t.JetTestUnknown)) ? (JetTestResult_t.JetTestUnknown) : (JetTestResult_t.JetTestOK));
             }
             /// <summary>
             ///     If either test failed
