@@ -1776,8 +1776,8 @@ namespace EZPrinterCE
         {
             // Both flags are shared by the two jets and are replaced on every fault packet, so a
             // cleared bit clears the fault.
-            m_jetFireFault = ((data.m_status1 & 0x1000) != 0);   /* JetFireFault is bit a12 (0x1000) */
-            m_jetFireAmpFault = ((data.m_status1 & 0x4000) != 0);/* JetFireAmpFault is bit a14 (0x4000) */
+            m_jetFireFault = ((data.m_status1 & (int)EZPDatastore.fault_Status1.fault_JetFireCircuitUL) != 0);   /* JetFireFault is bit a12 (0x1000) */
+            m_jetFireAmpFault = ((data.m_status1 & (int)EZPDatastore.fault_Status1.fault_JetFireAmpUL) != 0);/* JetFireAmpFault is bit a14 (0x4000) */
 
             // Both jets are recomputed because the fire-fault flag feeds CalcJetState for each of
             // them.
