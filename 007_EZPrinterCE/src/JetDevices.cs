@@ -1931,12 +1931,12 @@ namespace EZPrinterCE
 
             // This packet carries the jet as a plain number: 0 is the build jet and 1 is the
             // support jet. Any other value is ignored and no counter is bumped.
-            switch (data.WhichJet)
+            switch ((EZPDatastore.JetDevices)data.WhichJet)
             {
-                case 0:
+                case EZPDatastore.JetDevices.JD_BuildJet:
                     deviceDesc = BuildJet;
                     break;
-                case 1:
+                case EZPDatastore.JetDevices.JD_SupportJet:
                     deviceDesc = SupportJet;
                     break;
                 default:
