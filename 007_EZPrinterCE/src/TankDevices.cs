@@ -462,8 +462,8 @@ namespace EZPrinterCE
        {
            // Month and hour are unpadded, while day, minute and second are two digits, e.g.
            // 3/07/year 9:05:03. Year 1 or 2 here marks a missing or invalid test time.
-           return string.Format("{0}/{1:00}/{2} {3}:{4:00}:{5:00}",(int) m_tankPressureTest.timeOfTest.Month, (int) m_tankPressureTest.timeOfTest.Day,(int) m_tankPressureTest.timeOfTest.Year,
-                               (int)m_tankPressureTest.timeOfTest.Hour,(int)m_tankPressureTest.timeOfTest.Minute,(int)m_tankPressureTest.timeOfTest.Second);
+           return string.Format("{0}/{1:00}/{2} {3}:{4:00}:{5:00}",m_tankPressureTest.timeOfTest.Month, m_tankPressureTest.timeOfTest.Day,m_tankPressureTest.timeOfTest.Year,
+                               m_tankPressureTest.timeOfTest.Hour,m_tankPressureTest.timeOfTest.Minute,m_tankPressureTest.timeOfTest.Second);
        }
 
 
