@@ -329,12 +329,12 @@ namespace EZPrinterCE
         /// </summary>
         public bool GetTanksNotReady()
         {
-           bool ret = ((int) BuildTank.GetMaterialLevel() == (int) MaterialLevel_t.LevelUnknown) ||
+           bool ret = (BuildTank.GetMaterialLevel() == MaterialLevel_t.LevelUnknown) ||
                       (BuildTank.GetMaterialLevel() == MaterialLevel_t.LevelEmpty) ||
                       (BuildTank.GetMaterialLevel() == MaterialLevel_t.LevelFault) ||
                       (BuildTank.GetMaterialLevel() == MaterialLevel_t.PressurePumpOrValveFault) ||
                       (BuildTank.GetMaterialLevel() == MaterialLevel_t.PressureCapOrTankFault) ||
-                      ((int) SupportTank.GetMaterialLevel() == (int) MaterialLevel_t.LevelUnknown) ||
+                      (SupportTank.GetMaterialLevel() == MaterialLevel_t.LevelUnknown) ||
                       (SupportTank.GetMaterialLevel() == MaterialLevel_t.LevelEmpty) ||
                       (SupportTank.GetMaterialLevel() == MaterialLevel_t.LevelFault) ||
                       (SupportTank.GetMaterialLevel() == MaterialLevel_t.PressurePumpOrValveFault) ||
