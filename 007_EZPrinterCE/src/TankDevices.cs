@@ -599,17 +599,17 @@ namespace EZPrinterCE
 
             // The raw values 1 and 2 select capacitive rod or pressure differential. Both tanks
             // always share one detection method, and any other value gives LDM_Unknown.
-            switch (data.m_tankLevelMeasurementType)
+            switch ((EZPDatastore.TankLevelMeasurementType)data.m_tankLevelMeasurementType)
             {
                 default:
                    BuildTank.m_levelDetectionMethod = LevelDetectionMethod_t.LDM_Unknown;
                    SupportTank.m_levelDetectionMethod = LevelDetectionMethod_t.LDM_Unknown;
                    break;
-                case 1:
+                case EZPDatastore.TankLevelMeasurementType.TankLevelMeasurementType_CapRod:
                    BuildTank.m_levelDetectionMethod = LevelDetectionMethod_t.LDM_CapacitiveRod;
                    SupportTank.m_levelDetectionMethod = LevelDetectionMethod_t.LDM_CapacitiveRod;
                    break;
-                case 2:
+                case EZPDatastore.TankLevelMeasurementType.TankLevelMeasurementType_PressureResivoir:
                    BuildTank.m_levelDetectionMethod = LevelDetectionMethod_t.LDM_PressureDifferential;
                    SupportTank.m_levelDetectionMethod = LevelDetectionMethod_t.LDM_PressureDifferential;
                   break;
