@@ -108,7 +108,7 @@ namespace EZPrinterCE
         /// </summary>
         public static bool Ping(IPAddress ip, out uint status, out uint RoundTripTime)
         {
-            uint result     = status            = RoundTripTime     = (UInt32)0;
+            uint result     = status            = RoundTripTime     = 0;
 			
             bool resultOk   = false;
 
