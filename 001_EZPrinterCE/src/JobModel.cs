@@ -303,8 +303,8 @@ namespace EZPrinterCE
             // tankLevelState is one field, so low tank and tank-read failure can never both be
             // set. The same holds for the two crayonCreditsState credit flags.
             m_jobPausedMaxThermalToleranceFaults = data.m_tootsState == 1;
-            m_jobPausedLowTank = data.m_tankLevelState == 1;
-            m_jobPausedTankReadFailed = data.m_tankLevelState == 2;
+            m_jobPausedLowTank = data.m_tankLevelState == (byte)EZPDatastore.TankState_t.TankTooLow;
+            m_jobPausedTankReadFailed = data.m_tankLevelState == (byte)EZPDatastore.TankState_t.TankLevelReadFailed;
 
             m_buildCreditsDepleted = data.m_crayonCreditsState == 1;
             m_supportCreditsDepleted = data.m_crayonCreditsState == 2;
