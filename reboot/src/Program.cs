@@ -17,7 +17,7 @@ namespace reboot
         {
             // Restart happens only while this stays true; each rejected argument form sets it
             // false.
-            bool invalid = true;
+            bool valid = true;
             int delaytime = 0;
 
             switch (args.Count())
@@ -30,7 +30,7 @@ namespace reboot
                     // usage.
                     if (!args[0].Equals("/delay", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        invalid = false;
+                        valid = false;
                     }
                     else
                     {
@@ -40,18 +40,18 @@ namespace reboot
                         }
                         catch
                         {
-                            invalid = false;
+                            valid = false;
                         }
                     }
                     break;
 
                 default:
-                    invalid = false;
+                    valid = false;
                     break;
 
             }
 
-            if (invalid)
+            if (valid)
             {
                 if (delaytime != 0)
                 {
