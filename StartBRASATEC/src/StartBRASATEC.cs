@@ -284,7 +284,7 @@ public StartBRASATEC()
 
         private UnzipInstallRc UnzipInstall(bool silentInstall, int BatDetectDelay)
         {
-            int zipStatus = 1;
+            int deleteWhenDone = 1;
             UnzipInstallRc zipRc = UnzipInstallRc.none;
             FileInfo file = new FileInfo(InstallZip1);
             if (file.Exists)
@@ -307,7 +307,7 @@ public StartBRASATEC()
                     Thread myThread1 = new Thread(unzipProgressThread);
                     myThread1.Start();
 
-                    uint retCode = UnzipFile(InstallZip1, DestinationFolder, zipStatus);
+                    uint retCode = UnzipFile(InstallZip1, DestinationFolder, deleteWhenDone);
 
                     myThread1.Abort();
 
@@ -362,11 +362,11 @@ public StartBRASATEC()
 
                         if (file.Exists)
                         {
-                            zipStatus = 0;
+                            deleteWhenDone = 0;
                             Thread myThread1 = new Thread(unzipProgressThread);
                             myThread1.Start();
 
-                            uint retCode = UnzipFile(InstallZip2, DestinationFolder, zipStatus);
+                            uint retCode = UnzipFile(InstallZip2, DestinationFolder, deleteWhenDone);
 
                             myThread1.Abort();
 
