@@ -145,10 +145,10 @@ namespace RegEdit
 						string strName = args[i + 2];
 						// Only the value is rebuilt from the remaining arguments; key and value
 						// name must each be a single argument.
-						string fileName = MakeFilePath(args, i + 3);
-						if(!RegFile.RegFile.Edit(strKey, strName, fileName))
+						string valueText = MakeFilePath(args, i + 3);
+						if(!RegFile.RegFile.Edit(strKey, strName, valueText))
 						{
-							Console.WriteLine(string.Format("could not edit key '{0}' '{1}' '{2}'", strKey, strName, fileName));
+							Console.WriteLine(string.Format("could not edit key '{0}' '{1}' '{2}'", strKey, strName, valueText));
 						}
 					}
 					else
