@@ -376,7 +376,6 @@ namespace EZPrinterCE
         public void UpdateAllData()
         {
             bool engineeringModeActive = m_EZPstatus.GetPrinterStatus().GetEngineeringMode();
-            bool engineeringModeActive2 = m_EZPstatus.GetPrinterStatus().GetCoverClosed();
 
             this.SuspendLayout();
 
