@@ -485,7 +485,7 @@ namespace EZPrinterCE
       {
         string txt = "Printer already has max build credits.";
         UserNotice_Form userNotice_Form = new UserNotice_Form(m_EZPstatus,
-          UserNotice_Form.NoticeKind_t.PrinterHasMaxCredits, txt, c_scanPackageFirstStep);
+          UserNotice_Form.NoticeKind_t.PrinterHasMaxCredits, txt, 10);
         userNotice_Form.DoneIconVisible = true;
         userNotice_Form.Show();
       }
@@ -513,7 +513,7 @@ namespace EZPrinterCE
       {
         string txt = "Printer already has max support credits.";
         UserNotice_Form userNotice_Form = new UserNotice_Form(m_EZPstatus,
-          UserNotice_Form.NoticeKind_t.PrinterHasMaxCredits, txt, c_scanPackageFirstStep);
+          UserNotice_Form.NoticeKind_t.PrinterHasMaxCredits, txt, 10);
         userNotice_Form.DoneIconVisible = true;
         userNotice_Form.Show();
       }
@@ -537,7 +537,7 @@ namespace EZPrinterCE
     {
       SuspendLayout();
       UserNotice_Form userNotice_Form = new UserNotice_Form(m_EZPstatus,
-        UserNotice_Form.NoticeKind_t.CoverOpenFailed, null, c_ScanCrayonPackage);
+        UserNotice_Form.NoticeKind_t.CoverOpenFailed, null, 5);
       userNotice_Form.DoneIconVisible = true;
       userNotice_Form.Show();
       ResumeLayout();
@@ -594,7 +594,7 @@ namespace EZPrinterCE
       m_EZPstatus.CmdCoverOpen();
       // The value 10 is used as a tick count here, so Open Cover stays disabled about 2.5 s at 250
       // ms.
-      m_iconReenableTimer = c_scanPackageFirstStep;
+      m_iconReenableTimer = 10;
     }
     #endregion
   }
