@@ -634,8 +634,8 @@ public class TankMaintenance_Form : Form {
         default:
           // Any other index, including -1 + 1 = 0 after the sequence was cleared, stops the cycle.
           // The next tick then picks the status picture again.
-          m_addMaterialHieroglyphicIndex  = c_NoImage;
-          m_bigPictureSwapCounter         = c_NoImage;
+          m_addMaterialHieroglyphicIndex  = -1;
+          m_bigPictureSwapCounter         = -1;
           break;
       }
     }
@@ -670,7 +670,7 @@ public class TankMaintenance_Form : Form {
       if( m_scanFailed_Form.GetDoneIconPressed() ) {
         m_scanFailed_Form                                = null;
         m_addMaterialUserInteractionRequired             = false;
-        m_addMaterialHieroglyphicIndex                   = c_NoImage;
+        m_addMaterialHieroglyphicIndex                   = -1;
         AddMaterial_panel.Visible                        = false;
       }
       return;
@@ -689,7 +689,7 @@ public class TankMaintenance_Form : Form {
       } else if( m_whichMaterialKind == MaterialKind_t.SupportMaterial ) {
         m_addMaterialHieroglyphicIndex                   = c_supportMaterialFirstStep;
       } else {
-        m_addMaterialHieroglyphicIndex                  = c_NoImage;
+        m_addMaterialHieroglyphicIndex                  = -1;
       }
       m_bigPictureSwapCounter                          = 0;
       // The Ready icon is enabled in UpdateAllData only after the cover reports closed.
@@ -837,7 +837,7 @@ public class TankMaintenance_Form : Form {
       if( m_crayonAdded_Form.GetDoneIconPressed() ) {
         m_crayonAdded_Form                               = null;
         m_addMaterialUserInteractionRequired             = false;
-        m_addMaterialHieroglyphicIndex                   = c_NoImage;
+        m_addMaterialHieroglyphicIndex                   = -1;
         AddMaterial_panel.Visible                        = false;
         PlaceCrayonInTank_label.Visible                  = false;
       }
