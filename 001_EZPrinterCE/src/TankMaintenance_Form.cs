@@ -47,17 +47,17 @@ public class TankMaintenance_Form : Form {
 
     if( m_images == null ) {
       m_images = new Image[c_imageCount];
-      m_images[                           0 ] = EZPrinterCE.Properties.Resources.TankNeutral_48X48;
-      m_images[                           1 ] = EZPrinterCE.Properties.Resources.Unit_Chk_158X96;
-      m_images[                           2 ] = EZPrinterCE.Properties.Resources.TankBlu_Cvr_158x96;
-      m_images[                           3 ] = EZPrinterCE.Properties.Resources.TankRed_Cvr_158x96;
-      m_images[                           4 ] = EZPrinterCE.Properties.Resources.TankBluDipStick_158x96;
-      m_images[                           5 ] = EZPrinterCE.Properties.Resources.TankRedDipStick_158x96;
-      m_images[                           6 ] = EZPrinterCE.Properties.Resources.Tanks_MaterialAddBlu_158X96;
-      m_images[                           7 ] = EZPrinterCE.Properties.Resources.Tanks_MaterialAddRed_158X96;
-      m_images[                           8 ] = EZPrinterCE.Properties.Resources.Cover_UserClose_158x96;
-      m_images[                           9 ] = EZPrinterCE.Properties.Resources.TankBlu_NotAtTemperature_158x96;
-      m_images[                          10 ] = EZPrinterCE.Properties.Resources.TankRed_NotAtTemperature_158x96;
+      m_images[         c_TankStatusUnknown ] = EZPrinterCE.Properties.Resources.TankNeutral_48X48;
+      m_images[                 c_AllIsWell ] = EZPrinterCE.Properties.Resources.Unit_Chk_158X96;
+      m_images[                 c_TankBuild ] = EZPrinterCE.Properties.Resources.TankBlu_Cvr_158x96;
+      m_images[               c_TankSupport ] = EZPrinterCE.Properties.Resources.TankRed_Cvr_158x96;
+      m_images[             c_DipStickBuild ] = EZPrinterCE.Properties.Resources.TankBluDipStick_158x96;
+      m_images[           c_DipStickSupport ] = EZPrinterCE.Properties.Resources.TankRedDipStick_158x96;
+      m_images[          c_AddMaterialBuild ] = EZPrinterCE.Properties.Resources.Tanks_MaterialAddBlu_158X96;
+      m_images[        c_AddMaterialSupport ] = EZPrinterCE.Properties.Resources.Tanks_MaterialAddRed_158X96;
+      m_images[                c_CloseCover ] = EZPrinterCE.Properties.Resources.Cover_UserClose_158x96;
+      m_images[       c_NotAtTemperatureBld ] = EZPrinterCE.Properties.Resources.TankBlu_NotAtTemperature_158x96;
+      m_images[       c_NotAtTemperatureSpt ] = EZPrinterCE.Properties.Resources.TankRed_NotAtTemperature_158x96;
       m_images[        c_CoverOpenFailed   ] = EZPrinterCE.Properties.Resources.Cover_UnableToOpen_158X96;
       m_images[    c_ManualInterventionBuild   ] = EZPrinterCE.Properties.Resources.TankBlu_UserIntervention_158x96;
       m_images[  c_ManualInterventionSupport   ] = EZPrinterCE.Properties.Resources.TankRed_UserIntervention_158x96;
