@@ -258,7 +258,7 @@ namespace EZPrinterCE
         switch (m_lastScanResult.m_resultCode)
         {
 
-          case 1: // success
+          case (int)EZPDatastore.RfidTagScanResult.ResultCode_t.Success: // success
             // The sequence base follows the kind set by the Add click. Any other kind gives -1,
             // which the picture handler treats as stop.
             if (m_addMaterialKind == MaterialKind_t.BuildMaterial)
@@ -279,29 +279,29 @@ namespace EZPrinterCE
 
             switch (m_lastScanResult.m_resultCode)
             {
-              case 2: //(a)
+              case (int)EZPDatastore.RfidTagScanResult.ResultCode_t.TimeoutOccurred: //(a)
                 formKind = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
                 msg = "Scan request has timed out.";
                 break;
 
-              case 3: //(b)
+              case (int)EZPDatastore.RfidTagScanResult.ResultCode_t.TagScannerError: //(b)
                 formKind = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
                 msg = "Tag scanner error (is scanner connected to printer?)";
                 break;
 
-              case 4: //(c)
+              case (int)EZPDatastore.RfidTagScanResult.ResultCode_t.PackageTagError: //(c)
                 formKind = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
                 msg = "Crayon package tag error (retry 'Add' operation)";
                 break;
 
-              case 5: //(d)
+              case (int)EZPDatastore.RfidTagScanResult.ResultCode_t.NoCreditsOfKind: //(d)
                 formKind = UserNotice_Form.NoticeKind_t.InvalidCrayonPackage;
                 // m_materialStr is indexed by (int)m_addMaterialKind, so the enum values must stay
                 // within 0 to 3 in that array's order.
                 msg = String.Format("Package contains no {0} crayons.", m_materialStr[(int)m_addMaterialKind]);
                 break;
 
-              case 6: //(e)
+              case (int)EZPDatastore.RfidTagScanResult.ResultCode_t.NoCreditsLeft: //(e)
                 formKind = UserNotice_Form.NoticeKind_t.InvalidCrayonPackage;
                 msg = String.Format("No {0} crayons remain in package.", m_materialStr[(int)m_addMaterialKind]);
                 break;

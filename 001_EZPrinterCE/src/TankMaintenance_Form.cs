@@ -683,7 +683,7 @@ public class TankMaintenance_Form : Form {
     ScanCrayonPackage_label.Visible =false;
     // Code 1 is the only result that continues the sequence. Every other code ends in a notice
     // below.
-    if( m_lastScanResult.m_resultCode == 1 ) {
+    if( m_lastScanResult.m_resultCode == (int)EZPDatastore.RfidTagScanResult.ResultCode_t.Success ) {
       if( m_whichMaterialKind == MaterialKind_t.BuildMaterial ) {
         m_addMaterialHieroglyphicIndex                   = c_buildMaterialFirstStep;
       } else if( m_whichMaterialKind == MaterialKind_t.SupportMaterial ) {
@@ -701,28 +701,28 @@ public class TankMaintenance_Form : Form {
     UserNotice_Form.NoticeKind_t noticeKind            = UserNotice_Form.NoticeKind_t.None;
     string                       noticeProxyMessage    = null;
     switch( m_lastScanResult.m_resultCode ) {
-      case( 2 ):
+      case( (int)EZPDatastore.RfidTagScanResult.ResultCode_t.TimeoutOccurred ):
         noticeKind                                       = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
         noticeProxyMessage                               = "Scan request has timed out.";  break;
-      case( 3 ):
+      case( (int)EZPDatastore.RfidTagScanResult.ResultCode_t.TagScannerError ):
         noticeKind                                       = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
         noticeProxyMessage                               = "Tag scanner error (is scanner connected to printer?)";
         break;
-      case( 4 ):
+      case( (int)EZPDatastore.RfidTagScanResult.ResultCode_t.PackageTagError ):
         noticeKind                                       = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
         noticeProxyMessage                               = "Crayon package tag error (retry 'Add' operation)";
         break;
-      case( 5 ):
+      case( (int)EZPDatastore.RfidTagScanResult.ResultCode_t.NoCreditsOfKind ):
         noticeKind                                       = UserNotice_Form.NoticeKind_t.InvalidCrayonPackage;
         // m_materialStr is indexed by the numeric value of m_whichMaterialKind, so its order has
         // to follow MaterialKind_t.
         noticeProxyMessage                               = string.Format( "Package contains no {0} crayons.", m_materialStr[ (int)m_whichMaterialKind ]);
         break;
-      case( 6 ):
+      case( (int)EZPDatastore.RfidTagScanResult.ResultCode_t.NoCreditsLeft ):
         noticeKind                                       = UserNotice_Form.NoticeKind_t.InvalidCrayonPackage;
         noticeProxyMessage                               = string.Format( "No {0} crayons remain in package.", m_materialStr[ (int)m_whichMaterialKind ]);
         break;
-      case( 0 ):
+      case( (int)EZPDatastore.RfidTagScanResult.ResultCode_t.Unknown ):
       default:
         noticeKind                                       = UserNotice_Form.NoticeKind_t.RfidTagScanFailed;
         noticeProxyMessage                               = "Unknown error.";
