@@ -140,7 +140,7 @@ namespace EZPrinterCE {
       }
 
       protected override void OnPaint(PaintEventArgs e) {
-         Image enabledImage = (Image)s_vacummImages[(int)m_imageIndex];
+         Image enabledImage = s_vacummImages[m_imageIndex];
 
          if (enabledImage != null) {
             // The off-screen bitmap is created once, sized from the first image drawn. Every later
