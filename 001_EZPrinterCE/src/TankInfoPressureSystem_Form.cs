@@ -153,7 +153,7 @@ namespace EZPrinterCE
                 }
                 else
                 {
-                    Build_TankStatus48x48_UC.CrayonsAllowed = (int)m_tankDevices.GetCrayonsAllowedToAdd(MaterialKind_t.BuildMaterial);
+                    Build_TankStatus48x48_UC.CrayonsAllowed = m_tankDevices.GetCrayonsAllowedToAdd(MaterialKind_t.BuildMaterial);
                 }
 
                 Support_TankStatus48x48_UC.SetTankPressureSystemSupported(tankPressureSystemInUse);
@@ -167,7 +167,7 @@ namespace EZPrinterCE
                 }
                 else
                 {
-                    Support_TankStatus48x48_UC.CrayonsAllowed = (int)m_tankDevices.GetCrayonsAllowedToAdd(MaterialKind_t.SupportMaterial);
+                    Support_TankStatus48x48_UC.CrayonsAllowed = m_tankDevices.GetCrayonsAllowedToAdd(MaterialKind_t.SupportMaterial);
                 }
 
                 Build_TankStatus48x48_UC.MiniStatus = Support_TankStatus48x48_UC.MiniStatus = MiniStatus_UC.MiniStatus_t.Automatic;
