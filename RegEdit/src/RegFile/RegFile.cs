@@ -498,7 +498,7 @@ namespace RegFile
                                                 // 0x80000000 would overflow. Reinterpreting it as
                                                 // int keeps the same bit pattern: 0xFFFFFFFF is
                                                 // stored as -1, which reads back as ffffffff.
-                                                if (v >= (UInt32)0x80000000)
+                                                if (v >= 0x80000000)
                                                 {
                                                     int signedV = (int)v;
                                                     object boxedV = signedV;
