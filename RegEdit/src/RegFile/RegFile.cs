@@ -623,25 +623,25 @@ namespace RegFile
             baseKey = 0;
             if (input.StartsWith(Registry.ClassesRoot.Name))
             {
-                baseKey = 0x80000000;
+                baseKey = (uint)RegEdit.RegEditor.RootKey.HKEY_CLASSES_ROOT;
                 keyName = input.Substring(Registry.ClassesRoot.Name.Length);
             }
                 
             else if (input.StartsWith(Registry.CurrentUser.Name))
             {
-                baseKey = 0x80000001;
+                baseKey = (uint)RegEdit.RegEditor.RootKey.HKEY_CURRENT_USER;
                 keyName = input.Substring(Registry.CurrentUser.Name.Length);
             }
                 
             else if (input.StartsWith(Registry.LocalMachine.Name))
             {
-                baseKey = 0x80000002;
+                baseKey = (uint)RegEdit.RegEditor.RootKey.HKEY_LOCAL_MACHINE;
                 keyName = input.Substring(Registry.LocalMachine.Name.Length);
             }
                 
             else if (input.StartsWith(Registry.Users.Name))
             {
-                baseKey = 0x80000003;
+                baseKey = (uint)RegEdit.RegEditor.RootKey.HKEY_USERS;
                 keyName = input.Substring(Registry.Users.Name.Length);
             }
                 
