@@ -665,7 +665,7 @@ namespace EZPrinterCE
                         // Toggles once the count passes 3000 / 250 = 12 ticks, roughly 3 s after
                         // the count was first set above zero. The count then returns to 0 and the
                         // dirty counter is bumped so the state screens refresh.
-                        if (engrTriggerCount > (int)(3000 / DisplayUpdate_timer.Interval))
+                        if (engrTriggerCount > 3000 / DisplayUpdate_timer.Interval)
                         {
                             m_printerStatus.SetEngineeringMode(!m_printerStatus.GetEngineeringMode());
                             m_printerStatus.SetEngineeringModeTriggerCount(0);
