@@ -760,7 +760,7 @@ namespace EZPrinterCE {
 				CableDisconnectInfo_Form newCableDisconnectInfo_Form = new CableDisconnectInfo_Form(m_EZPstatus);
 				if( newCableDisconnectInfo_Form != null ) {
 					newCableDisconnectInfo_Form.OwnedBySystemStateForm = false;
-					newCableDisconnectInfo_Form.Owner = (Form)this;
+					newCableDisconnectInfo_Form.Owner = this;
 					newCableDisconnectInfo_Form.TopMost = false;
 					newCableDisconnectInfo_Form.Show();
 					newCableDisconnectInfo_Form.Focus();
@@ -778,7 +778,7 @@ namespace EZPrinterCE {
 				CameraInfo_Form newCameraInfo_Form = new CameraInfo_Form(m_EZPstatus);
 				if( newCameraInfo_Form != null ) {
 					newCameraInfo_Form.OwnedBySystemStateForm = false;
-					newCameraInfo_Form.Owner = (Form)this;
+					newCameraInfo_Form.Owner = this;
 					newCameraInfo_Form.TopMost = false;
 					newCameraInfo_Form.Show();
 					newCameraInfo_Form.Focus();
@@ -795,7 +795,7 @@ namespace EZPrinterCE {
 				CommConnectInfo_Form newCommConnectInfo_Form = new CommConnectInfo_Form(m_EZPstatus);
 				if( newCommConnectInfo_Form != null ) {
 					newCommConnectInfo_Form.OwnedBySystemStateForm = false;
-					newCommConnectInfo_Form.Owner = (Form)this;
+					newCommConnectInfo_Form.Owner = this;
 					newCommConnectInfo_Form.TopMost = false;
 					newCommConnectInfo_Form.Show();
 					newCommConnectInfo_Form.Focus();
@@ -812,7 +812,7 @@ namespace EZPrinterCE {
 				CutterInfo_Form newCutterInfo_Form = new CutterInfo_Form(m_EZPstatus);
 				if( newCutterInfo_Form != null ) {
 					newCutterInfo_Form.OwnedBySystemStateForm = false;
-					newCutterInfo_Form.Owner = (Form)this;
+					newCutterInfo_Form.Owner = this;
 					newCutterInfo_Form.TopMost = false;
 					newCutterInfo_Form.Show();
 					newCutterInfo_Form.Focus();
@@ -889,7 +889,7 @@ namespace EZPrinterCE {
 				PaperInfo_Form newPaperInfo_Form = new PaperInfo_Form(m_EZPstatus);
 				if( newPaperInfo_Form != null ) {
 					newPaperInfo_Form.OwnedBySystemStateForm = false;
-					newPaperInfo_Form.Owner = (Form)this;
+					newPaperInfo_Form.Owner = this;
 					newPaperInfo_Form.TopMost = false;
 					newPaperInfo_Form.Show();
 					newPaperInfo_Form.Focus();
@@ -991,7 +991,7 @@ namespace EZPrinterCE {
 					m_EZPstatus.m_tankInfoPressureSystem_Form.OwnedBySystemStateForm = true;
 					// Any failure while setting Owner is swallowed so the window is still shown.
 					try {
-						m_EZPstatus.m_tankInfoPressureSystem_Form.Owner = (Form)this;
+						m_EZPstatus.m_tankInfoPressureSystem_Form.Owner = this;
 					} catch { }
 					m_EZPstatus.m_tankInfoPressureSystem_Form.Show();
 				} 
@@ -1001,7 +1001,7 @@ namespace EZPrinterCE {
 				// marked as owned by the system state form.
 				m_EZPstatus.m_tankInfoPressureSystem_Form.OwnedBySystemStateForm = true;
 				try {
-					m_EZPstatus.m_tankInfoPressureSystem_Form.Owner = (Form)this;
+					m_EZPstatus.m_tankInfoPressureSystem_Form.Owner = this;
 				} catch { }
 				m_EZPstatus.m_tankInfoPressureSystem_Form.Focus();
 			} else {
@@ -1028,7 +1028,7 @@ namespace EZPrinterCE {
 				TemperatureInfo_Form newTemperatureInfo_Form = new TemperatureInfo_Form(m_EZPstatus);
 				if( newTemperatureInfo_Form != null ) {
 					newTemperatureInfo_Form.OwnedBySystemStateForm = false;
-					newTemperatureInfo_Form.Owner = (Form)this;
+					newTemperatureInfo_Form.Owner = this;
 					newTemperatureInfo_Form.TopMost = false;
 					newTemperatureInfo_Form.Show();
 					newTemperatureInfo_Form.Focus();
@@ -1053,7 +1053,7 @@ namespace EZPrinterCE {
 				VacuumInfo_Form newVacuumInfo_Form = new VacuumInfo_Form(m_EZPstatus);
 				if( newVacuumInfo_Form != null ) {
 					newVacuumInfo_Form.OwnedBySystemStateForm = false;
-					newVacuumInfo_Form.Owner = (Form)this;
+					newVacuumInfo_Form.Owner = this;
 					newVacuumInfo_Form.TopMost = false;
 					newVacuumInfo_Form.Show();
 					newVacuumInfo_Form.Focus();
