@@ -36,7 +36,7 @@ namespace reboot
                     {
                         try
                         {
-                            delaytime = int.Parse(args[1].ToString());
+                            delaytime = int.Parse(args[1]);
                         }
                         catch
                         {
