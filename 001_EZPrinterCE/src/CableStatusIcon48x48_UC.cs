@@ -187,7 +187,7 @@ namespace EZPrinterCE
 
                 if (!m_motionActive)
                 {
-                    if (index == 5)
+                    if (index == c_TBD_FirstMotionIcon)
                     {
                         m_motionActive = true;
                         m_motionBaseIconIndex = index;
@@ -197,8 +197,8 @@ namespace EZPrinterCE
                 }
                 else
                 {
-                    if (index >= 5 &&
-                        index <= 6)
+                    if (index >= c_TBD_FirstMotionIcon &&
+                        index <= c_TBD_LastMotionIcon)
                     {
                         this.IconBlinkEnable = true;
                         if (m_motionBaseIconIndex != index)
@@ -411,7 +411,7 @@ namespace EZPrinterCE
                 if (m_blinkCounter > 5)
                 {   // advance printer status ani counter
                     m_blinkCounter = 0;
-                    m_imageIndex = (m_imageIndex == 6) ? m_motionBaseIconIndex : ++m_imageIndex;
+                    m_imageIndex = (m_imageIndex == c_TBD_LastMotionIcon) ? m_motionBaseIconIndex : ++m_imageIndex;
 
                     Invalidate();
                 }
