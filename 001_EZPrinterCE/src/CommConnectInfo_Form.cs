@@ -20,11 +20,11 @@ namespace EZPrinterCE {
       // The array is indexed by the c_ constants below, so its order must match them and
       // ImageCount. Unknown (0) and Connecting (1) share the grey picture.
       m_images = new Image[ImageCount];
-      m_images[0] = Properties.Resources.Connection_Status_Grey_158x96;
-      m_images[1] = Properties.Resources.Connection_Status_Grey_158x96;
-      m_images[2] = Properties.Resources.Connection_Status_158x96;
-      m_images[3] = Properties.Resources.Connection_Status_Network_Disable_158x96;
-      m_images[4] = Properties.Resources.Connection_Status_Network_Fail_158x96;
+      m_images[c_ConnectUnknown] = Properties.Resources.Connection_Status_Grey_158x96;
+      m_images[c_Connecting] = Properties.Resources.Connection_Status_Grey_158x96;
+      m_images[c_AllIsWell] = Properties.Resources.Connection_Status_158x96;
+      m_images[c_ConnectIdle] = Properties.Resources.Connection_Status_Network_Disable_158x96;
+      m_images[c_ConnectFailed] = Properties.Resources.Connection_Status_Network_Fail_158x96;
 
       m_EZPstatus = EZPstatus;
       m_printerStatus = m_EZPstatus.GetPrinterStatus();
