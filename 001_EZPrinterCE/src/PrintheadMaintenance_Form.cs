@@ -107,14 +107,14 @@ namespace EZPrinterCE
 
                 // Indices match the image constants, from 0 for jet status unknown through 7 for
                 // support recover.
-                m_images[0] = global::EZPrinterCE.Properties.Resources.Printhead_Unknown_158X96;
-                m_images[1] = global::EZPrinterCE.Properties.Resources.Printhead_OK_158x96;
-                m_images[2] = global::EZPrinterCE.Properties.Resources.Printhead_TestPassBlu_158X96;
-                m_images[3] = global::EZPrinterCE.Properties.Resources.Printhead_TestPassRed_158X96;
-                m_images[4] = global::EZPrinterCE.Properties.Resources.Printhead_TestFailBlu_158X96;
-                m_images[5] = global::EZPrinterCE.Properties.Resources.Printhead_TestFailRed_158X96;
-                m_images[6] = global::EZPrinterCE.Properties.Resources.Printhead_BluRecoverFull_158X96;
-                m_images[7] = global::EZPrinterCE.Properties.Resources.Printhead_Red_RecoverFull_158X96;
+                m_images[c_JetStatusUnknown] = global::EZPrinterCE.Properties.Resources.Printhead_Unknown_158X96;
+                m_images[c_AllIsWell] = global::EZPrinterCE.Properties.Resources.Printhead_OK_158x96;
+                m_images[c_JetTestPassedBld] = global::EZPrinterCE.Properties.Resources.Printhead_TestPassBlu_158X96;
+                m_images[c_JetTestPassedSpt] = global::EZPrinterCE.Properties.Resources.Printhead_TestPassRed_158X96;
+                m_images[c_JetTestFailedBld] = global::EZPrinterCE.Properties.Resources.Printhead_TestFailBlu_158X96;
+                m_images[c_JetTestFailedSpt] = global::EZPrinterCE.Properties.Resources.Printhead_TestFailRed_158X96;
+                m_images[c_JetRecoverBld] = global::EZPrinterCE.Properties.Resources.Printhead_BluRecoverFull_158X96;
+                m_images[c_JetRecoverSpt] = global::EZPrinterCE.Properties.Resources.Printhead_Red_RecoverFull_158X96;
             }
 
             // m_jetDevices is set only here. SetFormForSelectedJet, UpdateAllData and
