@@ -610,7 +610,7 @@ namespace EZPrinterCE
             {
                 // Index 0 (blankIcon) is never drawn, so the blank state shows only the background
                 // and caption.
-                if (m_imageIndex > 0)
+                if (m_imageIndex > (int)Images.blankIcon)
                 {
                     g.DrawImage(m_iconImage, dstRect, 0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel, m_imAttrib);
                 }
