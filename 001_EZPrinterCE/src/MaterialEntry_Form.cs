@@ -204,9 +204,9 @@ namespace EZPrinterCE
         {
             MaterialEntryReason_t intepretion = MaterialEntryReason_t.MER_SNisGood;
 
-            if ((materialTrackingData & 0x80) != 0)
+            if ((materialTrackingData & (byte)EZPDatastore.MaterialSN_t.needSerialNumber_e) != 0)
             {
-                if ((materialTrackingData & 0x40) != 0)
+                if ((materialTrackingData & (byte)EZPDatastore.MaterialSN_t.machineDisabled_e) != 0)
                 {
                     intepretion = MaterialEntryReason_t.MER_NoValueEnteredPrinterDisabled;
                 }
