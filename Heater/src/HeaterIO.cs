@@ -58,7 +58,7 @@ namespace Heater
 			{
 				timeouts++;
 
-				outp(Ctrl_Port, 0x01);
+				outp(Ctrl_Port, RD);
 
 				return (1);
 			}
@@ -161,13 +161,13 @@ namespace Heater
 
         public static void chk_flt()
         {
-            byte get1 = inp(0x30A);
+            byte get1 = inp(Htr_F_Res_Port);
             get_data(0, 'V', 5, get1, 0);
             /* check and clear fault status */
-            if (inp(0x30A) != 0)
+            if (inp(Htr_F_Res_Port) != 0)
             {
-                outp(0x30A, 0xff);
-                outp(0x30A, 0x00);
+                outp(Htr_F_Res_Port, (byte)Heater.FlatBoardAll);
+                outp(Htr_F_Res_Port, 0x00);
             }
         }
 
