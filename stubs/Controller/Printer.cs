@@ -190,9 +190,9 @@ namespace Controller
                             int type = r.ReadByte(), status = r.ReadByte();
                             ulong value = r.ReadUInt64();
                             args = type + " " + status + " " + value;
-                            if (status == 0 && type == 0)                   // BST_OK, BT_MaterialBuild
+                            if (status == BarcodeOK && type == 0)           // BST_OK, BT_MaterialBuild
                                 m_buildNeedsSerial = false;
-                            if (status == 0 && type == 1)                   // BT_MaterialSupport
+                            if (status == BarcodeOK && type == 1)           // BT_MaterialSupport
                                 m_supportNeedsSerial = false;
                             if (type == BarcodePlate && status == BarcodeOK)
                             {
