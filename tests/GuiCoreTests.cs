@@ -137,7 +137,7 @@ namespace GuiCoreTests
             using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Parse("127.1.1.1"), 61453)))
             {
                 server.Client.ReceiveTimeout = 5000;
-                string text = "gui-core logger " + Guid.NewGuid();
+                string text = "logger test " + Guid.NewGuid();
                 Logger.GetLogger().Warn(text);
                 IPEndPoint from = null;
                 byte[] data;
@@ -158,7 +158,7 @@ namespace GuiCoreTests
         {
             using (TftpServer server = new TftpServer())
             {
-                string name = "gui-core-" + Guid.NewGuid().ToString("N") + ".txt";
+                string name = "tftp-test-" + Guid.NewGuid().ToString("N") + ".txt";
                 string content = new string('x', 700) + " end";     // two blocks
                 server.Put(name, content);
                 string local = Path.Combine(Path.GetTempPath(), name);

@@ -19,7 +19,7 @@ namespace GuiScreensTests
         [Fact]
         public void JobStatusScreen_FetchesTheJobLogNamedAfterTheJob()
         {
-            string job = "gui-jobs-2-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string job = "jobstats-test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string stats = "202603050907_" + job + ".JobStats.txt";
             string local = Path.Combine(Path.GetTempPath(), stats);
             using (TftpServer tftp = new TftpServer())
