@@ -68,7 +68,7 @@ namespace Tests
                 Assert.True(form.IsDisposed);
                 Assert.Null(link.Status.m_BarcodeEntry_Form);
 
-                byte[] command = link.NextCommand(29);   // CmdManualBarcode
+                byte[] command = link.NextCommand((byte)EZPDatastore.CommandId.ManualBarcode);
                 Assert.Equal((byte)EZPDatastore.BarcodeType.BT_MaterialSupport, command[1]);
                 Assert.Equal((byte)EZPDatastore.BarcodeStatusType.BST_OK, command[2]);
                 Assert.Equal(47UL, BitConverter.ToUInt64(command, 3));

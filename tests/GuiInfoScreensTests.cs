@@ -45,13 +45,13 @@ namespace Tests
                     Assert.True(side.Enabled);
 
                     Click(side);
-                    byte[] command = controller.NextCommand(15);
+                    byte[] command = controller.NextCommand((byte)EZPDatastore.CommandId.CameraRequest);
                     Assert.Equal((byte)EZPDatastore.CommandIdSubType.CameraLightSide, command[1]);
                     Assert.Equal((short)CameraDevice.LightState_t.LightToggle, BitConverter.ToInt16(command, 2));
                     Assert.False(side.Enabled);
 
                     Click(Find<Control>(form, "CameraPowerOff_iconClickable_UC"));
-                    command = controller.NextCommand(15);
+                    command = controller.NextCommand((byte)EZPDatastore.CommandId.CameraRequest);
                     Assert.Equal((byte)EZPDatastore.CommandIdSubType.CameraPower, command[1]);
                     Assert.Equal(0, BitConverter.ToInt16(command, 2));
                 }
@@ -133,7 +133,7 @@ namespace Tests
                     Assert.True(send.Enabled);
 
                     Click(send);
-                    byte[] command = controller.NextCommand(22);
+                    byte[] command = controller.NextCommand((byte)EZPDatastore.CommandId.ThermalSetPoint);
                     Assert.Equal((byte)EZPDatastore.CommandIdSubType.TableMoveRel, command[1]);     // the build jet's set point
                     Assert.Equal(62, BitConverter.ToInt16(command, 2));
 
@@ -166,14 +166,14 @@ namespace Tests
                 try
                 {
                     Click(Find<Control>(form, "VerifyLowVol_iconClickable_UC"));
-                    byte[] support = controller.NextCommand(12);
+                    byte[] support = controller.NextCommand((byte)EZPDatastore.CommandId.PrintheadRequest);
 
                     form.CloseOutForm();
                     Assert.True(form.GetHibernate());
                     form.SetHibernate(false, JetKind_t.JetBld);
                     form.UpdateAllData();
                     Click(Find<Control>(form, "VerifyLowVol_iconClickable_UC"));
-                    byte[] build = controller.NextCommand(12);
+                    byte[] build = controller.NextCommand((byte)EZPDatastore.CommandId.PrintheadRequest);
 
                     Assert.Equal(128, build[1]);      // the build jet's low volume verification
                     Assert.NotEqual(build[1], support[1]);
@@ -206,7 +206,7 @@ namespace Tests
                     Assert.True(rescan.Enabled);
 
                     Click(rescan);
-                    byte[] command = controller.NextCommand(29);
+                    byte[] command = controller.NextCommand((byte)EZPDatastore.CommandId.ManualBarcode);
                     Assert.Equal((byte)EZPDatastore.BarcodeType.BT_Plate, command[1]);
                     Assert.Equal((byte)EZPDatastore.BarcodeStatusType.BST_Rescan, command[2]);
                 }
