@@ -26,7 +26,7 @@ namespace GuiCoreTests
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataTankDevices,
                     Wire.Tlv(0, (byte)EZPDatastore.MaterialLevel_t.LevelOK, 1, (byte)EZPDatastore.MaterialLevel_t.LevelLow,
                              2, (byte)80, 3, (byte)20, 23, 3.0f)));
-                link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataCommandEnables, Wire.Tlv(8, true)));
+                link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataCommandEnables, Wire.Tlv((int)EZPDatastore.tlvCommandEnables_t.CrossPlateUsageConfirmedEnable_e, true)));
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataRfidTagScanResult,
                     Wire.Tlv(0, (byte)2, 1, 1, 2, BitConverter.GetBytes(5u), 3, BitConverter.GetBytes(4u), 4, BitConverter.GetBytes(6u))));
                 // a finished job: completion time (tag 1) 10:40, last layer (tag 2) 10:30

@@ -40,7 +40,7 @@ namespace Tests
                     Control side = Find<Control>(form, "LightsSide_iconClickable_UC");
                     Assert.False(side.Enabled);
 
-                    controller.Push(EZPDatastore.SubType.CmdDataCommandEnables, 16, true);
+                    controller.Push(EZPDatastore.SubType.CmdDataCommandEnables, (int)EZPDatastore.tlvCommandEnables_t.CameraEnable_e, true);
                     form.UpdateAllData();
                     Assert.True(side.Enabled);
 
@@ -159,7 +159,7 @@ namespace Tests
         {
             using (var controller = new ControllerLink())
             {
-                controller.Push(EZPDatastore.SubType.CmdDataCommandEnables, 45, true, 46, true);
+                controller.Push(EZPDatastore.SubType.CmdDataCommandEnables, (int)EZPDatastore.tlvCommandEnables_t.JetVerifyChipLowVolEnable_e, true, (int)EZPDatastore.tlvCommandEnables_t.JetVerifyChipHighVolEnable_e, true);
                 var form = new PrintheadVerification_Form(controller.Status, JetKind_t.JetSpt);
                 controller.Status.m_printheadVerification_Form = form;
                 form.Show();
