@@ -134,7 +134,7 @@ namespace Tests
 
                     Click(send);
                     byte[] command = controller.NextCommand((byte)EZPDatastore.CommandId.ThermalSetPoint);
-                    Assert.Equal((byte)EZPDatastore.CommandIdSubType.TableMoveRel, command[1]);     // the build jet's set point
+                    Assert.Equal((byte)EZPDatastore.CommandIdSubType.BuildJetSetPt, command[1]);     // the build jet's set point
                     Assert.Equal(62, BitConverter.ToInt16(command, 2));
 
                     // Done hibernates it; TemperatureInfo_Form wakes it for another device, here
@@ -175,7 +175,7 @@ namespace Tests
                     Click(Find<Control>(form, "VerifyLowVol_iconClickable_UC"));
                     byte[] build = controller.NextCommand((byte)EZPDatastore.CommandId.PrintheadRequest);
 
-                    Assert.Equal(128, build[1]);      // the build jet's low volume verification
+                    Assert.Equal((byte)EZPDatastore.CommandIdSubType.JetVerifyLowVolBld, build[1]);      // the build jet's low volume verification
                     Assert.NotEqual(build[1], support[1]);
                 }
                 finally
