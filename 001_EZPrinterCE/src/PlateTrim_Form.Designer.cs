@@ -125,15 +125,11 @@ namespace EZPrinterCE
             bool stopAllActionAllowed;
             bool chamberdoorNotLowered = m_EZPstatus.GetSystemPlateTrimAllowed();
 
+            // Put this near bottom so changes in previous lines could effect these conditions.
             if (m_reenableTimer <= 0)
             {
                 Yes_iconClickable_UC.Enabled = chamberdoorNotLowered;
                 No_iconClickable_UC.Enabled = chamberdoorNotLowered;
-            }
-
-            // Put this near bottom so changes in previous lines could effect these conditions.
-            if (m_reenableTimer <= 0)
-            {
                 OpenCover_iconClickable_UC.Enabled = m_EZPstatus.GetSystemCoverOpenAllowed();
 
                 stopAllActionAllowed = m_EZPstatus.GetSystemStopJetActivityAllowed()
