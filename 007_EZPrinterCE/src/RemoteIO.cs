@@ -62,10 +62,7 @@ namespace EZPrinterCE
       System.Windows.Forms.Form ctrl, string address, bool useReceiveQueue)
       : this(ctrl, useReceiveQueue)
     {
-      this.m_useReceiveQueue = useReceiveQueue;
-      m_Control = ctrl;
       m_Address = address;
-      m_recBuf = new byte[BufferSize];
       SetOOBCmdAddress(m_Address);
     }
 
