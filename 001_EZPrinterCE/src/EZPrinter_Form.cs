@@ -798,18 +798,13 @@ namespace EZPrinterCE
                             /// Check only after getting past possible communication error responses that periodically do not respond in time.  But harmless given the rev mismatch check.
                             if (m_SWMismatchForm == null)
                             {
-                                // At most one mismatch notice exists at a time. Once its Done icon
-                                // is pressed, the notice is hidden and kept so no new one opens.
+                                // The notice is shown once. Its Done icon closes it, and the kept
+                                // reference stops a new one from opening.
                                 m_SWMismatchForm = new UserNotice_Form(m_EZPstatus, UserNotice_Form.NoticeKind_t.VersionMismatch);
                                 m_SWMismatchForm.Show();
                                 m_SWMismatchForm.Location = new Point(
                                                 Location.X + (Size.Width - m_SWMismatchForm.Size.Width) / 2,
                                                 Location.Y + (Size.Height - m_SWMismatchForm.Size.Height) / 2);
-                            }
-                            else if (m_SWMismatchForm.GetDoneIconPressed())
-                            {
-                                /// hide 
-                                if (!m_SWMismatchForm.IsDisposed) { m_SWMismatchForm.Hide(); }
                             }
                         }
                     }
