@@ -39,6 +39,19 @@ namespace Tests
             return o.ToArray();
         }
 
+        /// <summary>A time stamp: an embedded Tlv of year, month, day, hour, minute and second as int16 at tags 0 to 5.</summary>
+        public static byte[] Time(int year, int month, int day, int hour, int minute, int second)
+        {
+            int[] parts = { year, month, day, hour, minute, second };
+            object[] tagValues = new object[12];
+            for (int i = 0; i < 6; i++)
+            {
+                tagValues[2 * i] = i;
+                tagValues[2 * i + 1] = BitConverter.GetBytes((short)parts[i]);
+            }
+            return Tlv(tagValues);
+        }
+
         public static byte[] DataFrame(EZPDatastore.SubType subType, byte[] tlv)
         {
             MemoryStream s = new MemoryStream();

@@ -31,7 +31,7 @@ namespace GuiCoreTests
                     Wire.Tlv(0, (byte)2, 1, 1, 2, BitConverter.GetBytes(5u), 3, BitConverter.GetBytes(4u), 4, BitConverter.GetBytes(6u))));
                 // a finished job: completion time (tag 1) 10:40, last layer (tag 2) 10:30
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataJobStatus,
-                    Wire.Tlv(1, Time(2026, 3, 5, 10, 40), 2, Time(2026, 3, 5, 10, 30), 14, (byte)EZPDatastore.JobState_t.JobFinished)));
+                    Wire.Tlv(1, Wire.Time(2026, 3, 5, 10, 40, 0), 2, Wire.Time(2026, 3, 5, 10, 30, 0), 14, (byte)EZPDatastore.JobState_t.JobFinished)));
                 link.WaitForQueue(6);
 
                 EZPstatus s = link.Status;
@@ -52,18 +52,6 @@ namespace GuiCoreTests
                 Assert.Equal(6u, scan.m_updatedSupportCrayonCount);
                 Assert.Equal(new DateTime(2026, 3, 5, 10, 30, 0), s.GetJobModel().GetJobFinishTime());
             }
-        }
-
-        static byte[] Time(int year, int month, int day, int hour, int minute)
-        {
-            int[] parts = { year, month, day, hour, minute, 0 };
-            object[] tagValues = new object[12];
-            for (int i = 0; i < 6; i++)
-            {
-                tagValues[2 * i] = i;
-                tagValues[2 * i + 1] = BitConverter.GetBytes((short)parts[i]);
-            }
-            return Wire.Tlv(tagValues);
         }
 
         [Fact]

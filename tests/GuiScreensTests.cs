@@ -26,7 +26,7 @@ namespace GuiScreensTests
             using (ControllerLink link = new ControllerLink(null, "127.0.0.1", null))
             {
                 tftp.Put(@"..\Jobs\" + stats, "layers 200 of 200\n");
-                byte[] start = Wire.Tlv(0, Int16(2026), 1, Int16(3), 2, Int16(5), 3, Int16(9), 4, Int16(7), 5, Int16(30));
+                byte[] start = Wire.Time(2026, 3, 5, 9, 7, 30);
                 link.Send(Wire.DataFrame(EZPDatastore.SubType.CmdDataJobStatus,
                     Wire.Tlv(0, start, 7, 12, 14, (byte)EZPDatastore.JobState_t.JobRunning, 15, job + ".stl")));
                 link.WaitForQueue(1);
@@ -54,11 +54,6 @@ namespace GuiScreensTests
                     tftp.Delete(@"..\Jobs\" + stats);
                 }
             }
-        }
-
-        static byte[] Int16(int v)
-        {
-            return BitConverter.GetBytes((short)v);
         }
     }
 }
