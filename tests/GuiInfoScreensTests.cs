@@ -187,6 +187,36 @@ namespace Tests
         }
 
         [Fact]
+        public void PrintheadInfo_WakingTakesTheNewInfoOnlyMode()
+        {
+            using (var controller = new ControllerLink())
+            {
+                // As JobRunningState_Form's Build button opens it, then IdleState_Form's printhead icon wakes it.
+                var form = new PrintheadInfo_Form(controller.Status, JetKind_t.JetBld, false);
+                controller.Status.m_printheadInfo_Form = form;
+                form.Show();
+                try
+                {
+                    Control recover = Find<Control>(form, "JetRecoverBuild_panel");
+                    Control more = Find<Control>(form, "MoreInfo_iconClickable_UC");
+                    Assert.True(recover.Visible);
+                    Assert.True(more.Visible);
+
+                    Click(Find<Control>(form, "Done_iconClickable_UC"));
+                    Assert.True(form.GetHibernate());
+                    form.SetHibernate(false, JetKind_t.JetBld, true);
+                    Assert.False(recover.Visible);
+                    Assert.False(more.Visible);
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
         public void PlateInfo_RescanOnlyAfterAFailedBarcodeRead()
         {
             using (var controller = new ControllerLink())

@@ -219,7 +219,8 @@ namespace EZPrinterCE {
         }
         /// <summary>
         /// Hides the form and stops its timer instead of closing it, so the same instance can be
-        /// shown again. Waking it re-applies the jet selection and brings it to the front.
+        /// shown again. Waking it re-applies the info-only mode and the jet selection and brings it
+        /// to the front.
         /// </summary>
         public void SetHibernate(bool hibernate, JetKind_t whichJet, bool infoOnly) {
             m_hibernating = hibernate;
@@ -233,8 +234,9 @@ namespace EZPrinterCE {
                 jet_PrintheadStatusIcon48x48_UC.BlinkActive = false;
                 jet_PrintheadStatusIcon48x48_UC.MaterialKind = MaterialKind_t.UnspecifiedMaterial;
             } else {
-                SetFormForSelectedJet(whichJet);
                 m_infoOnly = infoOnly;
+                MoreInfo_iconClickable_UC.Visible = !m_infoOnly;
+                SetFormForSelectedJet(whichJet);
                 SendToBack();   // Mono raises an MDI child only when its place in the list changes
                 BringToFront();
             }
