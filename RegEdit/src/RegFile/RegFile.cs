@@ -770,8 +770,8 @@ namespace RegFile
 
             RegEdit.RegEditor.RegCloseKey(hKey);
 
-            // Try again to delete the key.
-            retCode = RegEdit.RegEditor.RegDeleteKey(hKeyRoot, lpSubKey);
+            // Try again to delete the key, without the separator added above.
+            retCode = RegEdit.RegEditor.RegDeleteKey(hKeyRoot, lpSubKey.TrimEnd('\\'));
             return retCode;
         }
 
